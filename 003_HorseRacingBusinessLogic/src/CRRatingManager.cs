@@ -1,0 +1,83 @@
+using System.IO;
+using System.Linq;
+using System.Text;
+using HorseRacing.BusinessEntities.UserRatings;
+using HorseRacing.Common;
+using HorseRacing.Common.Helpers;
+
+namespace HorseRacing.BusinessLogic
+{
+    /// <summary>
+    /// Process-wide singleton for user horse ratings. The file loads on first access, and changes
+    /// stay in memory until SaveData.
+    /// </summary>
+    public sealed class CRRatingManager
+    {
+        private static readonly CRRatingManager Minstance = new CRRatingManager();
+
+        private CRRatings _data;
+
+        private CRRatingManager()
+        {
+        }
+
+        public static CRRatingManager Instance => Minstance;
+
+        public CRRatings Data
+        {
+            get
+            {
+                if (_data == null)
+                    _data = LoadData();
+                return _data;
+            }
+        }
+
+        public void AddData(CRRating rating)
+        {
+            // A rating is keyed by date ticks, track, race number and horse name. A repeat key
+            // updates only the three HorseStates fields of the stored entry; its other fields stay
+            // as they were and the passed object is not kept.
+            var existing = Data.CRRatingList.FirstOrDefault(item =>
+                item.DateTicks == rating.DateTicks && item.Track == rating.Track &&
+                item.RaceNumber == rating.RaceNumber && item.HorseName == rating.HorseName);
+            if (existing != null)
+            {
+                existing.HorseStatesDateTicks = rating.HorseStatesDateTicks;
+                existing.HorseStatesRaceNumber = rating.HorseStatesRaceNumber;
+                existing.HorseStatesTrack = rating.HorseStatesTrack;
+            }
+            else
+            {
+                Data.CRRatingList.Add(rating);
+            }
+        }
+
+        public CRRatings LoadData()
+        {
+            // With no file, the list starts empty rather than with defaults.
+            var settings = new CRRatings();
+            var filterSettingsFile = PathHelper.GetCRRatingFile();
+
+            if (File.Exists(filterSettingsFile))
+            {
+                // Clearing attributes such as read-only lets SaveData overwrite the file.
+                File.SetAttributes(filterSettingsFile, FileAttributes.Normal);
+                settings = (CRRatings) XmlHelper.XmlDeserializeFromString(File.ReadAllText(filterSettingsFile),
+                    typeof(CRRatings));
+            }
+
+            return settings;
+        }
+
+        public void SaveData()
+        {
+            var xmlString = XmlHelper.XmlSerializeToString(Instance.Data);
+
+            using (var sr = new FileStream(PathHelper.GetCRRatingFile(), FileMode.Create, FileAccess.ReadWrite))
+            {
+                sr.Write(Encoding.ASCII.GetBytes(xmlString), 0, Encoding.ASCII.GetBytes(xmlString).Length);
+            }
+        }
+    }
+}

@@ -1,0 +1,212 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using HorseRacing.BusinessEntities;
+using HorseRacing.BusinessEntities.UserRatings;
+using HorseRacing.Common;
+using HorseRacing.Common.Helpers;
+
+namespace HorseRacing.BusinessLogic
+{
+    /// <summary>
+    /// Chooses which earlier results of one horse give its reference rating figure. dict must be
+    /// newest first, with dict[0] as the race being rated.
+    /// </summary>
+    public static class RatingPlusHelper
+    {
+        public const String Btria = "Btria";
+
+        public static List<HorseStats> GetLastHorseStats(List<HorseStats> dict, String horseName)
+        {
+            // A manual choice is keyed to today's race (dict[0]) and the horse name, ignoring
+            // case. It wins over every method below.
+            var crRating = CRRatingManager.Instance.Data.CRRatingList.FirstOrDefault(item => item.DateTicks == dict[0].DateTicks && item.Track == dict[0].Track &&
+                item.RaceNumber == dict[0].RaceNumber && String.Compare(item.HorseName, horseName, true, CultureInfo.InvariantCulture) == 0);
+
+            if (crRating != null)
+            {
+                var hStat = dict.FirstOrDefault(item => item.DateTicks == crRating.HorseStatesDateTicks && item.Track == crRating.HorseStatesTrack &&
+                    item.RaceNumber == crRating.HorseStatesRaceNumber && String.Compare(item.Horse, crRating.HorseName, true, CultureInfo.InvariantCulture) == 0);
+
+                // If the chosen result is no longer in dict, the configured method decides
+                // instead.
+                if (hStat != null)
+                    return new List<HorseStats> { hStat };
+            }
+
+            // With no earlier run there is nothing to pick.
+            if (dict.Count == 1)
+                return null;
+            if (MainSettingsManager.Instance.Data.CRFigure == CRFigure.CRFigureBySpell)
+            {
+                // This writes today's gap since the last run into dict[0], so a spell can begin at
+                // today's race.
+                dict[0].DaysInt = TypeConverterHelper.ConvertToInt((dict[0].Date - dict[1].Date).TotalDays);
+
+                // A gap of 31 to 2000 days starts a preparation. Scanning newest first gives the
+                // latest one.
+                var firstSpell = dict.FirstOrDefault(item => item.DaysInt > 30 && item.DaysInt <= 2000);
+                if (firstSpell == null)
+                {
+                    for (var i = 1; i < dict.Count; i++)
+                    {
+                        if (dict[i].CLASS != Btria)
+                            return new List<HorseStats> { dict[i] };
+                    }
+                    return null;
+                }
+
+                var delayType = DelayType.None;
+                if (firstSpell.DaysInt > 30 && firstSpell.DaysInt <= 41)
+                {
+                    delayType = DelayType.Freshened;
+                }
+
+                if (firstSpell.DaysInt > 41 && firstSpell.DaysInt <= 55)
+                {
+                    delayType = DelayType.LetUp;
+                }
+
+                if (firstSpell.DaysInt > 55 && firstSpell.DaysInt <= 2000)
+                {
+                    delayType = DelayType.Spell;
+                }
+
+                // This counts today's run position in the current preparation, trials excluded.
+                // For example, today plus a first-up run at dict[1] gives 2.
+                var racesAfterLastDispute = 0;
+                foreach (var horseStatese in dict)
+                {
+                    if (horseStatese.CLASS != Btria)
+                        racesAfterLastDispute++;
+                    if (Equals(horseStatese.Id, firstSpell.Id)) break;
+                }
+
+                // From a fifth run onward the most recent non-trial run is used.
+                if (racesAfterLastDispute > 3)
+                {
+                    for (var i = 1; i < dict.Count; i++)
+                    {
+                        if (dict[i].CLASS != Btria)
+                            return new List<HorseStats> { dict[i] };
+                    }
+                    return null;
+                }
+
+                // Any later match lies further back, since firstSpell is the newest spell.
+                var nextSpell = dict.FirstOrDefault(item => item.DaysInt > 30 && item.DaysInt <= 2000 && !Equals(item.Id, firstSpell.Id));
+
+                if (nextSpell == null)
+                {
+                    // With no earlier spell, the run at the same position from the horse's oldest
+                    // start is used. If that fails, the first non-trial before firstSpell is used,
+                    // and then the most recent run.
+                    var racesCount = 0;
+                    for (int i = dict.Count - 1; i >= 0; i--)
+                    {
+                        if (Equals(dict[i].Id, firstSpell.Id))
+                            break;
+                        if (dict[i].CLASS != Btria)
+                            racesCount++;
+                        if (dict[i].CLASS != Btria
+                            && racesCount == racesAfterLastDispute)
+                            return new List<HorseStats> { dict[i] };
+                    }
+                    var isAfter = false;
+                    for (int i = 0; i < dict.Count; i++)
+                    {
+                        if (dict[i].CLASS != Btria
+                            & isAfter)
+                            return new List<HorseStats> { dict[i] };
+                        if (Equals(dict[i].Id, firstSpell.Id))
+                            isAfter = true;
+                    }
+                    for (int i = 1; i < dict.Count; i++)
+                    {
+                        if (dict[i].CLASS != Btria)
+                            return new List<HorseStats> { dict[i] };
+                    }
+                    return null;
+                }
+
+                var nextsEqual = false;
+                var isDelay = false;
+                var result = new List<HorseStats>();
+                // Walks oldest to newest, gathering the previous preparation from nextSpell up to,
+                // but not including, firstSpell.
+                for (int i = dict.Count - 1; i >= 0; i--)
+                {
+                    if (Equals(dict[i].Id, nextSpell.Id))
+                        nextsEqual = true;
+                    if (Equals(dict[i].Id, firstSpell.Id))
+                        isDelay = true;
+                    if (isDelay)
+                        break;
+                    if (dict[i].CLASS != Btria
+                        & nextsEqual)
+                    {
+                        result.Add(dict[i]);
+                    }
+                }
+                if (result.Count == 0)
+                {
+                    for (var i = 1; i < dict.Count; i++)
+                    {
+                        if (dict[i].CLASS != Btria)
+                            return new List<HorseStats> { dict[i] };
+                    }
+                    return null;
+                }
+                // A shorter previous preparation falls back to its last run. Otherwise the run at
+                // today's position is used.
+                if (result.Count < racesAfterLastDispute)
+                    return new List<HorseStats> { result.Last() };
+                return new List<HorseStats> { result[racesAfterLastDispute - 1] };
+            }
+            else if (MainSettingsManager.Instance.Data.CRFigure == CRFigure.LastCRFigure)
+            {
+                // At most the two latest non-trial runs are returned.
+                var races = 0;
+                var totalCr = 0.0;
+                var results = new List<HorseStats>();
+                for (int i = 1; i < dict.Count; i++)
+                {
+                    if (dict[i].CLASS != Btria)
+                    {
+                        results.Add(dict[i]);
+                        races++;
+                        totalCr += dict[i].CR;
+                    }
+                    if (races >= 2)
+                        break;
+                }
+                return results;
+            }
+            else if (MainSettingsManager.Instance.Data.CRFigure == CRFigure.Avarage)
+            {
+                List<HorseStats> list = new List<HorseStats>();
+                for (var i = 1; i < dict.Count; i++)
+                {
+                    if (dict[i].CLASS != Btria)
+                    {
+                        list.Add(dict[i]);
+                    }
+                }
+
+                // Returns only the highest-CR non-trial run.
+                return list.Count <= 0 ? null : new List<HorseStats>() { list.OrderByDescending((item) => item.CR).ToList()[0] };
+            }
+            else if (MainSettingsManager.Instance.Data.CRFigure == CRFigure.Best)
+            {
+                // Returns the most recent non-trial run.
+                for (var i = 1; i < dict.Count; i++)
+                {
+                    if (dict[i].CLASS != Btria)
+                        return new List<HorseStats>() { dict[i] };
+                }
+            }
+            return null;
+        }
+    }
+}
