@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using HorseRacing.BusinessEntities.UserRatings;
 using HorseRacing.Common.Helpers;
+using HorseRacing.DbfFramework.Common;
 using HorseRacing.DbfFramework.Converter;
 
 namespace HorseRacing.DbfFramework.Dao

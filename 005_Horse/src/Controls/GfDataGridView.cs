@@ -43,7 +43,7 @@ namespace Horse.Controls
             // sort column ascending. Otherwise the saved layout is applied.
             if (MainSettingsManager.Instance.Data.ColumnOrder == null || !MainSettingsManager.Instance.Data.ColumnOrder.ContainsKey(Name))
             {
-                SaveColumnOrder(defaultSortColumn, FormOrder.Asc);
+                SaveColumnOrder(defaultSortColumn, FormOrder.Ascending);
             }
             else
             {
@@ -91,13 +91,13 @@ namespace Horse.Controls
                 {
                     var column = FindColumn(sortInfo.TempSortColumn);
 
-                    if (column != null) Sort(column, sortInfo.TempSortDirection == FormOrder.Asc ? ListSortDirection.Ascending : ListSortDirection.Descending);
+                    if (column != null) Sort(column, sortInfo.TempSortDirection == FormOrder.Ascending ? ListSortDirection.Ascending : ListSortDirection.Descending);
                 }
                 else
                 {
                     var column = FindColumn(sortInfo.SortColumn);
 
-                    if (column != null) Sort(column, sortInfo.SortDirection == FormOrder.Asc ? ListSortDirection.Ascending : ListSortDirection.Descending);
+                    if (column != null) Sort(column, sortInfo.SortDirection == FormOrder.Ascending ? ListSortDirection.Ascending : ListSortDirection.Descending);
                 }
             }
         }

@@ -21,7 +21,7 @@ namespace HorseRacing.Common.Helpers
                 Application.DoEvents();
             }
 
-            var document = new HtmlDocument();
+            var document = new HtmlAgilityPack.HtmlDocument();
             document.LoadHtml(browser.DocumentText);
             // The class attribute must equal "race-fields" exactly. If no table matches, First()
             // throws InvalidOperationException.
