@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using HorseRacing.BusinessEntities;
 using HorseRacing.BusinessEntities.BlackBook;
+using HorseRacing.Common;
 using HorseRacing.Common.Helpers;
 
 namespace HorseRacing.BusinessLogic

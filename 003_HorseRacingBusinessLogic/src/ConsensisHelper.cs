@@ -120,7 +120,7 @@ namespace HorseRacing.BusinessLogic
                            }
                         // Only Rank mode advances the position. Standard mode has already moved v
                         // with the decrement.
-                        if(mode == FormulaMode.Rank)
+                        if(mode == FormulaMode.Advanced)
                             {
                                   v++;
                             }

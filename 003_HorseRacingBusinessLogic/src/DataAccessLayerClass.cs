@@ -1,4 +1,5 @@
 using HorseRacing.BusinessEntities;
+using HorseRacing.Common;
 using HorseRacing.Common.Helpers;
 using MySql.Data.MySqlClient;
 using System;
@@ -52,7 +53,7 @@ namespace HorseRacing.BusinessLogic
 
         private static string GetStatusQuery(UserStatus status)
         {
-            if (status == UserStatus.Undefined)
+            if (status == UserStatus.All)
                 return string.Empty;
             var stat = (int)status;
             return string.Format("p.{0}  = {1}", UserTable.COLUMN_STATUS, stat);

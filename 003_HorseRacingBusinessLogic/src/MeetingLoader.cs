@@ -159,7 +159,7 @@ namespace HorseRacing.BusinessLogic
 				}
 			}
 
-			if (order == MeetingOrder.Location)
+			if (order == MeetingOrder.Track)
 			{
 				result = result.OrderBy(item => item.Track).ThenBy(item => item.Time).ToList();
 			}
@@ -234,7 +234,7 @@ namespace HorseRacing.BusinessLogic
 							return item;
 						}
 						break;
-					case BlackBookType.JokeyAndTrainer:
+					case BlackBookType.JockeyTrainer:
 						if ((item.Jockey.ToLower() == first.ToLower()) &&
 							(item.Trainer.ToLower() == second.ToLower()))
 						{
@@ -252,9 +252,9 @@ namespace HorseRacing.BusinessLogic
 			var info = this.GetSpeedMapHorseInfos(id, raceNumber, isSD);
 
 			// Each runner's speed-map type scores 1 to 12 below, so the total is 11 per runner.
-			// Four StrongLead runners score 36 of 44, which is 82 percent, giving a pace of 100 -
-			// 82 = 18, "Unusually Slow Pace (18)". WeakMid scores 12, above the per-runner share,
-			// so a field heavy with WeakMid can push the result below 0. That returns an empty
+			// Four OM1 runners score 36 of 44, which is 82 percent, giving a pace of 100 -
+			// 82 = 18, "Unusually Slow Pace (18)". BM2 scores 12, above the per-runner share,
+			// so a field heavy with BM2 can push the result below 0. That returns an empty
 			// string, as does an empty field, where 0/0 gives NaN and every range test fails.
 			double total = info.Count * 12 - info.Count;
 			double actual = 0;
@@ -263,70 +263,70 @@ namespace HorseRacing.BusinessLogic
 			{
 				switch (item.SpeedMapType)
 				{
-					case SpeedMapType.StrongIn:
+					case SpeedMapType.L1:
 					{
 						actual += 1;
 					}
 
 						break;
-					case SpeedMapType.WeakIn:
+					case SpeedMapType.L2:
 					{
 						actual += 2;
 					}
 						
 						break;
-					case SpeedMapType.StrongOut:
+					case SpeedMapType.P1:
 					{
 						actual += 3;
 					}
 						
 						break;
-					case SpeedMapType.WeakOut:
+					case SpeedMapType.P2:
 					{
 						actual += 4;
 					}
 					
 						break;
-					case SpeedMapType.StrongDeclin:
+					case SpeedMapType.OP1:
 					{
 						actual += 5;
 					}
 					
 						break;
-					case SpeedMapType.WeakDeclin:
+					case SpeedMapType.OP2:
 					{
 						actual += 6;
 					}
 					
 						break;
-					case SpeedMapType.StrongUncert:
+					case SpeedMapType.M1:
 					{
 						actual += 7;
 					}
 					
 						break;
-					case SpeedMapType.WeakUncert:
+					case SpeedMapType.M2:
 					{
 						actual += 8;
 					}
 					
 						break;
-					case SpeedMapType.StrongLead:
+					case SpeedMapType.OM1:
 					{
 						actual += 9;
 					}
 						break;
-					case SpeedMapType.WeakLead:
+					case SpeedMapType.OM2:
 					{
 						actual += 10;
 					}
 						break;
-					case SpeedMapType.StrongMid:
+					case SpeedMapType.BM1:
 					{
 						actual += 11;
 					}
 						break;
-					case SpeedMapType.WeakMid:
+					case SpeedMapType.BM2:
 					{
 						actual += 12;
 					}
@@ -420,62 +420,62 @@ namespace HorseRacing.BusinessLogic
 
 				if ((hp.AverageSD <= 2) && (hp.AverageSD >= 1))
 				{
-					hp.SpeedMapType = SpeedMapType.StrongIn;
+					hp.SpeedMapType = SpeedMapType.L1;
 				}
 
 				if ((hp.AverageSD <= 3) && (hp.AverageSD > 2))
 				{
-					hp.SpeedMapType = SpeedMapType.WeakIn;
+					hp.SpeedMapType = SpeedMapType.L2;
 				}
 
 				if ((hp.AverageSD <= 4) && (hp.AverageSD > 3))
 				{
-					hp.SpeedMapType = SpeedMapType.StrongOut;
+					hp.SpeedMapType = SpeedMapType.P1;
 				}
 
 				if ((hp.AverageSD <= 5) && (hp.AverageSD > 4))
 				{
-					hp.SpeedMapType = SpeedMapType.WeakOut;
+					hp.SpeedMapType = SpeedMapType.P2;
 				}
 
 				if ((hp.AverageSD <= 6) && (hp.AverageSD > 5))
 				{
-					hp.SpeedMapType = SpeedMapType.StrongDeclin;
+					hp.SpeedMapType = SpeedMapType.OP1;
 				}
 
 				if ((hp.AverageSD <= 7) && (hp.AverageSD > 6))
 				{
-					hp.SpeedMapType = SpeedMapType.WeakDeclin;
+					hp.SpeedMapType = SpeedMapType.OP2;
 				}
 
 				if ((hp.AverageSD <= 8) && (hp.AverageSD > 7))
 				{
-					hp.SpeedMapType = SpeedMapType.StrongUncert;
+					hp.SpeedMapType = SpeedMapType.M1;
 				}
 
 				if ((hp.AverageSD <= 9) && (hp.AverageSD > 8))
 				{
-					hp.SpeedMapType = SpeedMapType.WeakUncert;
+					hp.SpeedMapType = SpeedMapType.M2;
 				}
 
 				if ((hp.AverageSD <= 10) && (hp.AverageSD > 9))
 				{
-					hp.SpeedMapType = SpeedMapType.StrongLead;
+					hp.SpeedMapType = SpeedMapType.OM1;
 				}
 
 				if ((hp.AverageSD <= 11) && (hp.AverageSD > 10))
 				{
-					hp.SpeedMapType = SpeedMapType.WeakLead;
+					hp.SpeedMapType = SpeedMapType.OM2;
 				}
 
 				if ((hp.AverageSD <= 12) && (hp.AverageSD > 11))
 				{
-					hp.SpeedMapType = SpeedMapType.StrongMid;
+					hp.SpeedMapType = SpeedMapType.BM1;
 				}
 
 				if (hp.AverageSD > 12)
 				{
-					hp.SpeedMapType = SpeedMapType.WeakMid;
+					hp.SpeedMapType = SpeedMapType.BM2;
 				}
 
 				res.Add(hp);
@@ -920,7 +920,7 @@ namespace HorseRacing.BusinessLogic
 			var meeting = this.GetMeetingById(meetingId);
 
 			var fileName = FileHelper.FindFile(MainSettingsManager.Instance.Data.BetSelectorFolder,
-				FileHelper.CreateDbfFileName(meeting.TrackCode, meeting.RaceDate, FileType.HorseStats),
+				FileHelper.CreateDbfFileName(meeting.TrackCode, meeting.RaceDate, FileType.F),
 				meeting.RaceDate.Year);
 
 			if (!string.IsNullOrEmpty(fileName))
@@ -964,7 +964,7 @@ namespace HorseRacing.BusinessLogic
 			if (raceHorseInfo.HorseStatses != null && raceHorseInfo.HorseStatses.Count > 0) return;
 
 			var fileName = FileHelper.FindFile(MainSettingsManager.Instance.Data.BetSelectorFolder,
-				FileHelper.CreateDbfFileName(meeting.TrackCode, meeting.RaceDate, FileType.HorseStats),
+				FileHelper.CreateDbfFileName(meeting.TrackCode, meeting.RaceDate, FileType.F),
 				meeting.RaceDate.Year);
 
 			if (!string.IsNullOrEmpty(fileName))
@@ -1012,8 +1012,8 @@ namespace HorseRacing.BusinessLogic
 			// whose race file is missing is searched for again on every call.
 			if (meeting.Races != null && meeting.Races.Count > 0) return;
 
-			var raceFileName = FileHelper.FindFile(MainSettingsManager.Instance.Data.BetSelectorFolder, FileHelper.CreateDbfFileName(meeting.TrackCode, meeting.RaceDate, FileType.Race), meeting.RaceDate.Year);
-			var raceHorseFileName = FileHelper.FindFile(MainSettingsManager.Instance.Data.BetSelectorFolder, FileHelper.CreateDbfFileName(meeting.TrackCode, meeting.RaceDate, FileType.RaceHorse), meeting.RaceDate.Year);
+			var raceFileName = FileHelper.FindFile(MainSettingsManager.Instance.Data.BetSelectorFolder, FileHelper.CreateDbfFileName(meeting.TrackCode, meeting.RaceDate, FileType.R), meeting.RaceDate.Year);
+			var raceHorseFileName = FileHelper.FindFile(MainSettingsManager.Instance.Data.BetSelectorFolder, FileHelper.CreateDbfFileName(meeting.TrackCode, meeting.RaceDate, FileType.H), meeting.RaceDate.Year);
 
 			if (!string.IsNullOrEmpty(raceFileName))
 			{
@@ -1099,7 +1099,7 @@ namespace HorseRacing.BusinessLogic
 					if (meetingInfo == null) return;
 					
 					var fileName = FileHelper.FindFile(MainSettingsManager.Instance.Data.BetSelectorFolder,
-						FileHelper.CreateDbfFileName(meetingInfo.TrackCode, meetingInfo.RaceDate, FileType.HorseStats),
+						FileHelper.CreateDbfFileName(meetingInfo.TrackCode, meetingInfo.RaceDate, FileType.F),
 						meetingInfo.RaceDate.Year);
 
 					if (string.IsNullOrEmpty(fileName)) return;
@@ -2337,124 +2337,130 @@ namespace HorseRacing.BusinessLogic
 		{
 			switch (mode)
 			{
-				case JockeyTrainerRateViewMode.Jockeys:
+				case JockeyTrainerRateViewMode.Jockey:
 					return RatesLoader.Instance.JockeyRates;
 
 				case JockeyTrainerRateViewMode.Trainer:
 					return RatesLoader.Instance.TrainerRates;
 
-				case JockeyTrainerRateViewMode.Trainer2Yo:
+				case JockeyTrainerRateViewMode.Trainer2yo:
 					return RatesLoader.Instance.TrainerRates2yo;
 
-				case JockeyTrainerRateViewMode.Trainer3Yo:
+				case JockeyTrainerRateViewMode.Trainer3yo:
 					return RatesLoader.Instance.TrainerRates3yo;
 
-				case JockeyTrainerRateViewMode.Trainer4Yo:
+				case JockeyTrainerRateViewMode.Trainer4yo:
 					return RatesLoader.Instance.TrainerRates4yo;
 
-				case JockeyTrainerRateViewMode.Trainer1St:
+				case JockeyTrainerRateViewMode.Trainer1st:
 					return RatesLoader.Instance.TrainerRates1st;
 
-				case JockeyTrainerRateViewMode.Trainer2Nd:
+				case JockeyTrainerRateViewMode.Trainer2nd:
 					return RatesLoader.Instance.TrainerRates2nd;
 
-				case JockeyTrainerRateViewMode.Trainer3Rd:
+				case JockeyTrainerRateViewMode.Trainer3rd:
 					return RatesLoader.Instance.TrainerRates3rd;
 
-				case JockeyTrainerRateViewMode.TrainerHtrp:
+				case JockeyTrainerRateViewMode.TrainerHt:
 					return RatesLoader.Instance.TrainerRatesHtrp;
 
-				case JockeyTrainerRateViewMode.TrainerNhtrp:
+				case JockeyTrainerRateViewMode.Trainer4th:
+					return RatesLoader.Instance.TrainerRates4th;
+
+				case JockeyTrainerRateViewMode.TrainerNht:
 					return RatesLoader.Instance.TrainerRatesNhtrp;
 
-				case JockeyTrainerRateViewMode.TrainerColtrp:
+				case JockeyTrainerRateViewMode.TrainerColt:
 					return RatesLoader.Instance.TrainerRatesColtrp;
 
-				case JockeyTrainerRateViewMode.TrainerFillyrp:
+				case JockeyTrainerRateViewMode.TrainerFilly:
 					return RatesLoader.Instance.TrainerRatesFillyrp;
 
-				case JockeyTrainerRateViewMode.TrainerGeldingrp:
+				case JockeyTrainerRateViewMode.TrainerGelding:
 					return RatesLoader.Instance.TrainerRatesGeldingrp;
 
-				case JockeyTrainerRateViewMode.TrainerHorserp:
+				case JockeyTrainerRateViewMode.TrainerHorse:
 					return RatesLoader.Instance.TrainerRatesHorserp;
 
-				case JockeyTrainerRateViewMode.TrainerMarerp:
+				case JockeyTrainerRateViewMode.TrainerMare:
 					return RatesLoader.Instance.TrainerRatesMarerp;
 
-				case JockeyTrainerRateViewMode.Trainer01150rp:
+				case JockeyTrainerRateViewMode.Trainer01150:
 					return RatesLoader.Instance.TrainerRates01150rp;
 
-				case JockeyTrainerRateViewMode.Trainer11511250rp:
+				case JockeyTrainerRateViewMode.Trainer11511250:
 					return RatesLoader.Instance.TrainerRates11511250rp;
 
-				case JockeyTrainerRateViewMode.Trainer12511450rp:
+				case JockeyTrainerRateViewMode.Trainer12511450:
 					return RatesLoader.Instance.TrainerRates12511450rp;
 
-				case JockeyTrainerRateViewMode.Trainer14511700rp:
+				case JockeyTrainerRateViewMode.Trainer14511700:
 					return RatesLoader.Instance.TrainerRates14511700rp;
 
-				case JockeyTrainerRateViewMode.Trainer17012300rp:
+				case JockeyTrainerRateViewMode.Trainer17012300:
 					return RatesLoader.Instance.TrainerRates17012300rp;
 
-				case JockeyTrainerRateViewMode.Trainer23009999rp:
+				case JockeyTrainerRateViewMode.Trainer23009999:
 					return RatesLoader.Instance.TrainerRates23009999rp;
 
-				case JockeyTrainerRateViewMode.Jockey2Yo:
+				case JockeyTrainerRateViewMode.Jockey2yo:
 					return RatesLoader.Instance.JockeyRates2yo;
 
-				case JockeyTrainerRateViewMode.Jockey3Yo:
+				case JockeyTrainerRateViewMode.Jockey3yo:
 					return RatesLoader.Instance.JockeyRates3yo;
 
-				case JockeyTrainerRateViewMode.Jockey4Yo:
+				case JockeyTrainerRateViewMode.Jockey4yo:
 					return RatesLoader.Instance.JockeyRates4yo;
 
-				case JockeyTrainerRateViewMode.Jockey1St:
+				case JockeyTrainerRateViewMode.Jockey1st:
 					return RatesLoader.Instance.JockeyRates1st;
 
-				case JockeyTrainerRateViewMode.Jockey2Nd:
+				case JockeyTrainerRateViewMode.Jockey2nd:
 					return RatesLoader.Instance.JockeyRates2nd;
 
-				case JockeyTrainerRateViewMode.Jockey3Rd:
+				case JockeyTrainerRateViewMode.Jockey3rd:
 					return RatesLoader.Instance.JockeyRates3rd;
 
-				case JockeyTrainerRateViewMode.JockeyHtrp:
+				case JockeyTrainerRateViewMode.JockeyHt:
 					return RatesLoader.Instance.JockeyRatesHtrp;
 
-				case JockeyTrainerRateViewMode.JockeyNhtrp:
+				case JockeyTrainerRateViewMode.Jockey4th:
+					return RatesLoader.Instance.JockeyRates4th;
+
+				case JockeyTrainerRateViewMode.JockeyNht:
 					return RatesLoader.Instance.JockeyRatesNhtrp;
 
-				case JockeyTrainerRateViewMode.JockeyColtrp:
+				case JockeyTrainerRateViewMode.JockeyColt:
 					return RatesLoader.Instance.JockeyRatesColtrp;
 
-				case JockeyTrainerRateViewMode.JockeyFillyrp:
+				case JockeyTrainerRateViewMode.JockeyFilly:
 					return RatesLoader.Instance.JockeyRatesFillyrp;
 
-				case JockeyTrainerRateViewMode.JockeyGeldingrp:
+				case JockeyTrainerRateViewMode.JockeyGelding:
 					return RatesLoader.Instance.JockeyRatesGeldingrp;
 
-				case JockeyTrainerRateViewMode.JockeyHorserp:
+				case JockeyTrainerRateViewMode.JockeyHorse:
 					return RatesLoader.Instance.JockeyRatesHorserp;
 
-				case JockeyTrainerRateViewMode.JockeyMarerp:
+				case JockeyTrainerRateViewMode.JockeyMare:
 					return RatesLoader.Instance.JockeyRatesMarerp;
 
-				case JockeyTrainerRateViewMode.Jockey01150rp:
+				case JockeyTrainerRateViewMode.Jockey01150:
 					return RatesLoader.Instance.JockeyRates01150rp;
 
-				case JockeyTrainerRateViewMode.Jockey11511250rp:
+				case JockeyTrainerRateViewMode.Jockey11511250:
 					return RatesLoader.Instance.JockeyRates11511250rp;
 
-				case JockeyTrainerRateViewMode.Jockey12511450rp:
+				case JockeyTrainerRateViewMode.Jockey12511450:
 					return RatesLoader.Instance.JockeyRates12511450rp;
 
-				case JockeyTrainerRateViewMode.Jockey14511700rp:
+				case JockeyTrainerRateViewMode.Jockey14511700:
 					return RatesLoader.Instance.JockeyRates14511700rp;
 
-				case JockeyTrainerRateViewMode.Jockey17012300rp:
+				case JockeyTrainerRateViewMode.Jockey17012300:
 					return RatesLoader.Instance.JockeyRates17012300rp;
 
-				case JockeyTrainerRateViewMode.Jockey23009999rp:
+				case JockeyTrainerRateViewMode.Jockey23009999:
 					return RatesLoader.Instance.JockeyRates23009999rp;
 			}
 

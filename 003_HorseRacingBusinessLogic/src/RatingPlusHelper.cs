@@ -38,7 +38,7 @@ namespace HorseRacing.BusinessLogic
             // With no earlier run there is nothing to pick.
             if (dict.Count == 1)
                 return null;
-            if (MainSettingsManager.Instance.Data.CRFigure == CRFigure.CRFigureBySpell)
+            if (MainSettingsManager.Instance.Data.CRFigure == CRFigure.Calculated)
             {
                 // This writes today's gap since the last run into dict[0], so a spell can begin at
                 // today's race.
@@ -164,7 +164,7 @@ namespace HorseRacing.BusinessLogic
                     return new List<HorseStats> { result.Last() };
                 return new List<HorseStats> { result[racesAfterLastDispute - 1] };
             }
-            else if (MainSettingsManager.Instance.Data.CRFigure == CRFigure.LastCRFigure)
+            else if (MainSettingsManager.Instance.Data.CRFigure == CRFigure.LastStart)
             {
                 // At most the two latest non-trial runs are returned.
                 var races = 0;
@@ -183,7 +183,7 @@ namespace HorseRacing.BusinessLogic
                 }
                 return results;
             }
-            else if (MainSettingsManager.Instance.Data.CRFigure == CRFigure.Avarage)
+            else if (MainSettingsManager.Instance.Data.CRFigure == CRFigure.AverageValue)
             {
                 List<HorseStats> list = new List<HorseStats>();
                 for (var i = 1; i < dict.Count; i++)
@@ -197,7 +197,7 @@ namespace HorseRacing.BusinessLogic
                 // Returns only the highest-CR non-trial run.
                 return list.Count <= 0 ? null : new List<HorseStats>() { list.OrderByDescending((item) => item.CR).ToList()[0] };
             }
-            else if (MainSettingsManager.Instance.Data.CRFigure == CRFigure.Best)
+            else if (MainSettingsManager.Instance.Data.CRFigure == CRFigure.BestValue)
             {
                 // Returns the most recent non-trial run.
                 for (var i = 1; i < dict.Count; i++)

@@ -3,6 +3,8 @@ namespace HorseRacing.BusinessLogic
     using HorseRacing.BusinessEntities;
     using HorseRacing.Common;
     using HorseRacing.Common.Helpers;
+    using Horse = HorseRacing.BusinessEntities.Horse;
+    using Report = HorseRacing.BusinessEntities.Report;
 
     using System;
     using System.Collections.Generic;

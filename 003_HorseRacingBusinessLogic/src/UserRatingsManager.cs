@@ -1,4 +1,5 @@
 using HorseRacing.BusinessEntities;
+using HorseRacing.Common;
 using HorseRacing.Common.Helpers;
 using System.IO;
 using System.Text;

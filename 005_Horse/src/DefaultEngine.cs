@@ -1,4 +1,3 @@
-using HorseRacing.BusinessEntities.Enums;
 
 namespace Horse
 {

@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using Horse.Controls;
 using HorseRacing.BusinessEntities;
 using HorseRacing.BusinessEntities.BlackBook;
-using HorseRacing.Common.Enums;
 using HorseRacing.BusinessLogic;
 using Horse.Views;
 

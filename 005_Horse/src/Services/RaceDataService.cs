@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using Horse.Controls;
 using HorseRacing.BusinessEntities;
 using HorseRacing.BusinessEntities.Horse;
-using HorseRacing.BusinessEntities.Meeting;
 using HorseRacing.Common;
 using System.Globalization;
 
