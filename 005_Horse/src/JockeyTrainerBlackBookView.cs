@@ -56,10 +56,10 @@ namespace Horse
             {
                 this._id = blackBook.Id;
 
-                if (this._type == BlackBookType.Jockey || type == BlackBookType.BothJockeyAndTrainer)
+                if (this._type == BlackBookType.Jockey || type == BlackBookType.JockeyTrainer)
                     this.tbJockey.Text = blackBook.Jockey;
 
-                if (this._type == BlackBookType.Trainer || type == BlackBookType.BothJockeyAndTrainer)
+                if (this._type == BlackBookType.Trainer || type == BlackBookType.JockeyTrainer)
                     this.tbTrainer.Text = blackBook.Trainer;
 
                 this.dtExpirationDate.Value = blackBook.ExpirationDate;
@@ -67,10 +67,10 @@ namespace Horse
 
             if (this._windowMode == WindowMode.Create && blackBook != null)
             {
-                if (this._type == BlackBookType.Jockey || type == BlackBookType.BothJockeyAndTrainer)
+                if (this._type == BlackBookType.Jockey || type == BlackBookType.JockeyTrainer)
                     this.tbJockey.Text = blackBook.Jockey;
 
-                if (this._type == BlackBookType.Trainer || type == BlackBookType.BothJockeyAndTrainer)
+                if (this._type == BlackBookType.Trainer || type == BlackBookType.JockeyTrainer)
                     this.tbTrainer.Text = blackBook.Trainer;
             }
         }
@@ -160,7 +160,7 @@ namespace Horse
                 tbTrainer.TextChanged += new EventHandler(tbTrainer_TextChanged);
             }
 
-            if (this._type == BlackBookType.BothJockeyAndTrainer)
+            if (this._type == BlackBookType.JockeyTrainer)
             {
                 tbJockey.TextChanged -= new EventHandler(tbJockey_TextChanged);
                 this.tbJockey.Text = clickedGrid.Rows[e.RowIndex].Cells[3].Value.ToString();

@@ -730,7 +730,8 @@ namespace Horse.Services
         }
 
         /// <summary>
-        /// Headers with a trailing space map to the Level 2 view modes. Any header not listed
+        /// Headers without a trailing space map to the trainer modes (the Trainer tab) and headers
+        /// with one to the jockey modes (the Jockey tab). Any header not listed
         /// returns the enum's default value.
         /// </summary>
         public static JockeyTrainerRateViewMode GetJockeyTrainerRateViewMode(string headerText)
@@ -740,47 +741,47 @@ namespace Horse.Services
             {
                 case "Jockey": viewMode = JockeyTrainerRateViewMode.Jockey; break;
                 case "Trainer": viewMode = JockeyTrainerRateViewMode.Trainer; break;
-                case "2YO": viewMode = JockeyTrainerRateViewMode.AgeStakesJockeyTrainer_2YO; break;
-                case "3YO": viewMode = JockeyTrainerRateViewMode.AgeStakesJockeyTrainer_3YO; break;
-                case "4YO+": viewMode = JockeyTrainerRateViewMode.AgeStakesJockeyTrainer_4YO; break;
-                case "1st UP": viewMode = JockeyTrainerRateViewMode.SpellingJockeyTrainer_1STUP; break;
-                case "2nd UP": viewMode = JockeyTrainerRateViewMode.SpellingJockeyTrainer_2NDUP; break;
-                case "3rd UP": viewMode = JockeyTrainerRateViewMode.SpellingJockeyTrainer_3RDUP; break;
-                case "4th UP+": viewMode = JockeyTrainerRateViewMode.SpellingJockeyTrainer_4THUP; break;
-                case "HT": viewMode = JockeyTrainerRateViewMode.SpellingJockeyTrainer_HT; break;
-                case "NHT": viewMode = JockeyTrainerRateViewMode.SpellingJockeyTrainer_NHT; break;
-                case "COLT": viewMode = JockeyTrainerRateViewMode.SexJockeyTrainer_COLT; break;
-                case "FILLY": viewMode = JockeyTrainerRateViewMode.SexJockeyTrainer_FILLY; break;
-                case "GELDING": viewMode = JockeyTrainerRateViewMode.SexJockeyTrainer_GELDING; break;
-                case "HORSE": viewMode = JockeyTrainerRateViewMode.SexJockeyTrainer_HORSE; break;
-                case "MARE": viewMode = JockeyTrainerRateViewMode.SexJockeyTrainer_MARE; break;
-                case "0-1150": viewMode = JockeyTrainerRateViewMode.WeightJockeyTrainer_0_1150; break;
-                case "1151-1250": viewMode = JockeyTrainerRateViewMode.WeightJockeyTrainer_1151_1250; break;
-                case "1251-1450": viewMode = JockeyTrainerRateViewMode.WeightJockeyTrainer_1251_1450; break;
-                case "1451-1700": viewMode = JockeyTrainerRateViewMode.WeightJockeyTrainer_1451_1700; break;
-                case "1701-2300": viewMode = JockeyTrainerRateViewMode.WeightJockeyTrainer_1701_2300; break;
-                case "2301-9999": viewMode = JockeyTrainerRateViewMode.WeightJockeyTrainer_2301_9999; break;
-                // For Level 2
-                case "2YO ": viewMode = JockeyTrainerRateViewMode.AgeStakesJockeyTrainer_2YO_Level2; break;
-                case "3YO ": viewMode = JockeyTrainerRateViewMode.AgeStakesJockeyTrainer_3YO_Level2; break;
-                case "4YO+ ": viewMode = JockeyTrainerRateViewMode.AgeStakesJockeyTrainer_4YO_Level2; break;
-                case "1st UP ": viewMode = JockeyTrainerRateViewMode.SpellingJockeyTrainer_1STUP_Level2; break;
-                case "2nd UP ": viewMode = JockeyTrainerRateViewMode.SpellingJockeyTrainer_2NDUP_Level2; break;
-                case "3rd UP ": viewMode = JockeyTrainerRateViewMode.SpellingJockeyTrainer_3RDUP_Level2; break;
-                case "4th UP+ ": viewMode = JockeyTrainerRateViewMode.SpellingJockeyTrainer_4THUP_Level2; break;
-                case "HT ": viewMode = JockeyTrainerRateViewMode.SpellingJockeyTrainer_HT_Level2; break;
-                case "NHT ": viewMode = JockeyTrainerRateViewMode.SpellingJockeyTrainer_NHT_Level2; break;
-                case "COLT ": viewMode = JockeyTrainerRateViewMode.SexJockeyTrainer_COLT_Level2; break;
-                case "FILLY ": viewMode = JockeyTrainerRateViewMode.SexJockeyTrainer_FILLY_Level2; break;
-                case "GELDING ": viewMode = JockeyTrainerRateViewMode.SexJockeyTrainer_GELDING_Level2; break;
-                case "HORSE ": viewMode = JockeyTrainerRateViewMode.SexJockeyTrainer_HORSE_Level2; break;
-                case "MARE ": viewMode = JockeyTrainerRateViewMode.SexJockeyTrainer_MARE_Level2; break;
-                case "0-1150 ": viewMode = JockeyTrainerRateViewMode.WeightJockeyTrainer_0_1150_Level2; break;
-                case "1151-1250 ": viewMode = JockeyTrainerRateViewMode.WeightJockeyTrainer_1151_1250_Level2; break;
-                case "1251-1450 ": viewMode = JockeyTrainerRateViewMode.WeightJockeyTrainer_1251_1450_Level2; break;
-                case "1451-1700 ": viewMode = JockeyTrainerRateViewMode.WeightJockeyTrainer_1451_1700_Level2; break;
-                case "1701-2300 ": viewMode = JockeyTrainerRateViewMode.WeightJockeyTrainer_1701_2300_Level2; break;
-                case "2301-9999 ": viewMode = JockeyTrainerRateViewMode.WeightJockeyTrainer_2301_9999_Level2; break;
+                case "2YO": viewMode = JockeyTrainerRateViewMode.Trainer2yo; break;
+                case "3YO": viewMode = JockeyTrainerRateViewMode.Trainer3yo; break;
+                case "4YO+": viewMode = JockeyTrainerRateViewMode.Trainer4yo; break;
+                case "1st UP": viewMode = JockeyTrainerRateViewMode.Trainer1st; break;
+                case "2nd UP": viewMode = JockeyTrainerRateViewMode.Trainer2nd; break;
+                case "3rd UP": viewMode = JockeyTrainerRateViewMode.Trainer3rd; break;
+                case "4th UP+": viewMode = JockeyTrainerRateViewMode.Trainer4th; break;
+                case "HT": viewMode = JockeyTrainerRateViewMode.TrainerHt; break;
+                case "NHT": viewMode = JockeyTrainerRateViewMode.TrainerNht; break;
+                case "COLT": viewMode = JockeyTrainerRateViewMode.TrainerColt; break;
+                case "FILLY": viewMode = JockeyTrainerRateViewMode.TrainerFilly; break;
+                case "GELDING": viewMode = JockeyTrainerRateViewMode.TrainerGelding; break;
+                case "HORSE": viewMode = JockeyTrainerRateViewMode.TrainerHorse; break;
+                case "MARE": viewMode = JockeyTrainerRateViewMode.TrainerMare; break;
+                case "0-1150": viewMode = JockeyTrainerRateViewMode.Trainer01150; break;
+                case "1151-1250": viewMode = JockeyTrainerRateViewMode.Trainer11511250; break;
+                case "1251-1450": viewMode = JockeyTrainerRateViewMode.Trainer12511450; break;
+                case "1451-1700": viewMode = JockeyTrainerRateViewMode.Trainer14511700; break;
+                case "1701-2300": viewMode = JockeyTrainerRateViewMode.Trainer17012300; break;
+                case "2301-9999": viewMode = JockeyTrainerRateViewMode.Trainer23009999; break;
+                // Jockey tab
+                case "2YO ": viewMode = JockeyTrainerRateViewMode.Jockey2yo; break;
+                case "3YO ": viewMode = JockeyTrainerRateViewMode.Jockey3yo; break;
+                case "4YO+ ": viewMode = JockeyTrainerRateViewMode.Jockey4yo; break;
+                case "1st UP ": viewMode = JockeyTrainerRateViewMode.Jockey1st; break;
+                case "2nd UP ": viewMode = JockeyTrainerRateViewMode.Jockey2nd; break;
+                case "3rd UP ": viewMode = JockeyTrainerRateViewMode.Jockey3rd; break;
+                case "4th UP+ ": viewMode = JockeyTrainerRateViewMode.Jockey4th; break;
+                case "HT ": viewMode = JockeyTrainerRateViewMode.JockeyHt; break;
+                case "NHT ": viewMode = JockeyTrainerRateViewMode.JockeyNht; break;
+                case "COLT ": viewMode = JockeyTrainerRateViewMode.JockeyColt; break;
+                case "FILLY ": viewMode = JockeyTrainerRateViewMode.JockeyFilly; break;
+                case "GELDING ": viewMode = JockeyTrainerRateViewMode.JockeyGelding; break;
+                case "HORSE ": viewMode = JockeyTrainerRateViewMode.JockeyHorse; break;
+                case "MARE ": viewMode = JockeyTrainerRateViewMode.JockeyMare; break;
+                case "0-1150 ": viewMode = JockeyTrainerRateViewMode.Jockey01150; break;
+                case "1151-1250 ": viewMode = JockeyTrainerRateViewMode.Jockey11511250; break;
+                case "1251-1450 ": viewMode = JockeyTrainerRateViewMode.Jockey12511450; break;
+                case "1451-1700 ": viewMode = JockeyTrainerRateViewMode.Jockey14511700; break;
+                case "1701-2300 ": viewMode = JockeyTrainerRateViewMode.Jockey17012300; break;
+                case "2301-9999 ": viewMode = JockeyTrainerRateViewMode.Jockey23009999; break;
             }
             return viewMode;
         }
