@@ -28,7 +28,21 @@ namespace Horse
         public MainForm()
         {
             InitializeComponent();
+            InitializeGrids();
+            InitializeMenus();
         }
+
+        /// <summary>
+        /// The race grids (MainForm.Grids.cs) and the menus (MainForm.Menus.cs).
+        /// </summary>
+        partial void InitializeGrids();
+
+        partial void InitializeMenus();
+
+        /// <summary>
+        /// Fills the race grids for the current race.
+        /// </summary>
+        partial void BindRaceGrids();
 
         /// <summary>
         /// The licence check: the program runs only for a registered, active user whose licence
@@ -93,6 +107,18 @@ namespace Horse
             cbDays.DisplayMember = "Item2";
             cbDays.ValueMember = "Item1";
             cbDays.DataSource = MeetingLoader.Instance.AvailableDays;
+        }
+
+        /// <summary>
+        /// Selects a day of the day list; false when the list does not hold it.
+        /// </summary>
+        private bool SelectDay(long ticks)
+        {
+            var days = (List<Tuple<long, string>>)cbDays.DataSource;
+            var index = days?.FindIndex(item => item.Item1 == ticks) ?? -1;
+            if (index < 0) return false;
+            if (cbDays.SelectedIndex != index) cbDays.SelectedIndex = index;
+            return true;
         }
 
         private void cbDays_SelectedIndexChanged(object sender, EventArgs e)
@@ -254,6 +280,7 @@ namespace Horse
         private void ShowRace(RaceInfo race)
         {
             _currentRace = race;
+            BindRaceGrids();
             raceResultsControl.BindHorseStats(_currentMeeting, _currentRace);
         }
     }
