@@ -21,7 +21,7 @@ namespace HorseRacing.Common.Helpers
             { "NT", "Australia/Darwin" },
             { "NZ", "Pacific/Auckland" },
             { "HK", "Asia/Hong_Kong" },
-            { "SGP", "Asia/Singapore" }
+            { "Singapore", "Asia/Singapore" }
         };
 
         /// <summary>
