@@ -30,5 +30,16 @@ namespace Horse.Tests
         public static void Use()
         {
         }
+
+        /// <summary>
+        /// Loads the sample data with the tables that ship with the program, as MainForm does.
+        /// </summary>
+        public static void LoadData()
+        {
+            var tables = Path.Combine(Path.GetDirectoryName(DataFolder), "..", "005_Horse", "Data");
+            string Table(string name) => File.ReadAllText(Path.Combine(tables, name));
+            HorseRacing.BusinessLogic.MeetingLoader.Instance.LoadData(Table("Tracks.csv"), Table("RaceRatingAustralia.csv"), Table("RaceRatingNZ.csv"),
+                Table("RaceRatingHK.csv"), Table("RaceRatingSingapore.csv"), Table("Classes.csv"));
+        }
     }
 }
