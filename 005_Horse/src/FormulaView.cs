@@ -225,7 +225,7 @@ namespace Horse
                 FormulasManager.Instance.Formulas.Formulas.Add(formula);
                 // Assigning a different object first makes the grid rebind. Reassigning the same
                 // list reference would not refresh the rows.
-                _formulasGrid.DataSource = new object();
+                _formulasGrid.DataSource = null;
                 _formulasGrid.DataSource = FormulasManager.Instance.Formulas.Formulas;
             }
             else
@@ -237,7 +237,7 @@ namespace Horse
                     if (FormulasManager.Instance.Formulas.Formulas[i].Id == formula.Id)
                     {
                         FormulasManager.Instance.Formulas.Formulas[i] = formula;
-                        _formulasGrid.DataSource = new object();
+                        _formulasGrid.DataSource = null;
                         _formulasGrid.DataSource = FormulasManager.Instance.Formulas.Formulas;
                         break;
                     }

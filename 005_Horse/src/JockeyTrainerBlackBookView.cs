@@ -105,7 +105,7 @@ namespace Horse
                 // Switching to a throwaway object first makes the grid drop its old binding, so
                 // the next assignment rebinds and shows the new entry even if the same list
                 // instance comes back.
-                this._grid.DataSource = new object();
+                this._grid.DataSource = null;
                 this._grid.DataSource = BlackBookManager.Instance.GetByType(this._type);
             }
             else
@@ -125,7 +125,7 @@ namespace Horse
                     {
                         BlackBookManager.Instance.Data[i] = healthfood;
 
-                        this._grid.DataSource = new object();
+                        this._grid.DataSource = null;
                         this._grid.DataSource = BlackBookManager.Instance.GetByType(this._type);
                         break;
                     }

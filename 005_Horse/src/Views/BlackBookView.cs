@@ -209,7 +209,7 @@ namespace Horse.Views
       // The grid is detached from its list before the entry is removed, then rebound to a fresh
       // query, so it never shows a row whose entry has gone. The other tabs' delete handlers
       // follow the same order.
-      dgvBlackBook.DataSource = new object();
+      dgvBlackBook.DataSource = null;
       BlackBookManager.Instance.DeleteData(id);
       dgvBlackBook.DataSource = BlackBookManager.Instance.GetByType(BlackBookType.Horse);
     }
@@ -232,7 +232,7 @@ namespace Horse.Views
     private void btnDeleteJockey_Click(object sender, EventArgs e)
     {
       Guid id = Guid.Parse(dgvJockey.SelectedRows[0].Cells[0].Value.ToString());
-      dgvJockey.DataSource = new object();
+      dgvJockey.DataSource = null;
       BlackBookManager.Instance.DeleteData(id);
       dgvJockey.DataSource = BlackBookManager.Instance.GetByType(BlackBookType.Jockey);
     }
@@ -255,7 +255,7 @@ namespace Horse.Views
     private void btnDeleteTrainer_Click(object sender, EventArgs e)
     {
       Guid id = Guid.Parse(dgvTrainer.SelectedRows[0].Cells[0].Value.ToString());
-      dgvTrainer.DataSource = new object();
+      dgvTrainer.DataSource = null;
       BlackBookManager.Instance.DeleteData(id);
       dgvTrainer.DataSource = BlackBookManager.Instance.GetByType(BlackBookType.Trainer);
     }
@@ -278,7 +278,7 @@ namespace Horse.Views
     private void btnDeleteTrainerJockey_Click(object sender, EventArgs e)
     {
       Guid id = Guid.Parse(dgvJockeyTrainer.SelectedRows[0].Cells[0].Value.ToString());
-      dgvJockeyTrainer.DataSource = new object();
+      dgvJockeyTrainer.DataSource = null;
       BlackBookManager.Instance.DeleteData(id);
       dgvJockeyTrainer.DataSource = BlackBookManager.Instance.GetByType(BlackBookType.JockeyTrainer);
     }

@@ -68,7 +68,7 @@ namespace Horse.Views
 
             // Detaching the grid while the formula is removed, then rebinding, makes it rebuild
             // its rows from the changed list.
-            dgvFormulas.DataSource = new object();
+            dgvFormulas.DataSource = null;
             FormulasManager.Instance.DeleteFormula(id);
             dgvFormulas.DataSource = FormulasManager.Instance.Formulas.Formulas;
         }
