@@ -38,7 +38,7 @@ namespace HorseRacing.BusinessLogic
                      return index < parameter.Ranks.Count ? parameter.Ranks[index].Value : 0;
            
                  case "AGE":
-                     index = RankHelper.GetRankNumber(parameter.Name, item.AGE);
+                     index = RankHelper.GetRankNumber(parameter.Name, item.AgeHorse);
                      return index < parameter.Ranks.Count ? parameter.Ranks[index].Value : 0;
                 
                  case "SEX":
@@ -53,7 +53,7 @@ namespace HorseRacing.BusinessLogic
                      index = RankHelper.GetRankNumber(parameter.Name, item.SAT);
                      return index < parameter.Ranks.Count ? parameter.Ranks[index].Value : 0;
                  
-                 case "FAT":
+                 case "FAV":
                      index = RankHelper.GetRankNumber(parameter.Name, item.FAV);
                      return index < parameter.Ranks.Count ? parameter.Ranks[index].Value : 0;
               

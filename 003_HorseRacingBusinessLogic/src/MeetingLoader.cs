@@ -50,6 +50,8 @@ namespace HorseRacing.BusinessLogic
 
 		public void FilterRaces(MeetingInfo meetingInfo)
 		{
+			FillMeeting(meetingInfo);
+
 			var track = Instance.GetTrackByCode(meetingInfo.TrackCode);
 
 			// The checks run in a fixed order. Each one resets Filtered, and a failing check ends
@@ -148,9 +150,8 @@ namespace HorseRacing.BusinessLogic
 			{
 				for (int i = 0; i < meetingInfos.Count; i++)
 				{
-					// FillMeeting must run before FilterRaces, because races are read lazily and
-					// FilterRaces only sets flags on races already loaded. Those flags decide what
-					// GetRaceInfosByMeetingId returns later.
+					// Races are read lazily; FilterRaces reads them too before it sets their flags.
+					// Those flags decide what GetRaceInfosByMeetingId returns later.
 					FillMeeting(meetingInfos[i]);
 
 					FilterRaces(meetingInfos[i]);
@@ -217,7 +218,7 @@ namespace HorseRacing.BusinessLogic
 				switch (type)
 				{
 					case BlackBookType.Horse:
-						if (item.Horse.ToLower() == first.ToLower())
+						if (item.HorseName.ToLower() == first.ToLower())
 						{
 							return item;
 						}
@@ -539,9 +540,12 @@ namespace HorseRacing.BusinessLogic
 			{
 				FillHorseStats(meeting, item);
 
-				this.GetAllHorseStats(item.HorseStatses);
+				// A copy, as GetAllHorseStats appends to the list it is given.
+				var horseStatses = item.HorseStatses.ToList();
 
-				innerResult.AddRange(item.HorseStatses);
+				this.GetAllHorseStats(horseStatses);
+
+				innerResult.AddRange(horseStatses);
 			}
 
 			var innerCollection = new Dictionary<string, List<HorseStats>>();
@@ -1547,7 +1551,7 @@ namespace HorseRacing.BusinessLogic
 								}
 							}
 
-							sum = counter > 0 ? sum/raceRating.Count : 0;
+							sum = counter > 0 ? sum/counter : 0;
 
 							if (sum > 0)
 							{

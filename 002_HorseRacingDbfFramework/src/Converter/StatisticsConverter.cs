@@ -52,9 +52,9 @@ namespace HorseRacing.DbfFramework.Converter
                     BRT = row.GetInt("BRT"),
                     PRT = row.GetDouble("PRT"),
                     RLEN = row.GetDouble("RLEN"),
-                    HCP = row.GetInt("HCP"),
-                    ADP = row.GetInt("ADP"),
-                    AWP = row.GetInt("AWP"),
+                    HCP = row.GetDouble("HCP"),
+                    ADP = row.GetDouble("ADP"),
+                    AWP = row.GetDouble("AWP"),
 
                     Horse = row.GetString("HORSE"),
                     Rank = row.GetInt("$R"),

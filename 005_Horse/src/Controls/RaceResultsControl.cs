@@ -84,6 +84,8 @@ namespace Horse.Controls
         public RaceResultsControl()
         {
             InitializeComponent();
+            Resize += RaceResult_Resize;
+            dgvHorseStats.RowPostPaint += dgvHorseStats_RowPostPaint;
             // This must be false before DataSource is first set. Otherwise the grid adds a
             // generated column for every public property of the bound items.
             dgvHorseStats.AutoGenerateColumns = false;

@@ -99,8 +99,8 @@ namespace Horse.Views
                 dtStart.Enabled = false;
                 dtEnd.Enabled = false;
 
-                startDate = dtStart.Value.Ticks;
-                endDate = dtEnd.Value.Ticks;
+                startDate = dtStart.Value.Date.Ticks;
+                endDate = dtEnd.Value.Date.Ticks;
             }));
 
             // A type with no case does nothing, and the run completes at once.
