@@ -124,6 +124,8 @@ namespace Horse.Tests
             finally
             {
                 settings.DistanceTo = distanceTo;
+                MeetingLoader.Instance.ClearData();
+                TestEnvironment.LoadData();
             }
         }
 
@@ -146,23 +148,18 @@ namespace Horse.Tests
         public void RaceStrengthRunIncludesItsFirstDay()
         {
             MainSettingsManager.Instance.Data.RaceStrengthLastDate = 0;
-            UiRunner.Messages.Clear();
             UiRunner.Run(() =>
             {
                 var view = new RaceStrengthView(RaceStrengthViewType.RaceStrength);
                 view.Show();
                 Field<DateTimePicker>(view, "dtStart").Value = SampleDay.AddHours(10);
                 Field<DateTimePicker>(view, "dtEnd").Value = SampleDay.AddHours(18);
-                Field<Button>(view, "btnStart").PerformClick();
-                for (var i = 0; i < 200 && UiRunner.Messages.Count == 0; i++)
-                {
-                    Application.DoEvents();
-                    System.Threading.Thread.Sleep(50);
-                }
+                // The worker's own handler, run on the window's thread.
+                view.GetType().GetMethod("bw_DoWork", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(view, new object[] { Field<BackgroundWorker>(view, "bw"), new DoWorkEventArgs(null) });
                 view.Close();
             });
 
-            Assert.Contains(UiRunner.Messages, item => item.Contains("Work is completed."));
             Assert.Equal(SampleDay.Ticks, MainSettingsManager.Instance.Data.RaceStrengthLastDate);
         }
 

@@ -1,0 +1,132 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using HorseRacing.BusinessEntities;
+using HorseRacing.BusinessLogic;
+using Xunit;
+
+namespace Horse.Tests
+{
+    /// <summary>
+    /// The race grids under the race tabs and the past starts of a runner, behind the licence
+    /// check on the sample data.
+    /// </summary>
+    public class RaceGridTests
+    {
+        public RaceGridTests()
+        {
+            TestEnvironment.Use();
+        }
+
+        private static DataGridView Grid(Form form, string name)
+        {
+            return (DataGridView)form.Controls.Find(name, true)[0];
+        }
+
+        private static void Click(DataGridView grid, int rowIndex)
+        {
+            typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(grid, new object[] { new DataGridViewCellEventArgs(0, rowIndex) });
+        }
+
+        private static DataGridViewRow Runner(DataGridView grid, string horse)
+        {
+            return grid.Rows.Cast<DataGridViewRow>().Single(row => Equals(row.Cells["colHorse"].Value, horse));
+        }
+
+        private static object Cell(DataGridViewRow row, string header)
+        {
+            return row.Cells.Cast<DataGridViewCell>().Single(cell => cell.OwningColumn.HeaderText == header).Value;
+        }
+
+        /// <summary>
+        /// Starts the program behind the check and chooses a day and a race in the meeting list.
+        /// </summary>
+        private static MainForm OpenRace(DateTime day, string track, int raceNumber)
+        {
+            var form = new MainForm();
+            form.StartProgram();
+            var days = (ComboBox)form.Controls.Find("cbDays", true)[0];
+            days.SelectedIndex = days.Items.Cast<Tuple<long, string>>().ToList().FindIndex(item => new DateTime(item.Item1).Date == day);
+            var meeting = Grid(form, "dgvMeeting");
+            Click(meeting, meeting.Rows.Cast<DataGridViewRow>().Single(row => Equals(row.Cells[1].Value, track) && Equals(row.Cells[2].Value, raceNumber)).Index);
+            return form;
+        }
+
+        [Fact]
+        public void RaceGridListsTheRunnersWithTheScratchedOneMarked()
+        {
+            var marked = new Dictionary<string, bool>();
+            UiRunner.Run(() =>
+            {
+                var form = OpenRace(new DateTime(2026, 12, 5), "Randwick", 1);
+                foreach (DataGridViewRow row in Grid(form, "dgvRace").Rows)
+                {
+                    marked[row.Cells["colHorse"].Value.ToString()] = row.DefaultCellStyle.BackColor == Color.FromArgb(230, 230, 230);
+                }
+                form.Dispose();
+            });
+            Assert.Equal(new[] { "Bramble Gold", "Harbour Echo", "Kestrel Rise", "Quiet Lantern", "Silver Comet" }, marked.Keys.OrderBy(item => item));
+            Assert.Equal(new[] { "Quiet Lantern" }, marked.Where(item => item.Value).Select(item => item.Key));
+        }
+
+        [Fact]
+        public void TrainerAndJockeyTabsCarryTheRatesOfTheRunnersTrainerAndJockey()
+        {
+            var values = new List<object>();
+            UiRunner.Run(() =>
+            {
+                var form = OpenRace(new DateTime(2026, 12, 5), "Randwick", 1);
+                var trainer = Runner(Grid(form, "dgvTrainer"), "Silver Comet");
+                var jockey = Runner(Grid(form, "dgvJockey"), "Silver Comet");
+                values.AddRange(new[] { Cell(trainer, "Trainer Rating"), Cell(trainer, "OTR"), Cell(jockey, "Jockey Rating"), Cell(jockey, "OJR") });
+                form.Dispose();
+            });
+            // G Halloran 4.3 and A Bennett 6.6 in JT-JT.HTM; with no category files every category
+            // rate is missing and counts 5 in OTR (five parts) and OJR (four, no home track).
+            Assert.Equal(new object[] { 4.3, 29.3, 6.6, 26.6 }, values);
+        }
+
+        [Fact]
+        public void PastStartsOfTheChosenRunnerAreListedNewestFirst()
+        {
+            var starts = new List<string>();
+            UiRunner.Run(() =>
+            {
+                var form = OpenRace(new DateTime(2026, 12, 12), "Eagle Farm", 1);
+                var race = Grid(form, "dgvRace");
+                Click(race, Runner(race, "Silver Comet").Index);
+                starts.AddRange(Grid(form, "dgvPastStarts").Rows.Cast<DataGridViewRow>().Select(row => (HorseStats)row.DataBoundItem)
+                    .Select(item => $"{item.Date:yyyy-MM-dd} {item.Track} {item.RaceNumber}"));
+                form.Dispose();
+            });
+            // The meeting's form file holds only the Randwick start; the older ones come from
+            // Randwick's form file.
+            Assert.Equal(new[] { "2026-12-05 Royal Randwick 1", "2026-11-14 Rosehill Gardens 1", "2026-10-28 Warwick Farm 2" }, starts);
+        }
+
+        [Fact]
+        public void UseForCrStoresTheChosenStartForTheRunnersRace()
+        {
+            UiRunner.Run(() =>
+            {
+                var form = OpenRace(new DateTime(2026, 12, 5), "Randwick", 1);
+                var race = Grid(form, "dgvRace");
+                Click(race, Runner(race, "Silver Comet").Index);
+                var pastStarts = Grid(form, "dgvPastStarts");
+                pastStarts.CurrentCell = pastStarts.Rows[1].Cells[0];
+                pastStarts.ContextMenuStrip.Items["miUseForCR"].PerformClick();
+                form.Dispose();
+            });
+            var stored = CRRatingManager.Instance.LoadData().CRRatingList.Single(item => item.HorseName == "Silver Comet");
+            CRRatingManager.Instance.Data.CRRatingList.RemoveAll(item => item.HorseName == "Silver Comet");
+            CRRatingManager.Instance.SaveData();
+            // Today's race as RatingPlusHelper keys it (the track's second name), then the start.
+            Assert.Equal((new DateTime(2026, 12, 5).Ticks, "Royal Randwick", 1), (stored.DateTicks, stored.Track, stored.RaceNumber));
+            Assert.Equal((new DateTime(2026, 10, 28).Ticks, "Warwick Farm", 2), (stored.HorseStatesDateTicks, stored.HorseStatesTrack, stored.HorseStatesRaceNumber));
+        }
+    }
+}
