@@ -155,7 +155,8 @@ namespace Horse
             // index 3.
             var columns = new List<DataGridViewColumn>
             {
-                Column("TN", "TabNo", 40), Column("Horse", "Horse", 140), Column("Jockey", "Jockey", 120),
+                // The Horse cells take GridColoringService's black-book image.
+                Column("TN", "TabNo", 40), new TextAndImageColumn { HeaderText = "Horse", DataPropertyName = "Horse", Name = "colHorse", Width = 140 }, Column("Jockey", "Jockey", 120),
                 new DataGridViewCheckBoxColumn { HeaderText = "Highlight", DataPropertyName = "Highlight", Name = "colHighlight", Visible = false },
                 Column("Scratching", "Scratching", visible: false)
             };

@@ -160,7 +160,12 @@ namespace Horse.Services
                 {
                     for (int c = 0; c < row.Cells.Count; c++)
                     {
-                        if (row.Cells[c].OwningColumn.HeaderText == "Horse")
+                        // A TextAndImageColumn's cell takes the image in place.
+                        if (row.Cells[c].OwningColumn.HeaderText == "Horse" && row.Cells[c] is TextAndImageCell imageCell)
+                        {
+                            imageCell.Image = Properties.Resources.blackbook;
+                        }
+                        else if (row.Cells[c].OwningColumn.HeaderText == "Horse")
                         {
                             string value = row.Cells[c].Value.ToString();
                             TextAndImageCell cell = new TextAndImageCell();

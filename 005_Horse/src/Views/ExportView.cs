@@ -32,6 +32,11 @@ namespace Horse.Views
         private Label lbLoading;
         private System.ComponentModel.IContainer components = null;
 
+        /// <summary>
+        /// The ratings offered here; the main window's Report menu offers the same list.
+        /// </summary>
+        public static readonly string[] Ratings = { "CR", "CR+", "MR", "MR+", "CNS1", "CNS2", "CNS3", "CNS4", "CNS5", "CNS6", "CNS7", "CNS8", "CNS9", "CNS10" };
+
         public ExportView()
         {
             InitializeComponent();
@@ -132,20 +137,7 @@ namespace Horse.Views
 
         private void ReportView_Load(object sender, EventArgs e)
         {
-            cbRating.Items.Add("CR");
-            cbRating.Items.Add("CR+");
-            cbRating.Items.Add("MR");
-            cbRating.Items.Add("MR+");
-            cbRating.Items.Add("CNS1");
-            cbRating.Items.Add("CNS2");
-            cbRating.Items.Add("CNS3");
-            cbRating.Items.Add("CNS4");
-            cbRating.Items.Add("CNS5");
-            cbRating.Items.Add("CNS6");
-            cbRating.Items.Add("CNS7");
-            cbRating.Items.Add("CNS8");
-            cbRating.Items.Add("CNS9");
-            cbRating.Items.Add("CNS10");
+            cbRating.Items.AddRange(Ratings);
         }
 
         private bool SaveFileAs()

@@ -1,0 +1,264 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Horse.Controls;
+using Horse.Views;
+using HorseRacing.BusinessEntities;
+using HorseRacing.BusinessEntities.BlackBook;
+using HorseRacing.BusinessEntities.Formula;
+using HorseRacing.BusinessLogic;
+using HorseRacing.Common;
+using Xunit;
+
+namespace Horse.Tests
+{
+    /// <summary>
+    /// The main window's menus, search box and the callbacks it hands to the views, behind the
+    /// licence check on the sample data. The program starts on 12 Dec, Eagle Farm race 1.
+    /// </summary>
+    public class MenuTests
+    {
+        private static readonly long RandwickDay = new DateTime(2026, 12, 5).Ticks;
+
+        public MenuTests()
+        {
+            TestEnvironment.Use();
+        }
+
+        /// <summary>
+        /// The window is not shown, so the race tabs get a handle here: without one Mono's
+        /// TabControl raises no SelectedIndexChanged and only an already selected race shows.
+        /// </summary>
+        private static MainForm Start()
+        {
+            var form = new MainForm();
+            var handle = Find<TabControl>(form, "tcRaces").Handle;
+            form.StartProgram();
+            return form;
+        }
+
+        private static T Find<T>(Control owner, string name) where T : Control
+        {
+            return (T)owner.Controls.Find(name, true)[0];
+        }
+
+        private static object Field(object owner, string name)
+        {
+            return owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+        }
+
+        private static object Call(object owner, Type type, string name, params object[] args)
+        {
+            return type.GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic, null, args.Select(item => item.GetType()).ToArray(), null)
+                .Invoke(owner, args);
+        }
+
+        private static string CurrentRace(MainForm form)
+        {
+            return $"{((MeetingInfo)Field(form, "_currentMeeting")).Track} {((RaceInfo)Field(form, "_currentRace")).RaceNumber}";
+        }
+
+        private static ToolStripMenuItem MenuItem(ToolStripItemCollection items, string name)
+        {
+            foreach (var item in items.OfType<ToolStripMenuItem>())
+            {
+                var found = item.Name == name ? item : MenuItem(item.DropDownItems, name);
+                if (found != null) return found;
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// Clicks a menu item whose view is modal; the action runs on the view once it is open,
+        /// and the view is closed after it if the action left it open.
+        /// </summary>
+        private static void OpenMenu<T>(MainForm form, string name, Action<T> action) where T : Form
+        {
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (sender, e) =>
+            {
+                var view = Application.OpenForms.OfType<T>().FirstOrDefault();
+                if (view == null) return;
+                timer.Dispose();
+                action(view);
+                if (!view.IsDisposed && view.Visible) view.Close();
+            };
+            timer.Start();
+            MenuItem(Find<MenuStrip>(form, "msMain").Items, name).PerformClick();
+        }
+
+        private static void Click(Form view, string button)
+        {
+            Find<Button>(view, button).PerformClick();
+        }
+
+        [Fact]
+        public void GoToRaceFromAMultipleAcceptorsRowSelectsThatRaceAndClosesTheView()
+        {
+            var closed = false;
+            var race = string.Empty;
+            UiRunner.Run(() =>
+            {
+                var form = Start();
+                OpenMenu<MultipleAcceptorsView>(form, "miMultipleAcceptorsDay", view =>
+                {
+                    // The sample days are a week apart, so no horse is a multiple acceptor; the
+                    // grid is given Randwick race 2's runners in its own columns instead.
+                    var grid = Find<DataGridView>(view, "dgvMultipleAcceptors");
+                    grid.Visible = true;
+                    grid.DataSource = MeetingLoader.Instance.GetRaceHorseInfosByDate(RandwickDay).Where(item => item.Track == "Randwick" && item.RaceNumber == 2).ToList();
+                    view.FormClosed += (sender, e) => closed = true;
+                    Call(grid, typeof(DataGridView), "OnCellDoubleClick", new DataGridViewCellEventArgs(4, 1));
+                });
+                race = CurrentRace(form);
+                form.Dispose();
+            });
+            Assert.True(closed);
+            Assert.Equal("Randwick 2", race);
+        }
+
+        /// <summary>
+        /// A today's starters row is a runner, not a black book entry (both rows start with an Id).
+        /// The sample has no meeting today, so the starters are given Randwick race 2's runners.
+        /// </summary>
+        [Fact]
+        public void GoToHorseFromAStartersRowSelectsItsRaceAndClosesBothViews()
+        {
+            var closed = false;
+            var blackBookClosed = false;
+            var race = string.Empty;
+            UiRunner.Run(() =>
+            {
+                var form = Start();
+                var view = new TodaysStartersView();
+                view.BindData(MeetingLoader.Instance.GetRaceHorseInfosByDate(RandwickDay).Where(item => item.Track == "Randwick" && item.RaceNumber == 2).ToList(),
+                    (GoToHorse)Delegate.CreateDelegate(typeof(GoToHorse), form, "GoToHorse"), () => blackBookClosed = true);
+                view.FormClosed += (sender, e) => closed = true;
+                view.Show();
+                Call(Find<DataGridView>(view, "dgvStarters"), typeof(DataGridView), "OnCellDoubleClick", new DataGridViewCellEventArgs(4, 1));
+                race = CurrentRace(form);
+                form.Dispose();
+            });
+            Assert.True(closed && blackBookClosed);
+            Assert.Equal("Randwick 2", race);
+        }
+
+        [Fact]
+        public void SavingABlackBookHorseMarksItInTheRaceGrid()
+        {
+            Type cell = null;
+            try
+            {
+                UiRunner.Run(() =>
+                {
+                    var form = Start();
+                    OpenMenu<BlackBookView>(form, "miBlackBook", view =>
+                    {
+                        BlackBookManager.Instance.Data.Add(new BlackBook { Id = Guid.NewGuid(), Type = BlackBookType.Horse, Horse = "Silver Comet", ExpirationDate = DateTime.Now.AddDays(1) });
+                        Click(view, "btnSaveBlackBook");
+                    });
+                    cell = Find<DataGridView>(form, "dgvRace").Rows.Cast<DataGridViewRow>()
+                        .Single(row => Equals(row.Cells["colHorse"].Value, "Silver Comet")).Cells["colHorse"].GetType();
+                    form.Dispose();
+                });
+            }
+            finally
+            {
+                BlackBookManager.Instance.Data.RemoveAll(item => item.Horse == "Silver Comet");
+                BlackBookManager.Instance.SaveData();
+            }
+            Assert.Equal(typeof(TextAndImageCell), cell);
+        }
+
+        [Fact]
+        public void SavingAFormulaFillsItsCnsColumn()
+        {
+            var formula = new Formula
+            {
+                Id = Guid.NewGuid(), Active = true, Number = 1, Mode = FormulaMode.Standard,
+                Parameters = new List<FormulaParameter> { new FormulaParameter { Name = "TN", OperationType = OperationType.Add } }
+            };
+            var values = new List<object>();
+            try
+            {
+                UiRunner.Run(() =>
+                {
+                    var form = Start();
+                    OpenMenu<ConsensisView>(form, "miConsensus", view =>
+                    {
+                        FormulasManager.Instance.Formulas.Formulas.Add(formula);
+                        Click(view, "btnSaveFormula");
+                    });
+                    values.AddRange(Find<DataGridView>(form, "dgvConsensus").Rows.Cast<DataGridViewRow>()
+                        .OrderBy(row => row.Cells["colTabNo"].Value).Select(row => row.Cells["colCNS1"].Value));
+                    form.Dispose();
+                });
+            }
+            finally
+            {
+                FormulasManager.Instance.Formulas.Formulas.Remove(formula);
+                FormulasManager.Instance.SaveFormulas();
+            }
+            // Standard mode gives 24 points to the first runner by tab number, one less to each next.
+            Assert.Equal(new object[] { 24.0, 23.0, 22.0, 21.0, 20.0 }, values);
+        }
+
+        [Fact]
+        public void FilterSaveThatExcludesARaceDropsItFromTheDayAndTheMeetingsTabs()
+        {
+            var distanceTo = FilterSettingsManager.Instance.Data.DistanceTo;
+            var races = new List<int>();
+            var tabs = 0;
+            try
+            {
+                UiRunner.Run(() =>
+                {
+                    var form = Start();
+                    Call(form, typeof(MainForm), "SelectDay", RandwickDay);
+                    OpenMenu<FilterSettingsView>(form, "miFilter", view =>
+                    {
+                        Find<TextBox>(view, "tbDistanceTo").Text = "1300";
+                        Click(view, "btnSave");
+                    });
+                    races.AddRange(((List<ShortRaceInfo>)Field(form, "_dayRaces")).Select(item => item.RN));
+                    tabs = Find<TabControl>(form, "tcRaces").TabPages.Count;
+                    form.Dispose();
+                });
+            }
+            finally
+            {
+                FilterSettingsManager.Instance.Data.DistanceTo = distanceTo;
+                FilterSettingsManager.Instance.SaveData();
+                MeetingLoader.Instance.GetShortRaceInfosByDate(RandwickDay, MeetingOrder.Time);
+            }
+            // Race 2 is 1400m at Randwick and 1600m at Flemington; Flemington's tabs are Meeting, 1
+            // and Results.
+            Assert.Equal(new[] { 1, 1 }, races);
+            Assert.Equal(3, tabs);
+        }
+
+        [Fact]
+        public void SearchForASampleHorseGoesToItsRace()
+        {
+            var matches = new List<string>();
+            var race = string.Empty;
+            UiRunner.Run(() =>
+            {
+                var form = Start();
+                Call(form, typeof(MainForm), "SelectDay", RandwickDay);
+                Find<ComboBox>(form, "cbSearchType").SelectedItem = SearchType.Horse;
+                Find<TextBox>(form, "tbSearch").Text = "misty";
+                var results = Find<ComboBox>(form, "cbSearchResults");
+                matches.AddRange(results.Items.Cast<Tuple<RaceHorseInfo, string>>().Select(item => item.Item2));
+                results.SelectedIndex = 0;
+                Call(results, typeof(ComboBox), "OnSelectionChangeCommitted", EventArgs.Empty);
+                race = CurrentRace(form);
+                form.Dispose();
+            });
+            Assert.Equal(new[] { "Misty Harbour: Misty Harbour, Randwick R2" }, matches);
+            Assert.Equal("Randwick 2", race);
+        }
+    }
+}
