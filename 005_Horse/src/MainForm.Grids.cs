@@ -492,6 +492,8 @@ namespace Horse
                 HorseStatesRaceNumber = line.RaceNumber
             });
             CRRatingManager.Instance.SaveData();
+            // The runner's CR (RatingPlus) is now rated from the chosen start.
+            BindRaceGrids();
         }
 
         private void miReplay_Click(object sender, EventArgs e)

@@ -49,6 +49,8 @@ namespace Horse.Tests
         {
             var form = new MainForm();
             form.StartProgram();
+            // Mono's tab control raises SelectedIndexChanged only once it has a handle.
+            var handle = form.Controls.Find("tcRaces", true)[0].Handle;
             var days = (ComboBox)form.Controls.Find("cbDays", true)[0];
             days.SelectedIndex = days.Items.Cast<Tuple<long, string>>().ToList().FindIndex(item => new DateTime(item.Item1).Date == day);
             var meeting = Grid(form, "dgvMeeting");
@@ -57,20 +59,41 @@ namespace Horse.Tests
         }
 
         [Fact]
-        public void RaceGridListsTheRunnersWithTheScratchedOneMarked()
+        public void RaceGridListsTheRunnersWithTheScratchedOneLastAndMarked()
         {
-            var marked = new Dictionary<string, bool>();
+            var horses = new List<string>();
+            var marked = new List<string>();
             UiRunner.Run(() =>
             {
                 var form = OpenRace(new DateTime(2026, 12, 5), "Randwick", 1);
                 foreach (DataGridViewRow row in Grid(form, "dgvRace").Rows)
                 {
-                    marked[row.Cells["colHorse"].Value.ToString()] = row.DefaultCellStyle.BackColor == Color.FromArgb(230, 230, 230);
+                    horses.Add(row.Cells["colHorse"].Value.ToString());
+                    if (row.DefaultCellStyle.BackColor == Color.FromArgb(230, 230, 230)) marked.Add(horses.Last());
                 }
                 form.Dispose();
             });
-            Assert.Equal(new[] { "Bramble Gold", "Harbour Echo", "Kestrel Rise", "Quiet Lantern", "Silver Comet" }, marked.Keys.OrderBy(item => item));
-            Assert.Equal(new[] { "Quiet Lantern" }, marked.Where(item => item.Value).Select(item => item.Key));
+            Assert.Equal(new[] { "Bramble Gold", "Harbour Echo", "Kestrel Rise", "Silver Comet" }, horses.Take(4).OrderBy(item => item));
+            Assert.Equal("Quiet Lantern", horses.Last());
+            Assert.Equal(new[] { "Quiet Lantern" }, marked);
+        }
+
+        [Fact]
+        public void LS1ShowsEachRunnersLatestPastStart()
+        {
+            var starts = new Dictionary<string, string>();
+            UiRunner.Run(() =>
+            {
+                var form = OpenRace(new DateTime(2026, 12, 5), "Randwick", 1);
+                foreach (DataGridViewRow row in Grid(form, "dgvLS1").Rows)
+                {
+                    starts[row.Cells["colHorse"].Value.ToString()] = $"{Cell(row, "Date")} {Cell(row, "Track")}";
+                }
+                form.Dispose();
+            });
+            Assert.Equal("Sat 14 Nov 2026 Rosehill", starts["Silver Comet"]);
+            Assert.Equal("Sat 31 Oct 2026 Rosehill", starts["Harbour Echo"]);
+            Assert.Equal(5, starts.Count);
         }
 
         [Fact]
@@ -109,24 +132,32 @@ namespace Horse.Tests
         }
 
         [Fact]
-        public void UseForCrStoresTheChosenStartForTheRunnersRace()
+        public void UseForCrRatesTheRunnerFromTheChosenStart()
         {
+            // Northern Ember's latest start, Rosehill on 21 Nov race 6, gets a race rating; the
+            // start before it, Randwick on 24 Oct, has none.
+            HorseRacing.DbfFramework.Dao.RaceRatingDao.Save(new HorseRacing.BusinessEntities.UserRatings.RaceRating { Date = new DateTime(2026, 11, 21).Ticks, Track = "Rosehill", RaceNumber = 6, RaceStrength = 80 });
+            object before = null, after = null;
             UiRunner.Run(() =>
             {
-                var form = OpenRace(new DateTime(2026, 12, 5), "Randwick", 1);
+                var form = OpenRace(new DateTime(2026, 12, 5), "Randwick", 2);
+                before = Cell(Runner(Grid(form, "dgvPlus"), "Northern Ember"), "CR");
                 var race = Grid(form, "dgvRace");
-                Click(race, Runner(race, "Silver Comet").Index);
+                Click(race, Runner(race, "Northern Ember").Index);
                 var pastStarts = Grid(form, "dgvPastStarts");
                 pastStarts.CurrentCell = pastStarts.Rows[1].Cells[0];
                 pastStarts.ContextMenuStrip.Items["miUseForCR"].PerformClick();
+                after = Cell(Runner(Grid(form, "dgvPlus"), "Northern Ember"), "CR");
                 form.Dispose();
             });
-            var stored = CRRatingManager.Instance.LoadData().CRRatingList.Single(item => item.HorseName == "Silver Comet");
-            CRRatingManager.Instance.Data.CRRatingList.RemoveAll(item => item.HorseName == "Silver Comet");
+            var stored = CRRatingManager.Instance.LoadData().CRRatingList.Single(item => item.HorseName == "Northern Ember");
+            CRRatingManager.Instance.Data.CRRatingList.RemoveAll(item => item.HorseName == "Northern Ember");
             CRRatingManager.Instance.SaveData();
             // Today's race as RatingPlusHelper keys it (the track's second name), then the start.
-            Assert.Equal((new DateTime(2026, 12, 5).Ticks, "Royal Randwick", 1), (stored.DateTicks, stored.Track, stored.RaceNumber));
-            Assert.Equal((new DateTime(2026, 10, 28).Ticks, "Warwick Farm", 2), (stored.HorseStatesDateTicks, stored.HorseStatesTrack, stored.HorseStatesRaceNumber));
+            Assert.Equal((new DateTime(2026, 12, 5).Ticks, "Royal Randwick", 2), (stored.DateTicks, stored.Track, stored.RaceNumber));
+            Assert.Equal((new DateTime(2026, 10, 24).Ticks, "Royal Randwick", 5), (stored.HorseStatesDateTicks, stored.HorseStatesTrack, stored.HorseStatesRaceNumber));
+            Assert.NotEqual(0.0, before);
+            Assert.Equal(0.0, after);
         }
     }
 }
