@@ -192,14 +192,6 @@ namespace Horse
         }
 
         /// <summary>
-        /// After a black book, formula or user ratings save.
-        /// </summary>
-        private void ReBindGrids()
-        {
-            BindRaceGrids();
-        }
-
-        /// <summary>
         /// After a filter save: the day's races in the given order, filtered again. The meeting is
         /// forgotten so its race tabs are rebuilt without the races that dropped out.
         /// </summary>
@@ -224,13 +216,13 @@ namespace Horse
 
         private void miMultipleAcceptorsDay_Click(object sender, EventArgs e)
         {
-            new MultipleAcceptorsView(_dayTicks, 0, null, GoToRace, ReBindGrids, GoToHorse).ShowDialog();
+            new MultipleAcceptorsView(_dayTicks, 0, null, GoToRace, BindRaceGrids, GoToHorse).ShowDialog();
         }
 
         private void miMultipleAcceptorsRace_Click(object sender, EventArgs e)
         {
             if (_currentRace == null) return;
-            new MultipleAcceptorsView(_currentMeeting.Ticks, _currentRace.RaceNumber, _currentMeeting.Track, GoToRace, ReBindGrids, GoToHorse).ShowDialog();
+            new MultipleAcceptorsView(_currentMeeting.Ticks, _currentRace.RaceNumber, _currentMeeting.Track, GoToRace, BindRaceGrids, GoToHorse).ShowDialog();
         }
 
         private void miMeetingResults_Click(object sender, EventArgs e)
@@ -302,14 +294,14 @@ namespace Horse
         private void miBlackBook_Click(object sender, EventArgs e)
         {
             var view = new BlackBookView();
-            view.Bind(BlackBookType.Horse, ReBindGrids, GoToHorse);
+            view.Bind(BlackBookType.Horse, BindRaceGrids, GoToHorse);
             view.ShowDialog();
         }
 
         private void miConsensus_Click(object sender, EventArgs e)
         {
             var view = new ConsensisView();
-            view.Bind(ReBindGrids);
+            view.Bind(BindRaceGrids);
             view.ShowDialog();
         }
 
@@ -323,7 +315,7 @@ namespace Horse
         private void miUserRatings_Click(object sender, EventArgs e)
         {
             var view = new UserRatingsSettingsView();
-            view.Bind(ReBindGrids);
+            view.Bind(BindRaceGrids);
             view.ShowDialog();
         }
 

@@ -281,7 +281,6 @@ namespace Horse
         {
             _currentRace = race;
             BindRaceGrids();
-            raceResultsControl.BindHorseStats(_currentMeeting, _currentRace);
         }
     }
 }
