@@ -137,6 +137,9 @@ namespace Horse.Tests
             // Northern Ember's latest start, Rosehill on 21 Nov race 6, gets a race rating; the
             // start before it, Randwick on 24 Oct, has none.
             HorseRacing.DbfFramework.Dao.RaceRatingDao.Save(new HorseRacing.BusinessEntities.UserRatings.RaceRating { Date = new DateTime(2026, 11, 21).Ticks, Track = "Rosehill", RaceNumber = 6, RaceStrength = 80 });
+            // With the last-start figure the runner is rated from that latest start.
+            var figure = HorseRacing.Common.MainSettingsManager.Instance.Data.CRFigure;
+            HorseRacing.Common.MainSettingsManager.Instance.Data.CRFigure = HorseRacing.Common.CRFigure.LastStart;
             object before = null, after = null;
             UiRunner.Run(() =>
             {
@@ -150,6 +153,7 @@ namespace Horse.Tests
                 after = Cell(Runner(Grid(form, "dgvPlus"), "Northern Ember"), "CR");
                 form.Dispose();
             });
+            HorseRacing.Common.MainSettingsManager.Instance.Data.CRFigure = figure;
             var stored = CRRatingManager.Instance.LoadData().CRRatingList.Single(item => item.HorseName == "Northern Ember");
             CRRatingManager.Instance.Data.CRRatingList.RemoveAll(item => item.HorseName == "Northern Ember");
             CRRatingManager.Instance.SaveData();
