@@ -85,7 +85,7 @@ namespace HorseRacing.BusinessLogic
             return res;
         }
 
-        private List<Horse.RaceHorseStatistics> PrepareDataForBind(List<RaceHorseInfo> raceHorseInfos, List<Statistics> horseStatisticses, Dictionary<string, List<Statistics>> userRatings)
+        private List<Horse.RaceHorseStatistics> PrepareDataForBind(List<RaceHorseInfo> raceHorseInfos, List<Statistics> horseStatisticses, Dictionary<string, List<Statistics>> userRatings, List<SBInfo> sbInfos, List<TBInfo> tbInfos)
         {
             List<Horse.RaceHorseStatistics> unsorted = new List<Horse.RaceHorseStatistics>();
             List<Horse.RaceHorseStatistics> listHorseForSorting = new List<Horse.RaceHorseStatistics>();
@@ -97,7 +97,8 @@ namespace HorseRacing.BusinessLogic
                 var stat = horseStatisticses.Find(item => string.Compare(item.Horse, raceHorseInfo.Horse, true, CultureInfo.InvariantCulture) == 0);
                 var userStats = FilterUserRatingsByHorse(userRatings, raceHorseInfo.Horse);
 
-                var raceStat = new Horse.RaceHorseStatistics(raceHorseInfo, stat, null, BlackBookManager.Instance.ContainsHorse(raceHorseInfo), userStats, null, null);
+                var raceStat = new Horse.RaceHorseStatistics(raceHorseInfo, stat, null, BlackBookManager.Instance.ContainsHorse(raceHorseInfo), userStats,
+                    sbInfos.FirstOrDefault(item => item.TabNumber == raceHorseInfo.TabNo), tbInfos.FirstOrDefault(item => item.TabNumber == raceHorseInfo.TabNo));
                 var jockeyName = NameConverter.ConvertName(raceHorseInfo.Jockey);
 
                 if (RatesLoader.Instance.JockeyRates.ContainsKey(jockeyName))
@@ -203,7 +204,8 @@ namespace HorseRacing.BusinessLogic
             var horseStats = MeetingLoader.Instance.GetHorseStats(meeting.Id, true);
 
             var bindingList = PrepareDataForBind(raceHorseInfos, horseStatisticses,
-                MeetingLoader.Instance.GetUserRatingsByRaceHorseInfos(raceHorseInfos, meeting.RaceDate));
+                MeetingLoader.Instance.GetUserRatingsByRaceHorseInfos(raceHorseInfos, meeting.RaceDate),
+                MeetingLoader.Instance.GetSBInfos(meeting.Id, raceInfo.RaceNumber), MeetingLoader.Instance.GetTBInfos(meeting.Id, raceInfo.RaceNumber));
 
             // This fills CNS1–CNS10 from the active formulas, and the CNS ratings sort on those
             // values.

@@ -20,6 +20,7 @@ namespace Horse
             this.pnTop = new System.Windows.Forms.Panel();
             this.lbDays = new System.Windows.Forms.Label();
             this.cbDays = new System.Windows.Forms.ComboBox();
+            this.cbMeetingOrder = new System.Windows.Forms.ComboBox();
             this.scMain = new System.Windows.Forms.SplitContainer();
             this.tcRaces = new Horse.Controls.GfTabControlWithImage();
             this.tpMeeting = new System.Windows.Forms.TabPage();
@@ -48,6 +49,7 @@ namespace Horse
             // 
             // pnTop
             // 
+            this.pnTop.Controls.Add(this.cbMeetingOrder);
             this.pnTop.Controls.Add(this.cbDays);
             this.pnTop.Controls.Add(this.lbDays);
             this.pnTop.Dock = System.Windows.Forms.DockStyle.Top;
@@ -70,6 +72,14 @@ namespace Horse
             this.cbDays.Size = new System.Drawing.Size(160, 21);
             this.cbDays.SelectedIndexChanged += new System.EventHandler(this.cbDays_SelectedIndexChanged);
             // 
+            // cbMeetingOrder
+            // 
+            this.cbMeetingOrder.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cbMeetingOrder.Location = new System.Drawing.Point(214, 5);
+            this.cbMeetingOrder.Name = "cbMeetingOrder";
+            this.cbMeetingOrder.Size = new System.Drawing.Size(70, 21);
+            this.cbMeetingOrder.SelectionChangeCommitted += new System.EventHandler(this.cbMeetingOrder_SelectionChangeCommitted);
+            // 
             // scMain
             // 
             this.scMain.Dock = System.Windows.Forms.DockStyle.Fill;
@@ -78,7 +88,7 @@ namespace Horse
             this.scMain.Orientation = System.Windows.Forms.Orientation.Horizontal;
             this.scMain.Panel1.Controls.Add(this.tcRaces);
             this.scMain.Size = new System.Drawing.Size(1200, 744);
-            this.scMain.SplitterDistance = 330;
+            this.scMain.SplitterDistance = 420;
             // 
             // tcRaces
             // 
@@ -172,6 +182,7 @@ namespace Horse
         private System.Windows.Forms.Panel pnTop;
         private System.Windows.Forms.Label lbDays;
         private System.Windows.Forms.ComboBox cbDays;
+        private System.Windows.Forms.ComboBox cbMeetingOrder;
         private System.Windows.Forms.SplitContainer scMain;
         private Horse.Controls.GfTabControlWithImage tcRaces;
         private System.Windows.Forms.TabPage tpMeeting;

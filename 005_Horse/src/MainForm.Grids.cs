@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Globalization;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Horse.Controls;
 using Horse.Helpers;
@@ -111,6 +112,11 @@ namespace Horse
             scGrids.Panel1.Controls.Add(tcGrids);
             scGrids.Panel2.Controls.Add(dgvPastStarts);
             scMain.Panel2.Controls.Add(scGrids);
+
+            // A grid's saved layout is applied when its page is first shown, so the user-rating
+            // columns are set again after each change of page.
+            ShowUserRatingColumns();
+            tcGrids.SelectedIndexChanged += (sender, e) => ShowUserRatingColumns();
         }
 
         private static DataGridViewTextBoxColumn Column(string header, string property, int width = 100, bool visible = true)
@@ -252,9 +258,30 @@ namespace Horse
             return columns.ToArray();
         }
 
+        /// <summary>
+        /// The PvtRtgs and MyCalc grids show the numbered user-rating columns whose flags are set
+        /// in UserRatingsManager's data (MYCALCn, CRn, GAPn, GAPDIFFn, GAPPROPn).
+        /// </summary>
+        private void ShowUserRatingColumns()
+        {
+            foreach (var tab in new[] { BottomTabs.PvtRtgs, BottomTabs.MyCalc })
+            {
+                foreach (DataGridViewColumn column in _raceGrids[tab].Columns)
+                {
+                    var flag = typeof(UserRatings).GetProperty(column.DataPropertyName, BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase);
+                    if (flag != null) column.Visible = (bool)flag.GetValue(UserRatingsManager.Instance.Data);
+                }
+            }
+        }
+
         partial void BindRaceGrids()
         {
-            if (_currentMeeting == null || _currentRace == null) return;
+            if (_currentMeeting == null || _currentRace == null)
+            {
+                foreach (var grid in _raceGrids.Values) grid.DataSource = null;
+                dgvPastStarts.DataSource = null;
+                return;
+            }
 
             var stats = new ScratchingSortableBindingList<RaceHorseStatistics>();
             foreach (var stat in ReportManager.Instance.GetRaceHorseStatisticsForTopHorses(_currentRace, _currentMeeting, GridRating, _currentRace.RaceHorseInfos.Count))

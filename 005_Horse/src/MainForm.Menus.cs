@@ -79,13 +79,13 @@ namespace Horse
 
         private void InitializeSearch()
         {
-            lbSearch = new Label { AutoSize = true, Location = new Point(230, 9), Name = "lbSearch", Text = "Search:" };
-            cbSearchType = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Location = new Point(280, 5), Name = "cbSearchType", Size = new Size(90, 21) };
+            lbSearch = new Label { AutoSize = true, Location = new Point(300, 9), Name = "lbSearch", Text = "Search:" };
+            cbSearchType = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Location = new Point(350, 5), Name = "cbSearchType", Size = new Size(90, 21) };
             cbSearchType.DataSource = Enum.GetValues(typeof(SearchType));
-            tbSearch = new TextBox { Location = new Point(376, 5), Name = "tbSearch", Size = new Size(150, 20) };
+            tbSearch = new TextBox { Location = new Point(446, 5), Name = "tbSearch", Size = new Size(150, 20) };
             cbSearchType.SelectedIndexChanged += (sender, e) => FindRunners();
             tbSearch.TextChanged += (sender, e) => FindRunners();
-            cbSearchResults = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Location = new Point(532, 5), Name = "cbSearchResults", Size = new Size(320, 21) };
+            cbSearchResults = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Location = new Point(602, 5), Name = "cbSearchResults", Size = new Size(320, 21) };
             cbSearchResults.SelectionChangeCommitted += cbSearchResults_SelectionChangeCommitted;
             pnTop.Controls.AddRange(new Control[] { lbSearch, cbSearchType, tbSearch, cbSearchResults });
         }
@@ -198,8 +198,18 @@ namespace Horse
         private void FilterSaved(MeetingOrder meetingOrder)
         {
             _meetingOrder = meetingOrder;
+            cbMeetingOrder.SelectedItem = meetingOrder;
             _currentMeeting = null;
             BindDayRaces();
+        }
+
+        /// <summary>
+        /// After a user-ratings save: the ticked columns, then the race grids again.
+        /// </summary>
+        private void UserRatingsSaved()
+        {
+            ShowUserRatingColumns();
+            BindRaceGrids();
         }
 
         #endregion
@@ -315,7 +325,7 @@ namespace Horse
         private void miUserRatings_Click(object sender, EventArgs e)
         {
             var view = new UserRatingsSettingsView();
-            view.Bind(BindRaceGrids);
+            view.Bind(UserRatingsSaved);
             view.ShowDialog();
         }
 

@@ -83,6 +83,7 @@ namespace Horse
         public void StartProgram()
         {
             LoadData();
+            BindMeetingOrders();
             BindDays();
         }
 
@@ -107,6 +108,20 @@ namespace Horse
             cbDays.DisplayMember = "Item2";
             cbDays.ValueMember = "Item1";
             cbDays.DataSource = MeetingLoader.Instance.AvailableDays;
+            // Mono raises no change of selection when the list comes back empty.
+            if (cbDays.Items.Count == 0) cbDays_SelectedIndexChanged(cbDays, EventArgs.Empty);
+        }
+
+        private void BindMeetingOrders()
+        {
+            cbMeetingOrder.DataSource = Enum.GetValues(typeof(MeetingOrder));
+            cbMeetingOrder.SelectedItem = _meetingOrder;
+        }
+
+        private void cbMeetingOrder_SelectionChangeCommitted(object sender, EventArgs e)
+        {
+            _meetingOrder = (MeetingOrder)cbMeetingOrder.SelectedItem;
+            BindDayRaces();
         }
 
         /// <summary>
@@ -123,21 +138,26 @@ namespace Horse
 
         private void cbDays_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (cbDays.SelectedItem is Tuple<long, string> day)
-            {
-                _dayTicks = day.Item1;
-                BindDayRaces();
-            }
+            _dayTicks = cbDays.SelectedItem is Tuple<long, string> day ? day.Item1 : 0;
+            BindDayRaces();
         }
 
         /// <summary>
-        /// The day's races in the order last saved with the filter settings.
+        /// The day's races in the order chosen beside the day list; with none, no race is shown.
         /// </summary>
         private void BindDayRaces()
         {
             _dayRaces = MeetingLoader.Instance.GetShortRaceInfosByDate(_dayTicks, _meetingOrder);
             dgvMeeting.DataSource = _dayRaces;
-            if (_dayRaces.Count > 0) SelectRace(_dayRaces[0].Id, _dayRaces[0].RN);
+            if (_dayRaces.Count > 0)
+            {
+                SelectRace(_dayRaces[0].Id, _dayRaces[0].RN);
+                return;
+            }
+            _currentMeeting = null;
+            _currentRace = null;
+            BindRaceTabs();
+            BindRaceGrids();
         }
 
         private void dgvMeeting_CellClick(object sender, DataGridViewCellEventArgs e)
@@ -185,7 +205,7 @@ namespace Horse
                 page.Dispose();
             }
 
-            var races = MeetingLoader.Instance.GetRaceInfosByMeetingId(_currentMeeting.Id);
+            var races = _currentMeeting == null ? new List<RaceInfo>() : MeetingLoader.Instance.GetRaceInfosByMeetingId(_currentMeeting.Id);
             var pages = TabHelper.GetListRaceTabs(races.Count);
             for (int i = 0; i < pages.Count; i++)
             {
@@ -193,6 +213,8 @@ namespace Horse
                 tcRaces.TabPages.Insert(i + 1, pages[i]);
                 FillRaceLabels(pages[i], races[i]);
             }
+            // The new pages are made hidden, and Mono shows one only on a change of selection.
+            tcRaces.SelectedIndex = 0;
             tcRaces.SelectedIndexChanged += tcRaces_SelectedIndexChanged;
         }
 
@@ -229,7 +251,7 @@ namespace Horse
             SetLabel(page, "lbActualRaceStrength", raceRating?.RaceStrength);
             var actualRating = MeetingLoader.Instance.GetActualRaceRating(_currentMeeting.Ticks, _currentMeeting.Track, race.ClassOfRace);
             SetLabel(page, "lbAveRaceStrength", actualRating?.ARS);
-            MeetingLoader.Instance.CalculateMRRS(meetingId, race.RaceHorseInfos, _currentMeeting.Ticks, out var mrrs, out var mrbs);
+            MeetingLoader.Instance.CalculateMRRS(meetingId, race.RaceHorseInfos.Where(item => item.Scratching == 0).ToList(), _currentMeeting.Ticks, out var mrrs, out var mrbs);
             SetLabel(page, "lbMrrs", Math.Round(mrrs, 1));
             SetLabel(page, "lbMrbs", Math.Round(mrbs, 1));
             LayoutRaceLabels(page);
@@ -257,7 +279,8 @@ namespace Horse
             {
                 horsePanel.AutoSize = false;
                 horsePanel.Location = new System.Drawing.Point(10, 155);
-                horsePanel.Size = new System.Drawing.Size(page.ClientSize.Width - 20, 120);
+                // HorseDrawer's lowest row of pictures ends at y 228.
+                horsePanel.Size = new System.Drawing.Size(page.ClientSize.Width - 20, 230);
                 horsePanel.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
             }
         }

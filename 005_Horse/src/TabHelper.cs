@@ -130,7 +130,7 @@ namespace Horse
             List<Label> lbRaceRails = GetListLabels(count, FontStyle.Bold, "lbRaceRail", string.Empty, new Point(10, 90));
             List<Label> lbRaceRailLabels = GetListLabels(count, FontStyle.Regular, "lbRaceRailLabel", "Rail:", new Point(10, 90));
             List<Label> lbRaceStarterss = GetListLabels(count, FontStyle.Bold, "lbRaceStarters", string.Empty, new Point(10, 70));
-            List<Label> lbRaceStarterLabels = GetListLabels(count, FontStyle.Bold, "lbRaceStartersLabel", "Strs:", new Point(0, 0));
+            List<Label> lbRaceStarterLabels = GetListLabels(count, FontStyle.Bold, "lbRaceStartersLabel", "Strs:", new Point(10, 70));
             List<Label> lbRaceTrackConditions = GetListLabels(count, FontStyle.Bold, "lbRaceTrackCondition", string.Empty, new Point(10, 70));
             List<Label> lbRaceTrackConditionLabels = GetListLabels(count, FontStyle.Bold, "lbRaceTrackConditionLabel", "Track Cond.:", new Point(10, 70));
             List<Label> lbRaceWeathers = GetListLabels(count, FontStyle.Bold, "lbRaceWeather", string.Empty, new Point(10, 70));

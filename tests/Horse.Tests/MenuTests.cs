@@ -240,6 +240,81 @@ namespace Horse.Tests
         }
 
         [Fact]
+        public void ADayLeftWithNoRacesShowsNoRaceTabsOrRunners()
+        {
+            var counts = new List<int>();
+            try
+            {
+                UiRunner.Run(() =>
+                {
+                    var form = Start();
+                    Call(form, typeof(MainForm), "SelectDay", RandwickDay);
+                    OpenMenu<FilterSettingsView>(form, "miFilter", view =>
+                    {
+                        Find<CheckBox>(view, "cbAustralia").Checked = false;
+                        Click(view, "btnSave");
+                    });
+                    counts.AddRange(new[] { Find<TabControl>(form, "tcRaces").TabPages.Count, Find<DataGridView>(form, "dgvRace").Rows.Count, Find<DataGridView>(form, "dgvLS1").Rows.Count });
+                    form.Dispose();
+                });
+            }
+            finally
+            {
+                FilterSettingsManager.Instance.Data.Australia = true;
+                FilterSettingsManager.Instance.SaveData();
+                MeetingLoader.Instance.GetShortRaceInfosByDate(RandwickDay, MeetingOrder.Time);
+            }
+            // Meeting and Results only.
+            Assert.Equal(new[] { 2, 0, 0 }, counts);
+        }
+
+        [Fact]
+        public void MeetingOrderChosenBesideTheDayListOrdersTheDaysRacesByTrack()
+        {
+            var races = new List<string>();
+            UiRunner.Run(() =>
+            {
+                var form = Start();
+                Call(form, typeof(MainForm), "SelectDay", RandwickDay);
+                var order = Find<ComboBox>(form, "cbMeetingOrder");
+                order.SelectedItem = MeetingOrder.Track;
+                Call(order, typeof(ComboBox), "OnSelectionChangeCommitted", EventArgs.Empty);
+                races.AddRange(((List<ShortRaceInfo>)Field(form, "_dayRaces")).Select(item => $"{item.Track} {item.RN}"));
+                form.Dispose();
+            });
+            Assert.Equal(new[] { "Flemington 1", "Flemington 2", "Randwick 1", "Randwick 2" }, races);
+        }
+
+        [Fact]
+        public void UserRatingsSaveShowsTheTickedColumns()
+        {
+            var visible = new List<bool>();
+            try
+            {
+                UiRunner.Run(() =>
+                {
+                    var form = Start();
+                    OpenMenu<UserRatingsSettingsView>(form, "miUserRatings", view =>
+                    {
+                        Find<CheckBox>(view, "cbCR1").Checked = true;
+                        Find<CheckBox>(view, "cbGAP1").Checked = false;
+                        Find<CheckBox>(view, "cbMyCalc1").Checked = false;
+                        Click(view, "btnSave");
+                    });
+                    var pvtRtgs = Find<DataGridView>(form, "dgvPvtRtgs");
+                    visible.AddRange(new[] { pvtRtgs.Columns["colCR1"].Visible, pvtRtgs.Columns["colGAP1"].Visible, Find<DataGridView>(form, "dgvMyCalc").Columns["colMYCALC1"].Visible });
+                    form.Dispose();
+                });
+            }
+            finally
+            {
+                UserRatingsManager.Instance.Data.CR1 = false;
+                UserRatingsManager.Instance.SaveData();
+            }
+            Assert.Equal(new[] { true, false, false }, visible);
+        }
+
+        [Fact]
         public void SearchForASampleHorseGoesToItsRace()
         {
             var matches = new List<string>();

@@ -79,6 +79,37 @@ namespace Horse.Tests
         }
 
         [Fact]
+        public void RacePageHoldsEveryRowOfTheHorsePicture()
+        {
+            Rectangle panel = default, page = default;
+            UiRunner.Run(() =>
+            {
+                var form = OpenRace(new DateTime(2026, 12, 5), "Randwick", 2);
+                var tab = ((TabControl)form.Controls.Find("tcRaces", true)[0]).SelectedTab;
+                panel = tab.Controls.Find("pnHorse" + tab.Tag, false)[0].Bounds;
+                page = tab.ClientRectangle;
+                form.Dispose();
+            });
+            // HorseDrawer's fourth row of 58 px pictures starts at y 170.
+            Assert.True(panel.Height >= 170 + 58, panel.ToString());
+            Assert.True(page.Contains(panel), panel + " in " + page);
+        }
+
+        [Fact]
+        public void PricesGridCarriesTheRunnersSbAndTbPrices()
+        {
+            var values = new List<object>();
+            UiRunner.Run(() =>
+            {
+                var form = OpenRace(new DateTime(2026, 12, 5), "Randwick", 1);
+                var row = Runner(Grid(form, "dgvPrices"), "Silver Comet");
+                values.AddRange(new[] { Cell(row, "SB1W"), Cell(row, "SB2W"), Cell(row, "TBRating") });
+                form.Dispose();
+            });
+            Assert.Equal(new object[] { "8.2", "8.8", "82" }, values);
+        }
+
+        [Fact]
         public void LS1ShowsEachRunnersLatestPastStart()
         {
             var starts = new Dictionary<string, string>();

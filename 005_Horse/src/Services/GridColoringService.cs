@@ -258,7 +258,7 @@ namespace Horse.Services
             foreach (DataGridViewCell cell in row.Cells)
             {
                 // The finishing-position column is found by header "FP", ignoring case. Back
-                // colors are set only for positions 1 to 4.
+                // colors and white text are set only for positions 1 to 4.
                 if (string.Compare(cell.OwningColumn.HeaderText, "FP", true, System.Globalization.CultureInfo.InvariantCulture) == 0)
                 {
                     finCell = cell;
@@ -270,7 +270,7 @@ namespace Horse.Services
 
             if (finCell.Value != null && int.TryParse(finCell.Value.ToString(), out int fin))
             {
-                finCell.Style.ForeColor = Color.White;
+                if (fin >= 1 && fin <= 4) finCell.Style.ForeColor = Color.White;
                 switch (fin)
                 {
                     case 1: finCell.Style.BackColor = Color.DarkBlue; break;
