@@ -1559,7 +1559,7 @@ namespace HorseRacing.BusinessLogic
 									rateRatingInfos.FirstOrDefault(
 										item =>
 										item.Track == meetingInfo.Track &&
-										item.Class == race.ClassOfRace && item.Distance == race.Distance);
+										item.Class == raceClass.ShortName && item.Distance == race.Distance);
 
 								// Within one meeting, only the first entry per track, class and
 								// distance is kept.
@@ -1568,7 +1568,7 @@ namespace HorseRacing.BusinessLogic
 									{
 										AverageTime = Math.Round(sum, 2),
 										Track = meetingInfo.Track,
-										Class = race.ClassOfRace,
+										Class = raceClass.ShortName,
 										Distance = race.Distance,
 										Count = counter
 									});

@@ -78,6 +78,21 @@ namespace Horse.Tests
         }
 
         [Fact]
+        public void CalculateDailyVariantReadsTheStoredAverageTimes()
+        {
+            var loader = MeetingLoader.Instance;
+            var worker = new BackgroundWorker { WorkerReportsProgress = true, WorkerSupportsCancellation = true };
+            loader.GetAllWinnerTimes(worker);
+            loader.GetAverageTimes(worker);
+
+            var variant = loader.CalculateDailyVariant(SampleDay, "Randwick", 1, out _);
+
+            // Randwick race 1's winner, 70.28, against the Randwick maiden 1200 average, which
+            // other tests may have given more times.
+            Assert.Equal(Math.Round(70.28 / RaceRatingDao.GetAverageTime("Randwick", "MDN", 1200).AverageTime * 100, 1), variant);
+        }
+
+        [Fact]
         public void JockeyChangesAndRatesComeFromTheDataFolder()
         {
             var loader = MeetingLoader.Instance;

@@ -86,7 +86,7 @@ namespace Horse.Tests
 
             MeetingLoader.Instance.GetAverageTimes(new BackgroundWorker { WorkerReportsProgress = true });
 
-            Assert.Equal(Math.Round(timed.Average(), 2), RaceRatingDao.GetAverageTime("Randwick", "Maiden", 1200).AverageTime);
+            Assert.Equal(Math.Round(timed.Average(), 2), RaceRatingDao.GetAverageTime("Randwick", "MDN", 1200).AverageTime);
         }
 
         [Fact]
