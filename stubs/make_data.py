@@ -354,7 +354,7 @@ def form_line(key, horse, jockey_default, allowance):
     if entry:
         tab, barrier, jockey_default, wgt, allowance = entry
         op, sp = PRICES_AT_SAMPLE_MEETINGS.get(horse, (op, sp))
-    others = [(i + 1, order[i]) for i in range(3)]
+    others = [(i + 1, other) for i, other in enumerate(order) if other != horse][:3]
     row = {
         'HORSE': horse, 'FIN': fin, 'STR': starters, 'MARG': marg, 'RS': rs,
         'DV': round(99.0 + (s % 30) / 10.0, 1), 'SR': 95 + (s % 20) - fin,
@@ -392,7 +392,7 @@ F_FIELDS = [('HORSE', 'C', 25, 0), ('FIN', 'N', 3, 0), ('STR', 'N', 3, 0), ('MAR
             ('TRT', 'N', 6, 1), ('WRT', 'N', 6, 1)]
 
 R_FIELDS = [('RACENUMBER', 'N', 2, 0), ('RACENAME', 'C', 40, 0), ('DISTANCE', 'N', 5, 0),
-            ('TIMEOFRACE', 'C', 5, 0), ('CLASS', 'C', 20, 0), ('PRIZEMONEY', 'N', 8, 0),
+            ('TIMEOFRACE', 'C', 16, 0), ('CLASS', 'C', 20, 0), ('PRIZEMONEY', 'N', 8, 0),
             ('AGE', 'C', 6, 0), ('SEX', 'C', 6, 0), ('CLAIMING', 'C', 3, 0), ('WEIGHT', 'N', 5, 1),
             ('LIMIT', 'N', 5, 1), ('GOING', 'C', 10, 0), ('T1', 'N', 2, 0), ('T2', 'N', 2, 0),
             ('T3', 'N', 2, 0), ('T4', 'N', 2, 0), ('WN', 'N', 7, 2), ('QN', 'N', 7, 2),
@@ -589,7 +589,8 @@ def main():
             ranked = sorted(runners, key=lambda r: (-score(r[1]) % 97, r[0]))
             ranks = {r[1]: i + 1 for i, r in enumerate(ranked)}
             r_rows.append({
-                'RACENUMBER': rno, 'RACENAME': rname, 'DISTANCE': dist, 'TIMEOFRACE': time,
+                'RACENUMBER': rno, 'RACENAME': rname, 'DISTANCE': dist,
+                'TIMEOFRACE': '%s %s' % (date.isoformat(), time),
                 'CLASS': CLASSES[cls], 'PRIZEMONEY': prize, 'AGE': age, 'SEX': sex,
                 'CLAIMING': 'can' if cls in ('MDN', 'CL1', 'CL3') else '', 'WEIGHT': 0, 'LIMIT': limit,
                 'GOING': going, 'T1': result[0], 'T2': result[1], 'T3': result[2], 'T4': result[3],

@@ -37,7 +37,7 @@ namespace Horse.Tests
             var races = RaceInfoDao.GetRaces(Sample(FileHelper.CreateDbfFileName("RAN", SampleDay, FileType.R)));
             Assert.Equal("Harbourside Maiden Plate", races[0].RaceName);
             Assert.Equal(1200, races[0].Distance);
-            Assert.Equal(new TimeSpan(12, 40, 0), races[0].DateTime.TimeOfDay);
+            Assert.Equal(SampleDay.AddHours(12).AddMinutes(40), races[0].DateTime);
             Assert.Equal(new List<int> { 4 }, races[0].Scratching);
             Assert.Empty(races[1].Scratching);
 

@@ -25,7 +25,7 @@ namespace HorseRacing.Common.Helpers
         };
 
         /// <summary>
-        /// Reads a race time such as "13:45" or "1:45 PM".
+        /// Reads a race's date and time such as "2026-12-05 13:45", or a time alone such as "1:45 PM".
         /// </summary>
         public static bool TryParseString(string value, out DateTime dateTime)
         {
