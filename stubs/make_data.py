@@ -413,7 +413,7 @@ H_FIELDS = ([('RACENUMBER', 'N', 2, 0), ('TABNO', 'N', 2, 0), ('EMERGENCY', 'C',
                ('BREEDING', 'C', 70, 0), ('OWNERS', 'C', 50, 0), ('SILKS', 'C', 50, 0),
                ('DISTWINS', 'C', 20, 0), ('BASE', 'N', 5, 1), ('PKD', 'N', 5, 1),
                ('CISPRICE', 'N', 6, 2), ('LBD', 'N', 3, 0), ('RATEDMARG', 'N', 5, 1),
-               ('CISRANK', 'N', 2, 0), ('LSDATE', 'D', 8, 0), ('LS2DATE', 'D', 8, 0),
+               ('CISRANK', 'N', 2, 0), ('CPRICE', 'N', 6, 2), ('LSDATE', 'D', 8, 0), ('LS2DATE', 'D', 8, 0),
                ('LS3DATE', 'D', 8, 0), ('LSSR', 'N', 4, 0), ('LS2SR', 'N', 4, 0), ('LS3SR', 'N', 4, 0)])
 
 
@@ -494,6 +494,8 @@ def runner_row(meeting, race, runner, rank):
         'BASE': 60 + s % 25 + 0.5, 'PKD': 62 + (s // 5) % 25 + 0.5,
         'CISPRICE': round(2.5 + rank * 1.75, 2), 'LBD': 0 if not last or last[0]['FIN'] == 1 else int(last[0]['MARG']),
         'RATEDMARG': round(rank * 0.8, 1), 'CISRANK': rank,
+        # The starting price: the win dividend for the winner, none for a scratched runner.
+        'CPRICE': 0 if tab in race[9] else race[11][0] if tab == race[10][0] else round(3.0 + rank * 2.1 + (s % 9) / 10.0, 1),
     }
     for kind, values in rec.items():
         for suffix, value in zip('SW23', values):

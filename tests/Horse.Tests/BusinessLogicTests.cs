@@ -90,19 +90,19 @@ namespace Horse.Tests
             ReportManager.Instance.WriteReportData(SampleDay, _file, false, "MR", ReportFormat.Simple);
             var simple = File.ReadAllLines(_file);
             Assert.Equal("Date           Jump      Track                  Rn Tn Horse               Rat Div    System", simple[0]);
-            Assert.Equal("Flemington             1  2  Falcon Ridge        1   0      MR Rating", Row(simple[2]));
+            Assert.Equal("Flemington             1  2  Falcon Ridge        1   5.2    MR Rating", Row(simple[2]));
             Assert.StartsWith("Randwick               1  1  Silver Comet ", Row(simple[3]));
-            Assert.Equal("Flemington             2  2  Gilded Stream       2   0      MR Rating", Row(simple[4]));
-            Assert.Equal("Randwick               2  1  Northern Ember      2   0      MR Rating", Row(simple[5]));
-            Assert.Equal("Selections          4   0      Won 1  25%", simple[7].Trim());
+            Assert.Equal("Flemington             2  2  Gilded Stream       2   6      MR Rating", Row(simple[4]));
+            Assert.Equal("Randwick               2  1  Northern Ember      2   4.4    MR Rating", Row(simple[5]));
+            Assert.Equal("Selections          4   5.2    Won 1  25%", simple[7].Trim());
 
             ReportManager.Instance.WriteReportData(SampleDay, _file, false, "MR", ReportFormat.Detailed);
             var detailed = File.ReadAllLines(_file);
             Assert.Equal("Results only by Track, for *** MR Rating ***", detailed[0]);
-            Assert.Equal(new[] { "Flemington             1  2  Falcon Ridge        1   0", "Flemington             2  2  Gilded Stream       2   0" },
+            Assert.Equal(new[] { "Flemington             1  2  Falcon Ridge        1   5.2", "Flemington             2  2  Gilded Stream       2   6" },
                 new[] { Row(detailed[4]), Row(detailed[5]) });
             Assert.StartsWith("Randwick               1  1  Silver Comet", Row(detailed[10]));
-            Assert.Equal(new[] { "Selections          2   0      Won 1", "Selections          2   0      Won 0", "1st Pick            4   0      Won 1  25%" },
+            Assert.Equal(new[] { "Selections          2   5.2    Won 1", "Selections          2   0      Won 0", "1st Pick            4   5.2    Won 1  25%" },
                 detailed.Select(item => item.Trim()).Where(item => item.StartsWith("Selections") || item.StartsWith("1st Pick")));
 
             ReportManager.Instance.WriteReportData(new DateTime(2026, 12, 6).Ticks, _file, false, "MR", ReportFormat.Simple);

@@ -85,6 +85,7 @@ namespace HorseRacing.DbfFramework.Converter
                 LastBeatenDistance = row.GetInt("LBD"),
                 RatedMargin = row.GetDouble("RATEDMARG"),
                 CISRank = row.GetInt("CISRANK"),
+                CPrice = row.GetDouble("CPRICE"),
                 LastStartDate = row.GetDateTime("LSDATE"),
                 SecondLastStartDate = row.GetDateTime("LS2DATE"),
                 ThirdLastStartDate = row.GetDateTime("LS3DATE"),
