@@ -370,10 +370,10 @@ def form_line(key, horse, jockey_default, allowance):
         'FO': max(1, min(starters, (settled + 2 * fin) // 3)),
         'TRT': rs - 2, 'WRT': rs + 1,
     }
-    for pos, other in others:
-        row['F%d' % pos] = pos
-        row['OTHER%d' % pos] = other
-        row['WGT%d' % pos] = 54.0 + (score(other) % 9) * 0.5
+    for slot, (pos, other) in enumerate(others, 1):
+        row['F%d' % slot] = pos
+        row['OTHER%d' % slot] = other
+        row['WGT%d' % slot] = 54.0 + (score(other) % 9) * 0.5
     return row
 
 
