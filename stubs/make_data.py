@@ -354,7 +354,7 @@ def form_line(key, horse, jockey_default, allowance):
     if entry:
         tab, barrier, jockey_default, wgt, allowance = entry
         op, sp = PRICES_AT_SAMPLE_MEETINGS.get(horse, (op, sp))
-    others = [(i + 1, order[i]) for i in range(3)]
+    others = [(i + 1, other) for i, other in enumerate(order) if other != horse][:3]
     row = {
         'HORSE': horse, 'FIN': fin, 'STR': starters, 'MARG': marg, 'RS': rs,
         'DV': round(99.0 + (s % 30) / 10.0, 1), 'SR': 95 + (s % 20) - fin,
@@ -370,10 +370,10 @@ def form_line(key, horse, jockey_default, allowance):
         'FO': max(1, min(starters, (settled + 2 * fin) // 3)),
         'TRT': rs - 2, 'WRT': rs + 1,
     }
-    for pos, other in others:
-        row['F%d' % pos] = pos
-        row['OTHER%d' % pos] = other
-        row['WGT%d' % pos] = 54.0 + (score(other) % 9) * 0.5
+    for slot, (pos, other) in enumerate(others, 1):
+        row['F%d' % slot] = pos
+        row['OTHER%d' % slot] = other
+        row['WGT%d' % slot] = 54.0 + (score(other) % 9) * 0.5
     return row
 
 
@@ -392,7 +392,7 @@ F_FIELDS = [('HORSE', 'C', 25, 0), ('FIN', 'N', 3, 0), ('STR', 'N', 3, 0), ('MAR
             ('TRT', 'N', 6, 1), ('WRT', 'N', 6, 1)]
 
 R_FIELDS = [('RACENUMBER', 'N', 2, 0), ('RACENAME', 'C', 40, 0), ('DISTANCE', 'N', 5, 0),
-            ('TIMEOFRACE', 'C', 5, 0), ('CLASS', 'C', 20, 0), ('PRIZEMONEY', 'N', 8, 0),
+            ('TIMEOFRACE', 'C', 16, 0), ('CLASS', 'C', 20, 0), ('PRIZEMONEY', 'N', 8, 0),
             ('AGE', 'C', 6, 0), ('SEX', 'C', 6, 0), ('CLAIMING', 'C', 3, 0), ('WEIGHT', 'N', 5, 1),
             ('LIMIT', 'N', 5, 1), ('GOING', 'C', 10, 0), ('T1', 'N', 2, 0), ('T2', 'N', 2, 0),
             ('T3', 'N', 2, 0), ('T4', 'N', 2, 0), ('WN', 'N', 7, 2), ('QN', 'N', 7, 2),
@@ -413,7 +413,7 @@ H_FIELDS = ([('RACENUMBER', 'N', 2, 0), ('TABNO', 'N', 2, 0), ('EMERGENCY', 'C',
                ('BREEDING', 'C', 70, 0), ('OWNERS', 'C', 50, 0), ('SILKS', 'C', 50, 0),
                ('DISTWINS', 'C', 20, 0), ('BASE', 'N', 5, 1), ('PKD', 'N', 5, 1),
                ('CISPRICE', 'N', 6, 2), ('LBD', 'N', 3, 0), ('RATEDMARG', 'N', 5, 1),
-               ('CISRANK', 'N', 2, 0), ('LSDATE', 'D', 8, 0), ('LS2DATE', 'D', 8, 0),
+               ('CISRANK', 'N', 2, 0), ('CPRICE', 'N', 6, 2), ('LSDATE', 'D', 8, 0), ('LS2DATE', 'D', 8, 0),
                ('LS3DATE', 'D', 8, 0), ('LSSR', 'N', 4, 0), ('LS2SR', 'N', 4, 0), ('LS3SR', 'N', 4, 0)])
 
 
@@ -494,6 +494,8 @@ def runner_row(meeting, race, runner, rank):
         'BASE': 60 + s % 25 + 0.5, 'PKD': 62 + (s // 5) % 25 + 0.5,
         'CISPRICE': round(2.5 + rank * 1.75, 2), 'LBD': 0 if not last or last[0]['FIN'] == 1 else int(last[0]['MARG']),
         'RATEDMARG': round(rank * 0.8, 1), 'CISRANK': rank,
+        # The starting price: the win dividend for the winner, none for a scratched runner.
+        'CPRICE': 0 if tab in race[9] else race[11][0] if tab == race[10][0] else round(3.0 + rank * 2.1 + (s % 9) / 10.0, 1),
     }
     for kind, values in rec.items():
         for suffix, value in zip('SW23', values):
@@ -589,7 +591,8 @@ def main():
             ranked = sorted(runners, key=lambda r: (-score(r[1]) % 97, r[0]))
             ranks = {r[1]: i + 1 for i, r in enumerate(ranked)}
             r_rows.append({
-                'RACENUMBER': rno, 'RACENAME': rname, 'DISTANCE': dist, 'TIMEOFRACE': time,
+                'RACENUMBER': rno, 'RACENAME': rname, 'DISTANCE': dist,
+                'TIMEOFRACE': '%s %s' % (date.isoformat(), time),
                 'CLASS': CLASSES[cls], 'PRIZEMONEY': prize, 'AGE': age, 'SEX': sex,
                 'CLAIMING': 'can' if cls in ('MDN', 'CL1', 'CL3') else '', 'WEIGHT': 0, 'LIMIT': limit,
                 'GOING': going, 'T1': result[0], 'T2': result[1], 'T3': result[2], 'T4': result[3],
