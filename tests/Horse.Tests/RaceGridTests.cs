@@ -96,6 +96,32 @@ namespace Horse.Tests
         }
 
         [Fact]
+        public void MrrsLeavesTheScratchedRunnerOut()
+        {
+            string Mrrs()
+            {
+                var text = string.Empty;
+                UiRunner.Run(() =>
+                {
+                    var form = OpenRace(new DateTime(2026, 12, 5), "Randwick", 1);
+                    var tab = ((TabControl)form.Controls.Find("tcRaces", true)[0]).SelectedTab;
+                    text = tab.Controls.Find("lbMrrs" + tab.Tag, false)[0].Text;
+                    form.Dispose();
+                });
+                return text;
+            }
+
+            var before = Mrrs();
+            // Quiet Lantern, scratched, is given the top rank in every MR part.
+            var stat = MeetingLoader.Instance.Statistics["quiet lantern"].Single(item => item.DATE == new DateTime(2026, 12, 5));
+            var ranks = new[] { stat.MPR, stat.RP, stat.BSR, stat.LSR, stat.ADR };
+            stat.MPR = stat.RP = stat.BSR = stat.LSR = stat.ADR = 1;
+            var after = Mrrs();
+            (stat.MPR, stat.RP, stat.BSR, stat.LSR, stat.ADR) = (ranks[0], ranks[1], ranks[2], ranks[3], ranks[4]);
+            Assert.Equal(before, after);
+        }
+
+        [Fact]
         public void PricesGridCarriesTheRunnersSbAndTbPrices()
         {
             var values = new List<object>();
