@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -8,8 +10,11 @@ using Horse.Views;
 using HorseRacing.BusinessEntities;
 using HorseRacing.BusinessEntities.BlackBook;
 using HorseRacing.BusinessEntities.Formula;
+using HorseRacing.BusinessEntities.UserRatings;
 using HorseRacing.BusinessLogic;
 using HorseRacing.Common;
+using HorseRacing.Common.Helpers;
+using HorseRacing.DbfFramework.Dao;
 using Xunit;
 
 namespace Horse.Tests
@@ -76,16 +81,12 @@ namespace Horse.Tests
         /// </summary>
         private static void OpenMenu<T>(MainForm form, string name, Action<T> action) where T : Form
         {
-            var timer = new Timer { Interval = 100 };
-            timer.Tick += (sender, e) =>
-            {
-                var view = Application.OpenForms.OfType<T>().FirstOrDefault();
-                if (view == null) return;
-                timer.Dispose();
-                action(view);
-                if (!view.IsDisposed && view.Visible) view.Close();
-            };
-            timer.Start();
+            UiRunner.OnModal(action);
+            ClickMenu(form, name);
+        }
+
+        private static void ClickMenu(MainForm form, string name)
+        {
             MenuItem(Find<MenuStrip>(form, "msMain").Items, name).PerformClick();
         }
 
@@ -334,6 +335,143 @@ namespace Horse.Tests
             });
             Assert.Equal(new[] { "Misty Harbour: Misty Harbour, Randwick R2" }, matches);
             Assert.Equal("Randwick 2", race);
+        }
+
+        [Fact]
+        public void ReloadShowsADataFileChangedAfterTheStart()
+        {
+            var copy = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"))).FullName;
+            foreach (var file in Directory.GetFiles(TestEnvironment.DataFolder)) File.Copy(file, Path.Combine(copy, Path.GetFileName(file)));
+            MainSettingsManager.Instance.Data.BetSelectorFolder = copy;
+            var names = new List<string>();
+            try
+            {
+                UiRunner.Run(() =>
+                {
+                    var form = Start();
+                    string RaceName()
+                    {
+                        var page = Find<TabControl>(form, "tcRaces").TabPages[1];
+                        return page.Controls.Find("lbRaceName" + page.Tag, false)[0].Text;
+                    }
+                    names.Add(RaceName());
+                    // Eagle Farm race 1 renamed in its fixed-width race file.
+                    var races = Path.Combine(copy, "EAG1212R.DBF");
+                    var latin1 = System.Text.Encoding.GetEncoding("ISO-8859-1");
+                    File.WriteAllText(races, File.ReadAllText(races, latin1).Replace("Ascot Plate", "Ascot Stake"), latin1);
+                    ClickMenu(form, "miReload");
+                    names.Add(RaceName());
+                    form.Dispose();
+                });
+            }
+            finally
+            {
+                MainSettingsManager.Instance.Data.BetSelectorFolder = TestEnvironment.DataFolder;
+                MeetingLoader.Instance.ClearData();
+                RatesLoader.Instance.ClearData();
+                TestEnvironment.LoadData();
+                Directory.Delete(copy, true);
+            }
+            Assert.Equal(new[] { "Ascot Plate", "Ascot Stake" }, names);
+        }
+
+        [Fact]
+        public void SpeedMapPlacesTheRacesRunnersByTheirSpeedMapType()
+        {
+            var places = new List<string>();
+            UiRunner.Run(() =>
+            {
+                var form = Start();
+                OpenMenu<BaseForm>(form, "miSpeedMap", view =>
+                {
+                    // The map's column of each runner, and the button of its type under the map.
+                    var columns = Find<DataGridView>(view, "dgv").Rows.Cast<DataGridViewRow>().SelectMany(row => row.Cells.OfType<HorseDataGridViewTextBoxCell>())
+                        .ToDictionary(cell => (string)Field(cell, "_name"), cell => cell.ColumnIndex);
+                    foreach (DataGridViewRow row in Find<DataGridView>(view, "dgvHorseInfos").Rows)
+                    {
+                        var name = row.Cells[0].Value.ToString();
+                        places.Add($"{name} {row.Cells.OfType<SpeedMapGridViewButtonCell>().Single(cell => cell.SelectedCell).Value} {columns[name]}");
+                    }
+                });
+                form.Dispose();
+            });
+            // Eagle Farm race 1; the track is run anticlockwise, so the leaders' L1 is the last column.
+            Assert.Equal(new[] { "Tropic Dancer OP2 6", "Silver Comet L1 11", "Coral Baron OP1 7", "Harbour Echo L2 10", "Mango Ridge P2 8" }, places);
+        }
+
+        [Fact]
+        public void MeetingResultsListTheMeetingsRacesWithTheirPlacegetters()
+        {
+            var races = new List<string>();
+            UiRunner.Run(() =>
+            {
+                var form = Start();
+                Call(form, typeof(MainForm), "SelectRace", RandwickDay, "Randwick", 1);
+                OpenMenu<Results>(form, "miMeetingResults", view => races.AddRange(Find<DataGridView>(view, "dgvResults").Rows.Cast<DataGridViewRow>()
+                    .Select(row => string.Join(" ", new[] { 0, 1, 12, 13, 14 }.Select(index => row.Cells[index].Value)))));
+                form.Dispose();
+            });
+            Assert.Equal(new[] { "1 Harbourside Maiden Plate 1 3 2", "2 Coogee Bay Handicap 1 3 5" }, races);
+        }
+
+        [Fact]
+        public void WinnerTimesStoreTheTimesOfTheFormFilesWinners()
+        {
+            // Warwick Farm 4 Nov race 5, won by Copper Sovereign, is in Randwick's form file; its
+            // stored time is made wrong first, and every day is taken again.
+            var race = new RaceRating { Date = new DateTime(2026, 11, 4).Ticks, Track = "Warwick Farm", RaceNumber = 5, RT = 1 };
+            RaceRatingDao.Save(race);
+            var lastDate = MainSettingsManager.Instance.Data.WinnerTimeLastDate;
+            MainSettingsManager.Instance.Data.WinnerTimeLastDate = 0;
+            try
+            {
+                UiRunner.Run(() =>
+                {
+                    var form = Start();
+                    // The view's own worker handler, run on the window's thread as SlipTests runs it.
+                    OpenMenu<RaceStrengthView>(form, "miWinnerTimes", view => Call(view, typeof(RaceStrengthView), "bw_DoWork", Field(view, "bw"), new DoWorkEventArgs(null)));
+                    form.Dispose();
+                });
+            }
+            finally
+            {
+                MainSettingsManager.Instance.Data.WinnerTimeLastDate = lastDate;
+                MainSettingsManager.Instance.SaveData();
+            }
+            Assert.Equal(82.06, RaceRatingDao.Get(race.Date, race.Track, race.RaceNumber).RT);
+        }
+
+        [Fact]
+        public void ChoosingACrFigureSavesItAndTheRaceGridsCrFollowsIt()
+        {
+            // Northern Ember's latest start, Rosehill on 21 Nov race 6, has a race rating; the
+            // Calculated figure takes his first start after a spell, Rosehill on 22 Aug, which has none.
+            RaceRatingDao.Save(new RaceRating { Date = new DateTime(2026, 11, 21).Ticks, Track = "Rosehill", RaceNumber = 6, RaceStrength = 80 });
+            var figure = MainSettingsManager.Instance.Data.CRFigure;
+            MainSettingsManager.Instance.Data.CRFigure = CRFigure.Calculated;
+            var values = new List<object>();
+            var saved = string.Empty;
+            try
+            {
+                UiRunner.Run(() =>
+                {
+                    var form = Start();
+                    Call(form, typeof(MainForm), "SelectRace", RandwickDay, "Randwick", 2);
+                    object Cr() => Find<DataGridView>(form, "dgvPlus").Rows.Cast<DataGridViewRow>().Single(row => Equals(row.Cells["colHorse"].Value, "Northern Ember")).Cells["colRatingPlus"].Value;
+                    values.Add(Cr());
+                    ClickMenu(form, "miCRFigureLastStart");
+                    values.Add(Cr());
+                    saved = File.ReadAllText(PathHelper.GetMainSettingsFile());
+                    form.Dispose();
+                });
+            }
+            finally
+            {
+                MainSettingsManager.Instance.Data.CRFigure = figure;
+                MainSettingsManager.Instance.SaveData();
+            }
+            Assert.Contains("<CRFigure>LastStart</CRFigure>", saved);
+            Assert.Equal(new object[] { 0.0, 75.2 }, values);
         }
     }
 }

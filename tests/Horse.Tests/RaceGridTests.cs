@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using Horse.Views;
 using HorseRacing.BusinessEntities;
 using HorseRacing.BusinessLogic;
 using Xunit;
@@ -26,10 +27,10 @@ namespace Horse.Tests
             return (DataGridView)form.Controls.Find(name, true)[0];
         }
 
-        private static void Click(DataGridView grid, int rowIndex)
+        private static void Click(DataGridView grid, int rowIndex, int columnIndex = 0, string handler = "OnCellClick")
         {
-            typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.Instance | BindingFlags.NonPublic)
-                .Invoke(grid, new object[] { new DataGridViewCellEventArgs(0, rowIndex) });
+            typeof(DataGridView).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(grid, new object[] { new DataGridViewCellEventArgs(columnIndex, rowIndex) });
         }
 
         private static DataGridViewRow Runner(DataGridView grid, string horse)
@@ -145,6 +146,26 @@ namespace Horse.Tests
         }
 
         [Fact]
+        public void DoubleClickedJockeyOrTrainerCellOpensThatNamesRates()
+        {
+            var rates = new List<string>();
+            UiRunner.Run(() =>
+            {
+                var form = OpenRace(new DateTime(2026, 12, 5), "Randwick", 1);
+                var race = Grid(form, "dgvRace");
+                foreach (var column in new[] { "colJockey", "colTrainer" })
+                {
+                    UiRunner.OnModal<JockeyTrainerRateView>(view => rates.Add(string.Join(" ", new[] { "lbBetsLabel", "lbBets", "lbRate" }
+                        .Select(name => view.Controls.Find(name, true)[0].Text).Prepend(view.Text))));
+                    Click(race, Runner(race, "Silver Comet").Index, race.Columns[column].Index, "OnCellDoubleClick");
+                }
+                form.Dispose();
+            });
+            // A Bennett and G Halloran in JT-JT.HTM.
+            Assert.Equal(new[] { "Rate for A Bennett Rides: 56 6.6", "Rate for G Halloran Races: 93 4.3" }, rates);
+        }
+
+        [Fact]
         public void PastStartsOfTheChosenRunnerAreListedNewestFirst()
         {
             var starts = new List<string>();
@@ -160,6 +181,32 @@ namespace Horse.Tests
             // The meeting's form file holds only the Randwick start; the older ones come from
             // Randwick's form file.
             Assert.Equal(new[] { "2026-12-05 Royal Randwick 1", "2026-11-14 Rosehill Gardens 1", "2026-10-28 Warwick Farm 2" }, starts);
+        }
+
+        [Fact]
+        public void DoubleClickedPastStartShowsThatRacesResult()
+        {
+            var labels = new List<string>();
+            var placings = new List<string>();
+            UiRunner.Run(() =>
+            {
+                var form = OpenRace(new DateTime(2026, 12, 12), "Eagle Farm", 1);
+                var race = Grid(form, "dgvRace");
+                Click(race, Runner(race, "Silver Comet").Index);
+                var pastStarts = Grid(form, "dgvPastStarts");
+                pastStarts.CurrentCell = pastStarts.Rows[0].Cells[0];
+                UiRunner.OnModal<RaceResult>(view =>
+                {
+                    labels.AddRange(new[] { "lblTrack", "lblDate", "lblRaceNumber", "lblQuinella" }.Select(name => view.Controls.Find(name, true)[0].Text));
+                    placings.AddRange(Grid(view, "dgvHorseStats").Rows.Cast<DataGridViewRow>().Select(row => (ShortHorseStats)row.DataBoundItem)
+                        .Where(item => item.Pos >= 1 && item.Pos <= 3).Select(item => $"{item.Pos} {item.Horse} {item.TNDisplay}").Distinct());
+                });
+                Click(pastStarts, 0, 0, "OnCellDoubleClick");
+                form.Dispose();
+            });
+            // Silver Comet's win at Randwick on 5 Dec race 1, with that race's tab numbers and quinella.
+            Assert.Equal(new[] { "Royal Randwick", "Sat 05 Dec 2026", "Race 1", "$9.6" }, labels);
+            Assert.Equal(new[] { "1 Silver Comet 1", "2 Kestrel Rise 3", "3 Harbour Echo 2" }, placings);
         }
 
         [Fact]
