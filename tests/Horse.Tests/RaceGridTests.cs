@@ -225,14 +225,15 @@ namespace Horse.Tests
                 {
                     labels.AddRange(new[] { "lblTrack", "lblDate", "lblRaceNumber", "lblQuinella" }.Select(name => view.Controls.Find(name, true)[0].Text));
                     placings.AddRange(Grid(view, "dgvHorseStats").Rows.Cast<DataGridViewRow>().Select(row => (ShortHorseStats)row.DataBoundItem)
-                        .Where(item => item.Pos >= 1 && item.Pos <= 3).Select(item => $"{item.Pos} {item.Horse} {item.TNDisplay}").Distinct());
+                        .Select(item => $"{item.Pos} {item.Horse} {item.TNDisplay}".Trim()));
                 });
                 Click(pastStarts, 0, 0, "OnCellDoubleClick");
                 form.Dispose();
             });
-            // Silver Comet's win at Randwick on 5 Dec race 1, with that race's tab numbers and quinella.
+            // Silver Comet's win at Randwick on 5 Dec race 1, with that race's tab numbers and quinella;
+            // each placegetter once.
             Assert.Equal(new[] { "Royal Randwick", "Sat 05 Dec 2026", "Race 1", "$9.6" }, labels);
-            Assert.Equal(new[] { "1 Silver Comet 1", "2 Kestrel Rise 3", "3 Harbour Echo 2" }, placings);
+            Assert.Equal(new[] { "1 Silver Comet 1", "2 Kestrel Rise 3", "3 Harbour Echo 2", "4 Bramble Gold" }, placings);
         }
 
         [Fact]
