@@ -116,7 +116,13 @@ namespace Horse
             // A grid's saved layout is applied when its page is first shown, so the user-rating
             // columns are set again after each change of page.
             ShowUserRatingColumns();
-            tcGrids.SelectedIndexChanged += (sender, e) => ShowUserRatingColumns();
+            tcGrids.SelectedIndexChanged += (sender, e) =>
+            {
+                ShowUserRatingColumns();
+                // A grid's rows are made again when its page is first shown, so its scratched rows
+                // are marked again.
+                foreach (var grid in _raceGrids.Values.Where(item => item.Parent == tcGrids.SelectedTab)) GridColoringService.ShowScratchingCell(grid);
+            };
         }
 
         private static DataGridViewTextBoxColumn Column(string header, string property, int width = 100, bool visible = true)

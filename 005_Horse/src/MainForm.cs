@@ -287,16 +287,19 @@ namespace Horse
 
         private void tcRaces_SelectedIndexChanged(object sender, EventArgs e)
         {
+            if (tcRaces.SelectedTab == tpResults)
+            {
+                // With no race shown, the Results tab shows no race's results.
+                raceResultsControl.Visible = _currentRace != null;
+                raceResultsControl.BindHorseStats(_currentMeeting, _currentRace);
+                return;
+            }
             if (_currentMeeting == null) return;
             var races = MeetingLoader.Instance.GetRaceInfosByMeetingId(_currentMeeting.Id);
             var index = tcRaces.SelectedIndex - 1;
             if (index >= 0 && index < races.Count)
             {
                 ShowRace(races[index]);
-            }
-            else if (tcRaces.SelectedTab == tpResults)
-            {
-                raceResultsControl.BindHorseStats(_currentMeeting, _currentRace);
             }
         }
 

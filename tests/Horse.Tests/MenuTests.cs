@@ -241,21 +241,30 @@ namespace Horse.Tests
         }
 
         [Fact]
-        public void ADayLeftWithNoRacesShowsNoRaceTabsOrRunners()
+        public void ADayLeftWithNoRacesShowsNoRaceTabsRunnersOrResults()
         {
             var counts = new List<int>();
+            var resultsShown = new List<bool>();
             try
             {
                 UiRunner.Run(() =>
                 {
-                    var form = Start();
+                    // Shown, so that the Results tab's control is seen as shown or hidden.
+                    var form = new MainForm();
+                    UiRunner.Show(form);
                     Call(form, typeof(MainForm), "SelectDay", RandwickDay);
+                    var races = Find<TabControl>(form, "tcRaces");
+                    var results = Find<RaceResultsControl>(form, "raceResultsControl");
+                    races.SelectedIndex = races.TabPages.Count - 1;
+                    resultsShown.Add(results.Visible);
                     OpenMenu<FilterSettingsView>(form, "miFilter", view =>
                     {
                         Find<CheckBox>(view, "cbAustralia").Checked = false;
                         Click(view, "btnSave");
                     });
-                    counts.AddRange(new[] { Find<TabControl>(form, "tcRaces").TabPages.Count, Find<DataGridView>(form, "dgvRace").Rows.Count, Find<DataGridView>(form, "dgvLS1").Rows.Count });
+                    counts.AddRange(new[] { races.TabPages.Count, Find<DataGridView>(form, "dgvRace").Rows.Count, Find<DataGridView>(form, "dgvLS1").Rows.Count });
+                    races.SelectedIndex = races.TabPages.Count - 1;
+                    resultsShown.Add(results.Visible);
                     form.Dispose();
                 });
             }
@@ -265,8 +274,9 @@ namespace Horse.Tests
                 FilterSettingsManager.Instance.SaveData();
                 MeetingLoader.Instance.GetShortRaceInfosByDate(RandwickDay, MeetingOrder.Time);
             }
-            // Meeting and Results only.
+            // Meeting and Results only, and the Results tab shows the race shown before no more.
             Assert.Equal(new[] { 2, 0, 0 }, counts);
+            Assert.Equal(new[] { true, false }, resultsShown);
         }
 
         [Fact]

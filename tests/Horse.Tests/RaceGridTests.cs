@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using Horse.Views;
 using HorseRacing.BusinessEntities;
 using HorseRacing.BusinessLogic;
+using HorseRacing.Common;
 using Xunit;
 
 namespace Horse.Tests
@@ -49,9 +50,7 @@ namespace Horse.Tests
         private static MainForm OpenRace(DateTime day, string track, int raceNumber)
         {
             var form = new MainForm();
-            form.StartProgram();
-            // Mono's tab control raises SelectedIndexChanged only once it has a handle.
-            var handle = form.Controls.Find("tcRaces", true)[0].Handle;
+            UiRunner.Show(form);
             var days = (ComboBox)form.Controls.Find("cbDays", true)[0];
             days.SelectedIndex = days.Items.Cast<Tuple<long, string>>().ToList().FindIndex(item => new DateTime(item.Item1).Date == day);
             var meeting = Grid(form, "dgvMeeting");
@@ -64,19 +63,34 @@ namespace Horse.Tests
         {
             var horses = new List<string>();
             var marked = new List<string>();
-            UiRunner.Run(() =>
+            try
             {
-                var form = OpenRace(new DateTime(2026, 12, 5), "Randwick", 1);
-                foreach (DataGridViewRow row in Grid(form, "dgvRace").Rows)
+                UiRunner.Run(() =>
                 {
-                    horses.Add(row.Cells["colHorse"].Value.ToString());
-                    if (row.DefaultCellStyle.BackColor == Color.FromArgb(230, 230, 230)) marked.Add(horses.Last());
-                }
-                form.Dispose();
-            });
+                    var form = OpenRace(new DateTime(2026, 12, 5), "Randwick", 1);
+                    // The Ratings page is first shown after the race is bound, and its grid's rows
+                    // are made again then.
+                    ((TabControl)form.Controls.Find("tcGrids", true)[0]).SelectedIndex = (int)BottomTabs.Ratings;
+                    foreach (var name in new[] { "dgvRace", "dgvRatings" })
+                    {
+                        foreach (DataGridViewRow row in Grid(form, name).Rows)
+                        {
+                            horses.Add(row.Cells["colHorse"].Value.ToString());
+                            if (row.DefaultCellStyle.BackColor == Color.FromArgb(230, 230, 230)) marked.Add(horses.Last());
+                        }
+                    }
+                    form.Dispose();
+                });
+            }
+            finally
+            {
+                // The window saves the grid page on view for the next start.
+                MainSettingsManager.Instance.Data.SelectedBottomTabIndex = (int)BottomTabs.Race;
+                MainSettingsManager.Instance.SaveData();
+            }
             Assert.Equal(new[] { "Bramble Gold", "Harbour Echo", "Kestrel Rise", "Silver Comet" }, horses.Take(4).OrderBy(item => item));
-            Assert.Equal("Quiet Lantern", horses.Last());
-            Assert.Equal(new[] { "Quiet Lantern" }, marked);
+            Assert.Equal("Quiet Lantern", horses[4]);
+            Assert.Equal(new[] { "Quiet Lantern", "Quiet Lantern" }, marked);
         }
 
         [Fact]
