@@ -87,7 +87,7 @@ namespace HorseRacing.BusinessLogic
             // FileMode.Create truncates any existing file.
             using (var stream = new FileStream(PathHelper.GetBlackBookFile(), FileMode.Create, FileAccess.ReadWrite))
             {
-                stream.Write(System.Text.Encoding.ASCII.GetBytes(content), 0, System.Text.Encoding.ASCII.GetBytes(content).Length);
+                stream.Write(System.Text.Encoding.UTF8.GetBytes(content), 0, System.Text.Encoding.UTF8.GetBytes(content).Length);
             }
         }
 

@@ -76,7 +76,7 @@ namespace HorseRacing.BusinessLogic
 
             using (var sr = new FileStream(PathHelper.GetCRRatingFile(), FileMode.Create, FileAccess.ReadWrite))
             {
-                sr.Write(Encoding.ASCII.GetBytes(xmlString), 0, Encoding.ASCII.GetBytes(xmlString).Length);
+                sr.Write(Encoding.UTF8.GetBytes(xmlString), 0, Encoding.UTF8.GetBytes(xmlString).Length);
             }
         }
     }

@@ -62,7 +62,7 @@ namespace HorseRacing.BusinessLogic
                 var sr = new FileStream(PathHelper.GetFormulasFile(), FileMode.Create,
                     FileAccess.ReadWrite))
             {
-                sr.Write(Encoding.ASCII.GetBytes(xmlString), 0, Encoding.ASCII.GetBytes(xmlString).Length);
+                sr.Write(Encoding.UTF8.GetBytes(xmlString), 0, Encoding.UTF8.GetBytes(xmlString).Length);
             }
         }
 

@@ -1295,11 +1295,11 @@ namespace HorseRacing.BusinessLogic
 
 			foreach (var horse in horses)
 			{
-				// UserRatings must hold the ratingName key, or the indexer throws
-				// KeyNotFoundException. A failed load leaves it empty.
-				if (this.UserRatings[ratingName].ContainsKey(horse))
+				// A failed load or ClearData leaves UserRatings empty, so a missing ratingName
+				// finds nothing.
+				if (this.UserRatings.TryGetValue(ratingName, out var ratings) && ratings.ContainsKey(horse))
 				{
-					var lst = this.UserRatings[ratingName][horse];
+					var lst = ratings[horse];
 
 					foreach (var item in lst)
 					{

@@ -159,10 +159,10 @@ namespace HorseRacing.BusinessLogic
                     return null;
                 }
                 // A shorter previous preparation falls back to its last run. Otherwise the run at
-                // today's position is used.
+                // today's position is used, or its first run while the current one has only trials.
                 if (result.Count < racesAfterLastDispute)
                     return new List<HorseStats> { result.Last() };
-                return new List<HorseStats> { result[racesAfterLastDispute - 1] };
+                return new List<HorseStats> { result[Math.Max(racesAfterLastDispute, 1) - 1] };
             }
             else if (MainSettingsManager.Instance.Data.CRFigure == CRFigure.LastStart)
             {
@@ -199,12 +199,15 @@ namespace HorseRacing.BusinessLogic
             }
             else if (MainSettingsManager.Instance.Data.CRFigure == CRFigure.BestValue)
             {
-                // Returns the most recent non-trial run.
+                // Returns the highest-CR non-trial run, the most recent of equals.
+                HorseStats best = null;
                 for (var i = 1; i < dict.Count; i++)
                 {
-                    if (dict[i].CLASS != Btria)
-                        return new List<HorseStats>() { dict[i] };
+                    if (dict[i].CLASS != Btria && (best == null || dict[i].CR > best.CR))
+                        best = dict[i];
                 }
+                if (best != null)
+                    return new List<HorseStats>() { best };
             }
             return null;
         }

@@ -58,7 +58,7 @@ namespace HorseRacing.BusinessLogic
             // Create truncates an existing file, so each save rewrites the whole set.
             using (var fs = new FileStream(PathHelper.GetUserRatingsFile(), FileMode.Create, FileAccess.ReadWrite))
             {
-                fs.Write(Encoding.ASCII.GetBytes(xml), 0, Encoding.ASCII.GetBytes(xml).Length);
+                fs.Write(Encoding.UTF8.GetBytes(xml), 0, Encoding.UTF8.GetBytes(xml).Length);
             }
         }
     }

@@ -132,14 +132,14 @@ namespace Horse.Tests
         public void ManagersReadBackWhatTheySaved()
         {
             var files = ManagerFiles.ToDictionary(item => item, item => File.Exists(item) ? File.ReadAllBytes(item) : null);
-            var watched = new BlackBook { Id = Guid.NewGuid(), Type = BlackBookType.Horse, Horse = "Test Horse", Comment = "Watch next start", ExpirationDate = DateTime.Now.AddDays(7) };
+            var watched = new BlackBook { Id = Guid.NewGuid(), Type = BlackBookType.Horse, Horse = "Rêve Doré", Comment = "Watch next start", ExpirationDate = DateTime.Now.AddDays(7) };
             var expired = new BlackBook { Id = Guid.NewGuid(), Type = BlackBookType.Jockey, Jockey = "Expired Jockey", ExpirationDate = DateTime.Now.AddDays(-1) };
             var formula = new Formula
             {
                 Id = Guid.NewGuid(), Number = 7, Active = true, Mode = FormulaMode.Advanced,
                 Parameters = new List<FormulaParameter> { new FormulaParameter { Name = "SEX", OperationType = OperationType.Add, Coefficient = 2, Ranks = new List<Rank> { new Rank { Value = 3 } } } }
             };
-            var choice = new CRRating { DateTicks = SampleDay, Track = "Test Track", RaceNumber = 1, HorseName = "Test Horse", HorseStatesTrack = "Rosehill Gardens", HorseStatesRaceNumber = 6 };
+            var choice = new CRRating { DateTicks = SampleDay, Track = "Test Track", RaceNumber = 1, HorseName = "Rêve Doré", HorseStatesTrack = "Rosehill Gardens", HorseStatesRaceNumber = 6 };
             var formulas = FormulasManager.Instance.Formulas.Formulas;
             var filter = FilterSettingsManager.Instance.Data;
             var report = ReportSettingsManager.Instance.Data;
@@ -161,7 +161,7 @@ namespace Horse.Tests
                 CRRatingManager.Instance.SaveData();
 
                 var books = BlackBookManager.Instance.LoadData();
-                Assert.Contains(books, item => item.Id == watched.Id && item.Horse == "Test Horse" && item.Comment == "Watch next start");
+                Assert.Contains(books, item => item.Id == watched.Id && item.Horse == "Rêve Doré" && item.Comment == "Watch next start");
                 // An expired entry is dropped, from the file too.
                 Assert.DoesNotContain(books, item => item.Id == expired.Id);
                 Assert.DoesNotContain("Expired Jockey", File.ReadAllText(PathHelper.GetBlackBookFile()));
@@ -170,7 +170,7 @@ namespace Horse.Tests
                 Assert.Equal(1234, FilterSettingsManager.Instance.LoadData().DistanceTo);
                 Assert.Equal(!mr, ReportSettingsManager.Instance.LoadData().MR);
                 Assert.Equal(!cr1, UserRatingsManager.Instance.LoadData().CR1);
-                Assert.Contains(CRRatingManager.Instance.LoadData().CRRatingList, item => item.Track == "Test Track" && item.HorseStatesTrack == "Rosehill Gardens" && item.HorseStatesRaceNumber == 6);
+                Assert.Contains(CRRatingManager.Instance.LoadData().CRRatingList, item => item.Track == "Test Track" && item.HorseName == "Rêve Doré" && item.HorseStatesTrack == "Rosehill Gardens" && item.HorseStatesRaceNumber == 6);
             }
             finally
             {
@@ -180,6 +180,30 @@ namespace Horse.Tests
                 (filter.DistanceTo, report.MR, user.CR1) = (distanceTo, mr, cr1);
                 CRRatingManager.Instance.Data.CRRatingList.Remove(choice);
                 RestoreFiles(files);
+            }
+        }
+
+        [Fact]
+        public void CrFigureMethodsPickTheirPastStart()
+        {
+            var figure = MainSettingsManager.Instance.Data.CRFigure;
+            var today = new DateTime(2026, 12, 5);
+            HorseStats Run(int daysBack, string @class, double cr, int daysInt = 14) =>
+                new HorseStats { Id = Guid.NewGuid(), Track = "Test Track", Date = today.AddDays(-daysBack), CLASS = @class, CR = cr, DaysInt = daysInt };
+            try
+            {
+                MainSettingsManager.Instance.Data.CRFigure = CRFigure.BestValue;
+                var best = Run(40, "BM70", 80);
+                Assert.Same(best, RatingPlusHelper.GetLastHorseStats(new List<HorseStats> { Run(0, "BM70", 0), Run(20, "BM70", 70), best, Run(60, "BM70", 75) }, "Test Horse").Single());
+
+                // A trial today after a spell with only a trial since: the first run of the preparation before.
+                MainSettingsManager.Instance.Data.CRFigure = CRFigure.Calculated;
+                var firstUp = Run(150, "BM70", 70, 90);
+                Assert.Same(firstUp, RatingPlusHelper.GetLastHorseStats(new List<HorseStats> { Run(0, RatingPlusHelper.Btria, 0), Run(7, RatingPlusHelper.Btria, 0, 60), Run(130, "BM70", 75), firstUp }, "Test Horse").Single());
+            }
+            finally
+            {
+                MainSettingsManager.Instance.Data.CRFigure = figure;
             }
         }
 

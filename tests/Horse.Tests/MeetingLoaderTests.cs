@@ -1,7 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
 using System.Linq;
+using HorseRacing.BusinessEntities;
 using HorseRacing.BusinessEntities.UserRatings;
 using HorseRacing.BusinessLogic;
 using HorseRacing.Common;
@@ -90,6 +92,26 @@ namespace Horse.Tests
             // Randwick race 1's winner, 70.28, against the Randwick maiden 1200 average, which
             // other tests may have given more times.
             Assert.Equal(Math.Round(70.28 / RaceRatingDao.GetAverageTime("Randwick", "MDN", 1200).AverageTime * 100, 1), variant);
+        }
+
+        [Fact]
+        public void UserRatingsGiveTheDaysRatingsAndNoneWhenNotLoaded()
+        {
+            var loader = MeetingLoader.Instance;
+            var runners = loader.GetRaceHorseInfosByDate(SampleDay);
+            Assert.Contains(loader.GetUserRatingsByRaceHorseInfos(runners, new DateTime(SampleDay))["PR1"], item => item.Horse == "Silver Comet");
+
+            // As ClearData or a failed load leaves them.
+            var ratings = loader.UserRatings;
+            loader.UserRatings = new Dictionary<string, Dictionary<string, List<Statistics>>>();
+            try
+            {
+                Assert.All(loader.GetUserRatingsByRaceHorseInfos(runners, new DateTime(SampleDay)).Values, Assert.Empty);
+            }
+            finally
+            {
+                loader.UserRatings = ratings;
+            }
         }
 
         [Fact]
