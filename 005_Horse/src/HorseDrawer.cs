@@ -129,20 +129,24 @@ namespace Horse
 
                 if (_trackType == "Turf")
                 {
+                    th.Dispose();
                     th = new TextureBrush(_grassImage, System.Drawing.Drawing2D.WrapMode.TileFlipXY);
                 }
 
                 if (_trackType == "Dirt")
                 {
+                    th.Dispose();
                     th = new TextureBrush(_dirtImage, System.Drawing.Drawing2D.WrapMode.TileFlipXY);
                 }
 
                 if (_trackType == "Synth.")
                 {
+                    th.Dispose();
                     th = new TextureBrush(_syntImage, System.Drawing.Drawing2D.WrapMode.TileFlipXY);
                 }
 
                 g.FillRectangle(th, 0, 0, _horsePanel.Width, _horsePanel.Height);
+                th.Dispose();
 
                 // The PictureBox and Label objects below are never added to the panel. They only
                 // carry location, size and text for the direct drawing afterwards.
@@ -220,17 +224,19 @@ namespace Horse
 
                 foreach (Label label in labels)
                 {
-                    g.FillRectangle(new SolidBrush(Color.Wheat), label.Location.X, label.Location.Y, label.Size.Width, label.Size.Height);
+                    g.FillRectangle(Brushes.Wheat, label.Location.X, label.Location.Y, label.Size.Width, label.Size.Height);
 
                     g.DrawString(label.Text,
-                        FontHelper.GetFont10(), new SolidBrush(Color.Black), label.Location);
+                        FontHelper.GetFont10(), Brushes.Black, label.Location);
                 }
+                g.Dispose();
             }
             else
             {
                 // With no participants, the panel is cleared to white instead of a track texture.
                 var g = _horsePanel.CreateGraphics();
                 g.Clear(Color.White);
+                g.Dispose();
             }
         }
 

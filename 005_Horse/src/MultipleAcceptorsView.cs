@@ -88,7 +88,7 @@ namespace Horse
 				if (row.Cells[2].Value != null && int.TryParse(row.Cells[2].Value.ToString(), out number) && number > 0)
 				{
 					row.DefaultCellStyle.ForeColor = Color.Red;
-					row.DefaultCellStyle.Font = new Font(Font, FontStyle.Regular);
+					if (row.DefaultCellStyle.Font == null) row.DefaultCellStyle.Font = new Font(Font, FontStyle.Regular);
 				}
 			}
 		}
@@ -117,9 +117,10 @@ namespace Horse
 
 		private void ShowMenu(DataGridView dgv, DataGridViewCellMouseEventArgs e)
 		{
-			// The menu is only for data rows. A header click clears it, so no stale menu appears
+			dgv.ContextMenuStrip?.Dispose();
+			// The menu is only for data cells. A header click clears it, so no stale menu appears
 			// there.
-			if (e.Button == MouseButtons.Right && (e.RowIndex != -1))
+			if (e.Button == MouseButtons.Right && (e.RowIndex != -1) && (e.ColumnIndex != -1))
 			{
 				foreach (DataGridViewCell cell in dgv.Rows[e.RowIndex].Cells)
 				{
@@ -129,11 +130,10 @@ namespace Horse
 					{
 						_currentHorse = cell.Value.ToString();
 					}
-					// A Scratched jockey cell is not stored, so _currentJockey keeps its earlier
-					// value.
-					if (cell.OwningColumn.HeaderText == @"Jockey" && cell.Value.ToString() != "Scratched")
+					// A Scratched jockey cell is stored as no jockey.
+					if (cell.OwningColumn.HeaderText == @"Jockey")
 					{
-						_currentJockey = cell.Value.ToString();
+						_currentJockey = cell.Value.ToString() != "Scratched" ? cell.Value.ToString() : string.Empty;
 					}
 					if (cell.OwningColumn.HeaderText == @"Trainer")
 					{
@@ -143,7 +143,7 @@ namespace Horse
 				// The right-clicked cell becomes current, so the copy item takes its text from it.
 				dgv.CurrentCell = dgv.Rows[e.RowIndex].Cells[e.ColumnIndex];
 				dgv.CurrentCell.Selected = true;
-				if (dgv.CurrentCell.Value != null) _currentCellValue = dgv.CurrentCell.Value.ToString();
+				_currentCellValue = dgv.CurrentCell.Value != null ? dgv.CurrentCell.Value.ToString() : null;
 				dgv.Focus();
 				var cm = new ContextMenuStrip();
 				var menuOpenHorse = new ToolStripMenuItem("Add Horse to Black Book");
@@ -180,7 +180,9 @@ namespace Horse
 			jockeyTrainerBlackBook.BindData(BlackBookType.JockeyTrainer, blackBookView.JockeyTrainerDataGridView, WindowMode.Create,
 				new BlackBook() { Jockey = _currentJockey, Trainer = _currentTrainer });
 			jockeyTrainerBlackBook.ShowDialog();
+			jockeyTrainerBlackBook.Dispose();
 			blackBookView.ShowDialog();			
+			blackBookView.Dispose();
 		}
 
 		private void MenuOpenTrainer_MouseDown(object sender, MouseEventArgs e)
@@ -192,7 +194,9 @@ namespace Horse
 			jockeyTrainerBlackBook.BindData(BlackBookType.Trainer, blackBookView.TrainerDataGridView, WindowMode.Create,
 				new BlackBook() { Trainer = _currentTrainer });
 			jockeyTrainerBlackBook.ShowDialog();
+			jockeyTrainerBlackBook.Dispose();
 			blackBookView.ShowDialog();
+			blackBookView.Dispose();
 		}
 
 		private void MenuOpenJockey_MouseDown(object sender, MouseEventArgs e)
@@ -204,7 +208,9 @@ namespace Horse
 			jockeyTrainerBlackBook.BindData(BlackBookType.Jockey, blackBookView.JockeyDataGridView, WindowMode.Create,
 				new BlackBook() { Jockey = _currentJockey });
 			jockeyTrainerBlackBook.ShowDialog();
+			jockeyTrainerBlackBook.Dispose();
 			blackBookView.ShowDialog();
+			blackBookView.Dispose();
 		}
 
 		private void MenuOpenHorse_MouseDown(object sender, MouseEventArgs e)
@@ -215,7 +221,9 @@ namespace Horse
 			horseBlackBook.BindData(blackBookView.HorseDataGridView, WindowMode.Create, 
 				new BlackBook() { Horse = _currentHorse });
 			horseBlackBook.ShowDialog();
+			horseBlackBook.Dispose();
 			blackBookView.ShowDialog();
+			blackBookView.Dispose();
 		}
 
 		private void MenuOpenCopy_MouseDown(object sender, MouseEventArgs e)

@@ -295,7 +295,7 @@ namespace Horse
         {
             if (IsCurrentHorse(row))
             {
-                row.DefaultCellStyle.Font = new Font(Font, FontStyle.Bold);
+                if (row.DefaultCellStyle.Font == null) row.DefaultCellStyle.Font = new Font(Font, FontStyle.Bold);
             }
         }
 

@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using Horse.Services;
 using Horse.Views;
 using HorseRacing.BusinessEntities;
 using HorseRacing.BusinessLogic;
@@ -148,6 +149,25 @@ namespace Horse.Tests
                 form.Dispose();
             });
             Assert.Equal(new object[] { "8.2", "8.8", "82" }, values);
+        }
+
+        [Fact]
+        public void RankedCellHoldingADashIsLeftUnbanded()
+        {
+            var back = Color.Red;
+            UiRunner.Run(() =>
+            {
+                var form = OpenRace(new DateTime(2026, 12, 5), "Randwick", 1);
+                var grid = Grid(form, "dgvPrices");
+                var row = Runner(grid, "Silver Comet");
+                // A price not yet known, shown as a dash in the ranked CP column.
+                row.Cells["colCPrice"].Value = "-";
+                GridColoringService.InvalidateCache(grid);
+                GridColoringService.ColorCell(grid, row.Index);
+                back = row.Cells["colCPrice"].Style.BackColor;
+                form.Dispose();
+            });
+            Assert.Equal(Color.Empty, back);
         }
 
         [Fact]

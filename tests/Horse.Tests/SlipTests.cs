@@ -164,6 +164,25 @@ namespace Horse.Tests
         }
 
         [Fact]
+        public void MultipleAcceptorsRowHeaderRightClickShowsNoMenu()
+        {
+            ContextMenuStrip menu = null;
+            UiRunner.Run(() =>
+            {
+                var view = new MultipleAcceptorsView(SampleDay.Ticks, 0, null, null, null, null);
+                view.Show();
+                var grid = Field<DataGridView>(view, "dgvMultipleAcceptors");
+                grid.DataSource = MeetingLoader.Instance.GetRaceHorseInfosByDate(SampleDay.Ticks).Where(item => item.Track == "Randwick" && item.RaceNumber == 1).ToList();
+                // The grid's own handler, as a right click on the first row's header raises it.
+                view.GetType().GetMethod("dgvMultipleAcceptors_CellMouseDown", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(view, new object[] { grid, new DataGridViewCellMouseEventArgs(-1, 0, 5, 5, new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0)) });
+                menu = grid.ContextMenuStrip;
+                view.Close();
+            });
+            Assert.Null(menu);
+        }
+
+        [Fact]
         public void RaceResultsGridFollowsTheControlsWidth()
         {
             var width = 0;

@@ -9,7 +9,7 @@ namespace Horse.Controls
         {
             base.OnPaint(pevent);
             // A 5-pixel pen in the back colour paints over the edge drawn by the base button.
-            pevent.Graphics.DrawRectangle(new Pen(BackColor, 5), ClientRectangle);
+            using (var pen = new Pen(BackColor, 5)) pevent.Graphics.DrawRectangle(pen, ClientRectangle);
         }
     }
 }

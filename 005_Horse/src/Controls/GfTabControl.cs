@@ -97,6 +97,7 @@ namespace Horse.Controls
             {
                 drawFont.Dispose();
                 highlight.Dispose();
+                drawBrush.Dispose();
             }
             else
             {

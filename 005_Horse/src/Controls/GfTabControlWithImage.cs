@@ -84,6 +84,7 @@ namespace Horse.Controls
             {
                 drawFont.Dispose();
                 highlight.Dispose();
+                drawBrush.Dispose();
             }
             else
             {

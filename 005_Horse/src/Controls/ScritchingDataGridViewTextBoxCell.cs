@@ -27,7 +27,7 @@ namespace Horse.Controls
         {                        
             // This fills the entire cell bounds, so cellStyle back colour and selection colours
             // are never shown.
-            graphics.FillRectangles(new SolidBrush(_backColor), new Rectangle[] { cellBounds });
+            using (var brush = new SolidBrush(_backColor)) graphics.FillRectangles(brush, new Rectangle[] { cellBounds });
             PaintBorder(graphics, clipBounds, cellBounds, cellStyle, advancedBorderStyle);
         }
     }
@@ -53,13 +53,14 @@ namespace Horse.Controls
             // formattedValue must be a string or null; other types throw InvalidCastException.
             string cellValue = (string)formattedValue;       
                 
-            Rectangle rectText = new Rectangle(cellBounds.X + 2, cellBounds.Y + 2, cellBounds.Right - 25, cellBounds.Height);
+            Rectangle rectText = new Rectangle(cellBounds.X + 2, cellBounds.Y + 2, cellBounds.Width - 27, cellBounds.Height);
             Rectangle rectScr = new Rectangle(cellBounds.Right - 25, cellBounds.Y + 2, 25, cellBounds.Height);
 
             graphics.FillRectangles(Brushes.White, new Rectangle[] { cellBounds });
             graphics.DrawString(cellValue, cellFont, Brushes.Gray, rectText);
             // With no format items, String.Format returns "Scr" unchanged.
             graphics.DrawString(String.Format("Scr", new object[] { }), cellFont, Brushes.Red, rectScr);                          
+            cellFont.Dispose();
 
             PaintBorder(graphics, clipBounds, cellBounds, cellStyle, advancedBorderStyle);
         }

@@ -279,7 +279,7 @@ namespace Horse.Controls
             // invalidated by hand because only the main grid is rebuilt, not this grid.
             foreach (DataGridViewCell cell in row.Cells)
             {
-                if (cell is SpeedMapGridViewButtonCell)
+                if (cell is SpeedMapGridViewButtonCell && e.ColumnIndex > 0)
                 {
                     if (cell.ColumnIndex == e.ColumnIndex)
                     {
@@ -626,12 +626,11 @@ namespace Horse.Controls
         {
             // These are exact, case-sensitive matches on "Dirt" and "Synth."; any other type, or
             // null from the parameterless constructor, paints grass.
-            var image = Resources.grass;
-            if (_trackType == "Dirt") image = Resources.Dirt_small;
-            if (_trackType == "Synth.") image = Resources.Synthetic_small;
+            var image = _trackType == "Dirt" ? Resources.Dirt_small : _trackType == "Synth." ? Resources.Synthetic_small : Resources.grass;
 
             graphics.DrawImage(image, cellBounds);
-            graphics.DrawRectangle(new Pen(Color.White, 1), cellBounds);
+            image.Dispose();
+            graphics.DrawRectangle(Pens.White, cellBounds);
         }
     }
 
@@ -657,8 +656,8 @@ namespace Horse.Controls
             // row is a HiddenGridViewTextBoxCell that paints nothing, which leaves this label
             // visible across both columns.
             var area = new Rectangle(cellBounds.X, cellBounds.Y, cellBounds.Width * 2, cellBounds.Height);
-            graphics.FillRectangle(new SolidBrush(Color.Gray), area);
-            graphics.DrawRectangle(new Pen(Color.White, 1), area);
+            graphics.FillRectangle(Brushes.Gray, area);
+            graphics.DrawRectangle(Pens.White, area);
 
             var font = new Font(FontFamily.GenericSansSerif, 10, FontStyle.Bold);
             var flags = TextFormatFlags.NoPadding;
@@ -668,6 +667,7 @@ namespace Horse.Controls
             var textX = area.X + area.Width / 2 - textSize.Width / 2;
             var textY = area.Y + area.Height / 2 - textSize.Height / 2;
             graphics.DrawString(_text, font, Brushes.White, textX, textY);
+            font.Dispose();
         }
     }
 
@@ -690,8 +690,8 @@ namespace Horse.Controls
             DataGridViewAdvancedBorderStyle advancedBorderStyle, DataGridViewPaintParts paintParts)
         {
             var area = new Rectangle(cellBounds.X, cellBounds.Y, cellBounds.Width, cellBounds.Height);
-            graphics.FillRectangle(new SolidBrush(Color.White), area);
-            graphics.DrawRectangle(new Pen(Color.Gray, 1), area);
+            graphics.FillRectangle(Brushes.White, area);
+            graphics.DrawRectangle(Pens.Gray, area);
 
             var font = new Font(FontFamily.GenericSansSerif, 10, FontStyle.Bold);
             var flags = TextFormatFlags.NoPadding;
@@ -701,6 +701,7 @@ namespace Horse.Controls
             var textX = area.X + area.Width / 2 - textSize.Width / 2;
             var textY = area.Y + area.Height / 2 - textSize.Height / 2;
             graphics.DrawString(_text, font, Brushes.Gray, textX, textY);
+            font.Dispose();
         }
     }
 
@@ -734,15 +735,15 @@ namespace Horse.Controls
             object value, object formattedValue, string errorText, DataGridViewCellStyle cellStyle,
             DataGridViewAdvancedBorderStyle advancedBorderStyle, DataGridViewPaintParts paintParts)
         {
-            graphics.FillRectangle(new SolidBrush(Color.White), cellBounds);
-            graphics.DrawRectangle(new Pen(Color.Gray, 1), cellBounds);
+            graphics.FillRectangle(Brushes.White, cellBounds);
+            graphics.DrawRectangle(Pens.Gray, cellBounds);
             // Inset by one pixel so the blue frame sits inside the gray border.
-            if (_selected) graphics.DrawRectangle(new Pen(Color.Blue, 1), new Rectangle(cellBounds.X + 1, cellBounds.Y + 1, cellBounds.Width - 2, cellBounds.Height - 2));
+            if (_selected) graphics.DrawRectangle(Pens.Blue, new Rectangle(cellBounds.X + 1, cellBounds.Y + 1, cellBounds.Width - 2, cellBounds.Height - 2));
             // In an 80 × 50 cell the horse image is 58 × 25, starting 22 px right and 5 px down.
             // That leaves the left strip for the tab number (at y + 2) and the bracketed BP (at y
             // + 15), and the bottom 15 px for the name.
             var rect = new Rectangle(cellBounds.X + 22, cellBounds.Y + 5, cellBounds.Width - 22, cellBounds.Height - 25);
-            graphics.DrawImage(_clock ? Resources.HorseClock : Resources.HorseAnti, rect);
+            using (var image = _clock ? Resources.HorseClock : Resources.HorseAnti) graphics.DrawImage(image, rect);
 
             var font = new Font(FontFamily.GenericSansSerif, 8, FontStyle.Regular);
             var flags = TextFormatFlags.NoPadding;
@@ -755,10 +756,11 @@ namespace Horse.Controls
             // A name wider than the cell is pinned to the left edge instead of starting left of
             // the cell.
             graphics.DrawString(_name, font, Brushes.Black, textX < cellBounds.X ? cellBounds.X : textX, textY);
-            graphics.DrawString($"{_tabNumber}", new Font(FontFamily.GenericSansSerif, 8, FontStyle.Bold),
-                Brushes.Black, cellBounds.X + 2, cellBounds.Y + 2);
-            graphics.DrawString($"({_bp})", new Font(FontFamily.GenericSansSerif, 8, FontStyle.Regular),
+            using (var bold = new Font(FontFamily.GenericSansSerif, 8, FontStyle.Bold))
+                graphics.DrawString($"{_tabNumber}", bold, Brushes.Black, cellBounds.X + 2, cellBounds.Y + 2);
+            graphics.DrawString($"({_bp})", font,
                 Brushes.Black, cellBounds.X + 2, cellBounds.Y + 15);
+            font.Dispose();
         }
     }
 
@@ -790,7 +792,7 @@ namespace Horse.Controls
             DataGridViewAdvancedBorderStyle advancedBorderStyle, DataGridViewPaintParts paintParts)
         {
             graphics.FillRectangle(SelectedCell ? Brushes.Green : Brushes.White, cellBounds);
-            graphics.DrawRectangle(new Pen(Color.Green, 1), cellBounds);
+            graphics.DrawRectangle(Pens.Green, cellBounds);
 
             var font = new Font(FontFamily.GenericSansSerif, 9, FontStyle.Regular);
             // The value is the label string set in GetSubGridRow.
@@ -802,6 +804,7 @@ namespace Horse.Controls
             var textX = cellBounds.X + cellBounds.Width / 2 - textSize.Width / 2;
             var textY = cellBounds.Y + cellBounds.Height / 2 - textSize.Height / 2;
             graphics.DrawString(text, font, SelectedCell ? Brushes.White : Brushes.Green, new PointF(textX, textY));
+            font.Dispose();
         }
     }
 

@@ -80,6 +80,7 @@ namespace Horse.Controls
             // font and selection highlighting do not appear.
             graphics.FillRectangles(Brushes.White, new Rectangle[] { cellBounds });
             graphics.DrawString(cellValue, cellFont, Brushes.Black, rectText);
+            cellFont.Dispose();
             
 
             if (this.Image != null)

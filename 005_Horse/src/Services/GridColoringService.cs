@@ -132,7 +132,7 @@ namespace Horse.Services
                     row.DefaultCellStyle.ForeColor = fore;
                     row.DefaultCellStyle.SelectionBackColor = back;
                     row.DefaultCellStyle.SelectionForeColor = fore;
-                    row.DefaultCellStyle.Font = new Font(dgv.Font, FontStyle.Regular);
+                    if (row.DefaultCellStyle.Font == null) row.DefaultCellStyle.Font = new Font(dgv.Font, FontStyle.Regular);
 
                     foreach (DataGridViewCell cell in row.Cells)
                     {
@@ -656,9 +656,10 @@ namespace Horse.Services
                         .Trim(new[] { '$' })
                         .Trim(new[] { 'F' });
 
-                    if (!string.IsNullOrEmpty(sValue))
+                    // Text that does not parse, such as a dash, is left unbanded as in the ranking.
+                    if (!string.IsNullOrEmpty(sValue) && double.TryParse(sValue, out double value))
                     {
-                        Color backColor = GetColorByColumn(dgv, dgvCell.ColumnIndex, double.Parse(sValue), out Color foreColor);
+                        Color backColor = GetColorByColumn(dgv, dgvCell.ColumnIndex, value, out Color foreColor);
                         // A white result means the column has no usable ranking. The cell's
                         // existing style is then left untouched.
                         if (backColor != Color.White)
