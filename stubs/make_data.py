@@ -667,12 +667,11 @@ def main():
     write('ratings plus_PR1.csv', csv_text(STATS_COLUMNS, pr1))
 
     # Jockey changes: fixed-width columns that start where their header starts. Every data line is
-    # padded to the header's length, and a footer ends the file because the reader skips the last line.
+    # padded to the header's length.
     widths = [('MEETING', 14), ('RN', 4), ('TN', 4), ('HORSE', 22), ('NEW JOCKEY', 18), ('OLD JOCKEY', 18)]
     lines = [''.join(h.ljust(w) for h, w in widths)]
     for change in JOCKEY_CHANGES:
         lines.append(''.join(str(v).ljust(w) for v, (_, w) in zip(change, widths)))
-    lines.append('END OF JOCKEY CHANGES'.ljust(len(lines[0])))
     write('JCHANGES.TXT', ''.join(line + '\r\n' for line in lines))
 
     # Jockey and trainer rates: the first table holds jockeys, the second trainers.

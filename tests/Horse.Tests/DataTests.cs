@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Text;
+using System.Threading;
 using HorseRacing.BusinessEntities.UserRatings;
 using HorseRacing.DbfFramework.Common;
 using HorseRacing.DbfFramework.Dao;
@@ -89,6 +91,60 @@ namespace Horse.Tests
             Assert.Equal(6.6, jockeys["A BENNETT"].Rate);
             Assert.Equal(56, jockeys["A BENNETT"].Bets);
             Assert.True(trainers.ContainsKey("G HALLORAN"));
+
+            // Lines not padded to the header, "TN" also inside EVENTNO, and no footer line.
+            var path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".TXT");
+            File.WriteAllLines(path, new[]
+            {
+                "MEETING       EVENTNO  RN  TN  HORSE                 NEW JOCKEY        OLD JOCKEY",
+                "Randwick      R2       2   5   Ironbark Lad          J Whitmore        K Doyle",
+                "Eagle Farm    R1       1   3   Tropic Dancer         E Marsh           P Quinlan"
+            });
+            changes = JockeyChangeDao.GetData(path);
+            Assert.Equal(new[] { 5, 3 }, changes.Select(item => item.TabNumber));
+            Assert.Equal(new[] { "K Doyle", "P Quinlan" }, changes.Select(item => item.OldJockey));
+        }
+
+        [Fact]
+        public void DbfFieldsOfEveryTypeReadUnderACommaDecimalCulture()
+        {
+            // AMOUNT N, WIDE N, RATE F, ACTIVE L, STAMP T (day number and milliseconds), COUNT I, NAME C.
+            var path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".DBF");
+            var fields = new[] { "AMOUNT N 7", "WIDE N 10", "RATE F 6", "ACTIVE L 1", "STAMP T 8", "COUNT I 4", "NAME C 12" };
+            byte[] Record(string text, int day, int milliseconds, string name) =>
+                Encoding.ASCII.GetBytes(" " + text).Concat(BitConverter.GetBytes(day)).Concat(BitConverter.GetBytes(milliseconds))
+                    .Concat(BitConverter.GetBytes(7)).Concat(Encoding.ASCII.GetBytes(name)).ToArray();
+            using (var writer = new BinaryWriter(File.Create(path)))
+            {
+                writer.Write(new byte[] { 3, 126, 12, 5 });
+                writer.Write(2);
+                writer.Write((short)(33 + 32 * fields.Length));
+                writer.Write((short)49);
+                writer.Write(new byte[20]);
+                foreach (var field in fields.Select(item => item.Split(' ')))
+                {
+                    writer.Write(Encoding.ASCII.GetBytes(field[0].PadRight(11, '\0') + field[1] + "\0\0\0\0"));
+                    writer.Write(new byte[] { byte.Parse(field[2]) });
+                    writer.Write(new byte[15]);
+                }
+                writer.Write(new byte[] { 13 });
+                writer.Write(Record("  12.503000000000  2.75T", 0, 0, "Silver Comet"));
+                writer.Write(Record("   1.00         5  0.50y", 2461380, 45600000, "Kestrel Rise"));
+            }
+            var culture = Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+                var rows = DbfReader.DataSetGet(path).Rows;
+                Assert.Equal(2, rows.Count);
+                Assert.Equal(new object[] { 12.5m, 3000000000m, 2.75, true, DBNull.Value }, rows[0].ItemArray.Take(5));
+                Assert.Equal(new object[] { true, SampleDay.AddHours(12).AddMinutes(40) }, rows[1].ItemArray.Skip(3).Take(2));
+                Assert.Equal("Kestrel Rise", rows[1]["NAME"]);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
 
         [Fact]

@@ -122,7 +122,7 @@ namespace HorseRacing.DbfFramework.Common
                     switch (fields[i].fieldType)
                     {
                         case 'N':
-                            // Declared decimal although the record loop may store an int. DataRow
+                            // Declared decimal although the record loop may store a long. DataRow
                             // converts the value to the column type.
                             column = new DataColumn(fields[i].fieldName, typeof(decimal));
                             break;
@@ -140,6 +140,10 @@ namespace HorseRacing.DbfFramework.Common
                             break;
                         case 'F':
                             column = new DataColumn(fields[i].fieldName, typeof(double));
+                            break;
+                        default:
+                            // Other types (integer, memo, ...) get a string column left DBNull.
+                            column = new DataColumn(fields[i].fieldName, typeof(string));
                             break;
                     }
                     dt.Columns.Add(column);
@@ -185,16 +189,16 @@ namespace HorseRacing.DbfFramework.Common
                             case 'N':
                                 sValue = System.Text.Encoding.ASCII.GetString(recordReader.ReadBytes(fields[j].fieldLen));
                                 // A blank or non-numeric N field becomes 0, not DBNull. A value
-                                // containing '.' is parsed as decimal, anything else as int.
+                                // containing '.' is parsed as decimal, anything else as long.
                                 if (IsNumber(sValue))
                                 {
                                     if (sValue.IndexOf(".") > -1)
                                     {
-                                        row[i] = decimal.Parse(sValue);
+                                        row[i] = decimal.Parse(sValue, CultureInfo.InvariantCulture);
                                     }
                                     else
                                     {
-                                        row[i] = int.Parse(sValue);
+                                        row[i] = long.Parse(sValue);
                                     }
                                 }
                                 else
@@ -237,16 +241,16 @@ namespace HorseRacing.DbfFramework.Common
                             case 'T':
                                 // The T field is two Int32 values: a Julian day number, then
                                 // milliseconds since midnight. One millisecond is 10,000 ticks, so
-                                // 3,600,000 ms becomes 36,000,000,000 ticks, which is one hour.
+                                // 3,600,000 ms becomes 36,000,000,000 ticks, which is one hour. A blank
+                                // field (day number 0) stays DBNull.
                                 days = recordReader.ReadInt32();
                                 ticks = recordReader.ReadInt32() * 10000L;
-                                row[i] = JulianToDateTime(days).AddTicks(ticks);
+                                row[i] = days == 0 ? (object)DBNull.Value : JulianToDateTime(days).AddTicks(ticks);
                                 break;
                             case 'L':
                                 byteInt = recordReader.ReadByte();
-                                // Only an uppercase 'Y' gives true. Any other byte, including 'T',
-                                // gives false.
-                                if (Convert.ToChar(byteInt) == 'Y')
+                                // 'T', 't', 'Y' or 'y' gives true. Any other byte gives false.
+                                if ("TtYy".IndexOf(Convert.ToChar(byteInt)) > -1)
                                 {
                                     row[i] = true;
                                 }
@@ -259,7 +263,7 @@ namespace HorseRacing.DbfFramework.Common
                                 sValue = System.Text.Encoding.ASCII.GetString(recordReader.ReadBytes(fields[j].fieldLen));
                                 if (IsNumber(sValue))
                                 {
-                                    row[i] = double.Parse(sValue);
+                                    row[i] = double.Parse(sValue, CultureInfo.InvariantCulture);
                                 }
                                 else
                                 {
@@ -267,6 +271,9 @@ namespace HorseRacing.DbfFramework.Common
                                     // assignment.
                                     row[i] = 0f;
                                 }
+                                break;
+                            default:
+                                recordReader.ReadBytes(fields[j].fieldLen);
                                 break;
                         }
                         i++;

@@ -58,12 +58,18 @@ namespace HorseRacing.DbfFramework.Common
             foreach (var name in names)
             {
                 // Contains is case-sensitive but IndexOf ignores case. Columns follow the order of
-                // names; names not found are skipped.
+                // names; names not found whole, with a space or the line end on each side, are skipped.
                 if (line.Contains(name))
                 {
                     
                     var startindex = line.IndexOf(name, StringComparison.InvariantCultureIgnoreCase);
-                    columns.Add(new TextColumn() { Value = name, StartIndex = startindex , EndIndex = GetEndIndex(name, line, startindex)});
+                    while (startindex > -1 && (startindex > 0 && line[startindex - 1] != ' '
+                        || startindex + name.Length < line.Length && line[startindex + name.Length] != ' '))
+                    {
+                        startindex = line.IndexOf(name, startindex + 1, StringComparison.InvariantCultureIgnoreCase);
+                    }
+                    if (startindex > -1)
+                        columns.Add(new TextColumn() { Value = name, StartIndex = startindex , EndIndex = GetEndIndex(name, line, startindex)});
                 }
 
             }
@@ -72,7 +78,7 @@ namespace HorseRacing.DbfFramework.Common
 
         public static DataTable DataSetGet(string[] lines, List<string> names)
         {
-            List<TextColumn> columns = GetColumns(names, lines[0]);
+            List<TextColumn> columns = GetColumns(names, lines.Length > 0 ? lines[0] : string.Empty);
 
             DataTable dt = new DataTable();
 
@@ -81,17 +87,16 @@ namespace HorseRacing.DbfFramework.Common
                 dt.Columns.Add(columns[iColumn].Value.Trim(), typeof (string));
             }
 
-            // The last line is never read.
-            for (int iLine = 1; iLine < lines.GetLength(0) - 1; iLine++)
+            for (int iLine = 1; iLine < lines.GetLength(0); iLine++)
             {
                 DataRow dr = dt.NewRow();
                 for (int i = 0; i < columns.Count; i++)
                 {
-                    // A cell past the end of a shorter line stays DBNull.
-                    if (columns[i].StartIndex >= lines[iLine].Length || columns[i].EndIndex > lines[iLine].Length)
+                    // A cell past the end of a shorter line stays DBNull; one the line end cuts short is clipped.
+                    if (columns[i].StartIndex >= lines[iLine].Length)
                         continue;
 
-                    dr[i] = lines[iLine].Substring(columns[i].StartIndex, columns[i].EndIndex - columns[i].StartIndex).Trim();
+                    dr[i] = lines[iLine].Substring(columns[i].StartIndex, Math.Min(columns[i].EndIndex, lines[iLine].Length) - columns[i].StartIndex).Trim();
                 }
                 dt.Rows.Add(dr);
             }
