@@ -321,7 +321,7 @@ public class RaceHorseInfo : BaseEntity
                     string marked = parts[1].Replace(" (by", "#");
                     // The closing parenthesis is dropped first, so "(by Sire (NZ))" yields "Sire
                     // (NZ)" with its inner parentheses intact.
-                    if (marked[marked.Length - 1] == ')')
+                    if (marked.Length > 0 && marked[marked.Length - 1] == ')')
                     {
                         marked = marked.Substring(0, marked.Length - 1);
                     }

@@ -1,8 +1,11 @@
 using System;
 using System.Data;
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using HorseRacing.BusinessEntities;
+using HorseRacing.BusinessEntities.Horse;
 using HorseRacing.Common;
 using HorseRacing.Common.Helpers;
 using HorseRacing.DbfFramework.Converter;
@@ -50,6 +53,31 @@ namespace Horse.Tests
             Assert.Equal(12.5, item.WIN);
             Assert.Equal(string.Empty, item.JOCKEY);
             Assert.Equal(0, item.BP);
+        }
+
+        [Fact]
+        public void ConverterReadsCsvDotDecimalsUnderCommaCulture()
+        {
+            var table = new DataTable();
+            table.Columns.Add("WIN%", typeof(string));
+            table.Rows.Add("12.5");
+            var culture = Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+                Assert.Equal(12.5, StatisticsConverter.Convert(table).Single().WIN);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
+        [Fact]
+        public void BreedingEndingInAHyphenGivesNoDamSire()
+        {
+            Assert.Equal(string.Empty, new RaceHorseInfo { Breeding = "Sire -" }.BreedingSecondBy);
+            Assert.Equal(string.Empty, new RaceHorseStats { Breeding = "Sire -" }.BreedingSecondBy);
         }
 
         [Fact]

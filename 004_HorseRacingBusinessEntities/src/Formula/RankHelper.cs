@@ -184,7 +184,7 @@ namespace HorseRacing.BusinessEntities.Formula
                 case "MG1":
                     return GetAdvancedRankList(MG_MAX, MG_MIN, 1, "MG1 ");
                 case "MG2":
-                    return GetAdvancedRankList(MG_MAX, MG_MIN, 1, "MG3 ");
+                    return GetAdvancedRankList(MG_MAX, MG_MIN, 1, "MG2 ");
                 case "MG3":
                     return GetAdvancedRankList(MG_MAX, MG_MIN, 1, "MG3 ");
                 case "ALL":

@@ -458,7 +458,7 @@ namespace HorseRacing.BusinessEntities.Horse
                     var deepResult = result[1].Replace(" (by", "#");
                     // Drops the final character, which is the closing parenthesis in the "(by C)"
                     // form.
-                    deepResult = deepResult.Substring(0, deepResult.Length - 1);
+                    deepResult = deepResult.Substring(0, Math.Max(0, deepResult.Length - 1));
                     var firstResult = deepResult.Split(new[] {'#'});
 
                     // If the segment has no " (by", the result is empty.

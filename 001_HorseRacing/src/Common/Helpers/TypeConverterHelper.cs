@@ -56,9 +56,9 @@ namespace HorseRacing.Common.Helpers
         {
             string from = value.ConvertToString();
             double to = 0;
-            // TryParse uses the current culture, so a ',' decimal separator depends on the
-            // machine's settings.
-            double.TryParse(from, out to);
+            // The invariant culture reads '.' as the decimal separator whatever the machine's
+            // settings.
+            double.TryParse(from, System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands, System.Globalization.CultureInfo.InvariantCulture, out to);
             return to;
         }
 

@@ -23,6 +23,7 @@ namespace HorseRacing.Common.Helpers
 
             var document = new HtmlAgilityPack.HtmlDocument();
             document.LoadHtml(browser.DocumentText);
+            browser.Dispose();
             // The class attribute must equal "race-fields" exactly. If no table matches, First()
             // throws InvalidOperationException.
             var table = document.DocumentNode
