@@ -195,6 +195,12 @@ namespace Horse
         {
             Formula formula;
             var mode = rbStandart.Checked ? FormulaMode.Standard : FormulaMode.Advanced;
+            // "checkBox" + mode + name goes with "textBox" + mode + name.
+            if (Controls.OfType<CheckBox>().Any(box => box.Checked && box.Name.StartsWith("checkBox" + mode) && !double.TryParse(Controls["textBox" + box.Name.Substring(8)].Text, out _)))
+            {
+                MessageBox.Show("Please enter a number as the coefficient of each selected parameter");
+                return;
+            }
             if (_windowMode == WindowMode.Create)
             {
                 formula = new Formula();
@@ -295,9 +301,9 @@ namespace Horse
             ((CheckBox)Controls["checkBox" + mode + parameter.Name]).Checked = true;
             SelectItemByValue(((ComboBox)Controls["comboBox" + mode + parameter.Name]),
                               parameter.OperationType);
-            // Written with the invariant culture, so the decimal separator is always a period.
+            // Written with the current culture, which GetParameter reads it back with.
             Controls["textBox" + mode + parameter.Name].Text =
-                parameter.Coefficient.ToString(CultureInfo.InvariantCulture);
+                parameter.Coefficient.ToString();
             if (mode == FormulaMode.Advanced)
             {
                 var i = 0;

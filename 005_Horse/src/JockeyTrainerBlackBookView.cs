@@ -149,25 +149,25 @@ namespace Horse
                 tbJockey.TextChanged -= new EventHandler(tbJockey_TextChanged);
                 // Cell 3 is the Jockey column and cell 2 the Trainer column (Id, Horse, Trainer,
                 // Jockey); reordering the columns breaks these indexes.
-                this.tbJockey.Text = clickedGrid.Rows[e.RowIndex].Cells[3].Value.ToString();
+                this.tbJockey.Text = Convert.ToString(clickedGrid.Rows[e.RowIndex].Cells[3].Value);
                 tbJockey.TextChanged += new EventHandler(tbJockey_TextChanged);
             }
 
             if (this._type == BlackBookType.Trainer)
             {
                 tbTrainer.TextChanged -= new EventHandler(tbTrainer_TextChanged);
-                this.tbTrainer.Text = clickedGrid.Rows[e.RowIndex].Cells[2].Value.ToString();
+                this.tbTrainer.Text = Convert.ToString(clickedGrid.Rows[e.RowIndex].Cells[2].Value);
                 tbTrainer.TextChanged += new EventHandler(tbTrainer_TextChanged);
             }
 
             if (this._type == BlackBookType.JockeyTrainer)
             {
                 tbJockey.TextChanged -= new EventHandler(tbJockey_TextChanged);
-                this.tbJockey.Text = clickedGrid.Rows[e.RowIndex].Cells[3].Value.ToString();
+                this.tbJockey.Text = Convert.ToString(clickedGrid.Rows[e.RowIndex].Cells[3].Value);
                 tbJockey.TextChanged += new EventHandler(tbJockey_TextChanged);
 
                 tbTrainer.TextChanged -= new EventHandler(tbTrainer_TextChanged);
-                this.tbTrainer.Text = clickedGrid.Rows[e.RowIndex].Cells[2].Value.ToString();
+                this.tbTrainer.Text = Convert.ToString(clickedGrid.Rows[e.RowIndex].Cells[2].Value);
                 tbTrainer.TextChanged += new EventHandler(tbTrainer_TextChanged);
             }
         }

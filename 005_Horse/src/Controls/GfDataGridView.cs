@@ -78,10 +78,12 @@ namespace Horse.Controls
         /// </summary>
         public void Sort()
         {
-            // DataSource must be an IBindingList. A null or empty source leaves the grid unsorted.
+            // DataSource must be an IBindingList. A null or empty source, or a grid with no saved
+            // entry, leaves the grid unsorted.
             if (DataSource == null || ((IBindingList)DataSource).Count == 0) return;
 
-            var sortInfo = MainSettingsManager.Instance.Data.ColumnOrder[Name];
+            SortInfo sortInfo = null;
+            MainSettingsManager.Instance.Data.ColumnOrder?.TryGetValue(Name, out sortInfo);
 
             if (sortInfo != null)
             {

@@ -104,12 +104,12 @@ namespace Horse.Controls
             if (property.Name == "Earnings" || property.Name == "CPrice" || property.Name == "TDisplay" ||
                 property.Name == "L3ODDSDisplay" || property.Name == "L2ODDSDisplay" || property.Name == "LSODDSDisplay" ||
                 property.Name == "PODDSDisplay" || property.Name == "MPDIV2Display" || property.Name == "BODDSDisplay" || 
-                property.Name == "CISRatedPriceDisplay" || property.Name == "API")
+                property.Name == "CISRatedPriceDisplay" || property.Name == "API" ||
+                property.Name == "OPDisplay" || property.Name == "SPDisplay")
             {                
-                // This reads the first remaining item, so at least one unscratched runner must be
-                // present or the indexer throws. T must also expose the mapped property name, or
-                // intProperty is null.
-                PropertyDescriptorCollection horseProperties = TypeDescriptor.GetProperties(Items[0]); 
+                // The properties are read from T, so an empty list or one of scratched runners only
+                // sorts too. T must expose the mapped property name, or intProperty is null.
+                PropertyDescriptorCollection horseProperties = TypeDescriptor.GetProperties(typeof(T)); 
                 PropertyDescriptor intProperty = horseProperties.Find("EarningsInt", false);
 
                 if (property.Name == "Earnings") { intProperty = horseProperties.Find("EarningsInt", false); }
@@ -257,9 +257,8 @@ namespace Horse.Controls
 
             if (property.Name == "Earnings" || property.Name == "CPrice" || property.Name == "OPDisplay" || property.Name == "SPDisplay")
             {
-                // The first item supplies the property set, so sorting an empty list on these
-                // columns throws.
-                PropertyDescriptorCollection horseProperties = TypeDescriptor.GetProperties(itemsList[0]);
+                // T supplies the property set, so an empty list sorts too.
+                PropertyDescriptorCollection horseProperties = TypeDescriptor.GetProperties(typeof(T));
                 PropertyDescriptor intProperty = horseProperties.Find("EarningsInt", false);
 
                 if (property.Name == "Earnings") { intProperty = horseProperties.Find("EarningsInt", false); }

@@ -135,9 +135,8 @@ namespace Horse.Views
 
         if (bb.Type == BlackBookType.JockeyTrainer)
         {
-          // A pair entry matches a runner when either the jockey or the trainer matches, not only
-          // when both do.
-          List<RaceHorseInfo> list = raceMasterList.FindAll(x => x.Jockey.ToLower() == bb.Jockey.ToLower() || x.Trainer.ToLower() == bb.Trainer.ToLower());
+          // A pair entry matches a runner only when both the jockey and the trainer match.
+          List<RaceHorseInfo> list = raceMasterList.FindAll(x => x.Jockey.ToLower() == bb.Jockey.ToLower() && x.Trainer.ToLower() == bb.Trainer.ToLower());
           raceSelected.AddRange(list);
         }
       }

@@ -52,6 +52,7 @@ namespace Horse.Views
             formulaView.BindData(dgvFormulas, WindowMode.Create, null);
 
             formulaView.ShowDialog();
+            formulaView.Dispose();
         }
 
         private void btnDelete_Click(object sender, EventArgs e)
@@ -59,9 +60,9 @@ namespace Horse.Views
             if (dgvFormulas.SelectedRows.Count == 0) return;
 
             //There always must be at least one row for validation purposes
-            if (Boolean.Parse(dgvFormulas.SelectedRows[0].Cells[1].Value.ToString()) && dgvFormulas.Rows.Count > 0)
+            if (Boolean.Parse(dgvFormulas.SelectedRows[0].Cells[1].Value.ToString()) && dgvFormulas.Rows.Count > 1)
             {
-                dgvFormulas.Rows[0].Cells[1].Value = true;
+                dgvFormulas.Rows[dgvFormulas.SelectedRows[0].Index == 0 ? 1 : 0].Cells[1].Value = true;
             }
 
             Guid id = Guid.Parse(dgvFormulas.SelectedRows[0].Cells[0].Value.ToString());
@@ -83,6 +84,7 @@ namespace Horse.Views
             formulaView.BindData(dgvFormulas, WindowMode.Edit, FormulasManager.Instance.GetFormula(id));
 
             formulaView.ShowDialog();
+            formulaView.Dispose();
         }
 
         private void btnSaveFormula_Click(object sender, EventArgs e)

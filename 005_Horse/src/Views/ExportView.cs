@@ -92,6 +92,8 @@ namespace Horse.Views
                 }
                 catch (Exception ex)
                 {
+                    // A failed day keeps the completion from reporting success.
+                    e.Result = ex;
                     // The message box is shown on the UI thread. The loop then carries on with the
                     // next day.
                     this.Invoke((MethodInvoker)delegate ()
@@ -114,9 +116,9 @@ namespace Horse.Views
         private void bw_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
             SetUIEnabled(true);
-            // Per-day errors are caught in the worker, so this message appears whenever the user
-            // did not cancel.
-            if (!e.Cancelled)
+            // Per-day errors are caught in the worker, which leaves the last one as the result, so
+            // this message appears only when no day failed and the user did not cancel.
+            if (!e.Cancelled && e.Result == null)
                 MessageBox.Show("Export is successfully completed.");
         }
 

@@ -61,6 +61,12 @@ namespace Horse.Views
 
         private void btnSave_Click(object sender, EventArgs e)
         {
+            // An empty box or a number too long for an int cannot be read.
+            if (!new[] { tbStartersFrom, tbStartersTo, tbDistanceFrom, tbDistanceTo }.All(box => int.TryParse(box.Text, out _)))
+            {
+                MessageBox.Show("Starters and distance values must be whole numbers");
+                return ;
+            }
             //Show a message if the starters/distance 'from' value is more than the 'to' value
             if (int.Parse(tbStartersFrom.Text) > int.Parse(tbStartersTo.Text))
             {

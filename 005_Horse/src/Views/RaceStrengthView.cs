@@ -116,6 +116,9 @@ namespace Horse.Views
                     MeetingLoader.Instance.GetAverageTimes(bw);
                     break;
             }
+
+            // The calculations stop early when Cancel is pressed; the completion reports it.
+            e.Cancel = bw.CancellationPending;
         }
 
 
