@@ -1,9 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using Horse.Controls;
 using Horse.Views;
@@ -174,6 +176,36 @@ namespace Horse.Tests
         }
 
         [Fact]
+        public void AJockeyTrainerPairFindsOnlyTheRunnersWithBothNames()
+        {
+            // A Bennett rides Silver Comet, trained by G Halloran; D Pryce trains other runners.
+            var pair = new BlackBook { Id = Guid.NewGuid(), Type = BlackBookType.JockeyTrainer, Jockey = "A Bennett", Trainer = "D Pryce", ExpirationDate = DateTime.Now.AddDays(1) };
+            var starters = new List<string>();
+            try
+            {
+                UiRunner.Run(() =>
+                {
+                    var form = Start();
+                    var view = new BlackBookView();
+                    BlackBookManager.Instance.Data.Add(pair);
+                    foreach (var trainer in new[] { "D Pryce", "G Halloran" })
+                    {
+                        pair.Trainer = trainer;
+                        starters.AddRange(((List<RaceHorseInfo>)Call(view, typeof(BlackBookView), "GetRaceHorseInfoListByDate", new DateTime(RandwickDay)))
+                            .Select(item => $"{trainer}: {item.HorseName}"));
+                    }
+                    view.Dispose();
+                    form.Dispose();
+                });
+            }
+            finally
+            {
+                BlackBookManager.Instance.Data.Remove(pair);
+            }
+            Assert.Equal(new[] { "G Halloran: Silver Comet" }, starters);
+        }
+
+        [Fact]
         public void SavingAFormulaFillsItsCnsColumn()
         {
             var formula = new Formula
@@ -204,6 +236,74 @@ namespace Horse.Tests
             }
             // Standard mode gives 24 points to the first runner by tab number, one less to each next.
             Assert.Equal(new object[] { 24.0, 23.0, 22.0, 21.0, 20.0 }, values);
+        }
+
+        [Fact]
+        public void EditingAFormulaKeepsAFractionalCoefficientWhereTheDecimalSeparatorIsAComma()
+        {
+            var formula = new Formula
+            {
+                Id = Guid.NewGuid(), Active = true, Number = 1, Mode = FormulaMode.Standard,
+                Parameters = new List<FormulaParameter> { new FormulaParameter { Name = "TN", OperationType = OperationType.Add, Coefficient = 0.5 } }
+            };
+            FormulasManager.Instance.Formulas.Formulas.Add(formula);
+            try
+            {
+                UiRunner.Run(() =>
+                {
+                    var form = Start();
+                    OpenMenu<ConsensisView>(form, "miConsensus", view =>
+                    {
+                        var grid = Find<DataGridView>(view, "dgvFormulas");
+                        grid.ClearSelection();
+                        grid.Rows.Cast<DataGridViewRow>().Single(row => row.DataBoundItem == formula).Selected = true;
+                        UiRunner.OnModal<FormulaView>(edit => Click(edit, "btnSave"));
+                        var culture = Thread.CurrentThread.CurrentCulture;
+                        Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+                        try
+                        {
+                            Click(view, "btnEdit");
+                        }
+                        finally
+                        {
+                            Thread.CurrentThread.CurrentCulture = culture;
+                        }
+                    });
+                    form.Dispose();
+                });
+            }
+            finally
+            {
+                FormulasManager.Instance.Formulas.Formulas.Remove(formula);
+            }
+            Assert.Equal(0.5, formula.Parameters.Single().Coefficient);
+        }
+
+        [Fact]
+        public void SavingAFormulaWithAnEmptyCoefficientAsksForANumberAndAddsNothing()
+        {
+            UiRunner.Messages.Clear();
+            var count = FormulasManager.Instance.Formulas.Formulas.Count;
+            var open = false;
+            UiRunner.Run(() =>
+            {
+                var form = Start();
+                OpenMenu<ConsensisView>(form, "miConsensus", view =>
+                {
+                    UiRunner.OnModal<FormulaView>(add =>
+                    {
+                        ((CheckBox)add.Controls["checkBoxStandardTN"]).Checked = true;
+                        add.Controls["textBoxStandardTN"].Text = string.Empty;
+                        Click(add, "btnSave");
+                        open = add.Visible;
+                    });
+                    Click(view, "btnAddFormula");
+                });
+                form.Dispose();
+            });
+            Assert.True(open);
+            Assert.Equal(count, FormulasManager.Instance.Formulas.Formulas.Count);
+            Assert.Contains(UiRunner.Messages, item => item.Contains("coefficient"));
         }
 
         [Fact]
@@ -238,6 +338,28 @@ namespace Horse.Tests
             // and Results.
             Assert.Equal(new[] { 1, 1 }, races);
             Assert.Equal(3, tabs);
+        }
+
+        [Fact]
+        public void FilterSaveWithAnEmptyRangeBoxAsksForNumbersAndKeepsTheFilter()
+        {
+            UiRunner.Messages.Clear();
+            var distanceTo = FilterSettingsManager.Instance.Data.DistanceTo;
+            var open = false;
+            UiRunner.Run(() =>
+            {
+                var form = Start();
+                OpenMenu<FilterSettingsView>(form, "miFilter", view =>
+                {
+                    Find<TextBox>(view, "tbDistanceTo").Text = string.Empty;
+                    Click(view, "btnSave");
+                    open = view.Visible;
+                });
+                form.Dispose();
+            });
+            Assert.True(open);
+            Assert.Equal(distanceTo, FilterSettingsManager.Instance.Data.DistanceTo);
+            Assert.Contains(UiRunner.Messages, item => item.Contains("whole numbers"));
         }
 
         [Fact]
@@ -449,6 +571,27 @@ namespace Horse.Tests
                 MainSettingsManager.Instance.SaveData();
             }
             Assert.Equal(82.06, RaceRatingDao.Get(race.Date, race.Track, race.RaceNumber).RT);
+        }
+
+        [Fact]
+        public void WinnerTimesCancelledDuringTheRunAreReportedCancelled()
+        {
+            var cancelled = false;
+            UiRunner.Run(() =>
+            {
+                var form = Start();
+                OpenMenu<RaceStrengthView>(form, "miWinnerTimes", view =>
+                {
+                    // Cancel pressed while the worker's handler runs, as in the test above.
+                    var worker = (BackgroundWorker)Field(view, "bw");
+                    var args = new DoWorkEventArgs(null);
+                    worker.CancelAsync();
+                    Call(view, typeof(RaceStrengthView), "bw_DoWork", worker, args);
+                    cancelled = args.Cancel;
+                });
+                form.Dispose();
+            });
+            Assert.True(cancelled);
         }
 
         [Fact]

@@ -1,11 +1,15 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using Horse.Controls;
 using Horse.Views;
 using HorseRacing.BusinessEntities;
+using HorseRacing.BusinessEntities.Horse;
 using HorseRacing.BusinessLogic;
 using HorseRacing.Common;
 using Xunit;
@@ -91,6 +95,45 @@ namespace Horse.Tests
             Assert.Equal(new[] { "Bramble Gold", "Harbour Echo", "Kestrel Rise", "Silver Comet" }, horses.Take(4).OrderBy(item => item));
             Assert.Equal("Quiet Lantern", horses[4]);
             Assert.Equal(new[] { "Quiet Lantern", "Quiet Lantern" }, marked);
+        }
+
+        [Fact]
+        public void EarningsAndPriceColumnsSortWithNoUnscratchedRunnerToRead()
+        {
+            var sorted = new List<bool>();
+            UiRunner.Run(() =>
+            {
+                var form = OpenRace(new DateTime(2026, 12, 5), "Randwick", 1);
+                var race = Grid(form, "dgvRace");
+                foreach (RaceHorseStatistics item in (IList)race.DataSource) item.Scratching = item.TabNo;
+                race.Sort(race.Columns["colEarnings"], ListSortDirection.Descending);
+                sorted.Add(race.SortedColumn == race.Columns["colEarnings"]);
+                // No runner has five past starts. Mono's grid leaves an empty list unsorted, so the
+                // list is sorted as a click on the OP header sorts it.
+                var lastStarts = (IBindingList)Grid(form, "dgvLS5").DataSource;
+                lastStarts.ApplySort(TypeDescriptor.GetProperties(typeof(RaceHorseStats))["OPDisplay"], ListSortDirection.Ascending);
+                sorted.Add(lastStarts.Count == 0 && lastStarts.IsSorted);
+                form.Dispose();
+            });
+            Assert.Equal(new[] { true, true }, sorted);
+        }
+
+        [Fact]
+        public void GridWithNoSavedLayoutIsLeftUnsorted()
+        {
+            DataGridViewColumn sorted = null;
+            UiRunner.Run(() =>
+            {
+                // A grid whose columns the user cannot reorder saves no layout.
+                var grid = new GfDataGridView { Name = "dgvNoLayout", AllowUserToOrderColumns = false };
+                grid.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "TN", DataPropertyName = "TabNo" });
+                grid.SetColumnOrder();
+                grid.DataSource = new SortableBindingList<RaceHorseInfo> { new RaceHorseInfo { TabNo = 1 } };
+                grid.Sort();
+                sorted = grid.SortedColumn;
+                grid.Dispose();
+            });
+            Assert.Null(sorted);
         }
 
         [Fact]
