@@ -195,7 +195,8 @@ namespace Horse
         {
             Formula formula;
             var mode = rbStandart.Checked ? FormulaMode.Standard : FormulaMode.Advanced;
-            // "checkBox" + mode + name goes with "textBox" + mode + name.
+            // Each checked parameter needs a number in its coefficient box ("checkBox" + mode + name
+            // goes with "textBox" + mode + name).
             if (Controls.OfType<CheckBox>().Any(box => box.Checked && box.Name.StartsWith("checkBox" + mode) && !double.TryParse(Controls["textBox" + box.Name.Substring(8)].Text, out _)))
             {
                 MessageBox.Show("Please enter a number as the coefficient of each selected parameter");
