@@ -196,10 +196,12 @@ namespace Horse
             Formula formula;
             var mode = rbStandart.Checked ? FormulaMode.Standard : FormulaMode.Advanced;
             // Each checked parameter needs a number in its coefficient box ("checkBox" + mode + name
-            // goes with "textBox" + mode + name).
-            if (Controls.OfType<CheckBox>().Any(box => box.Checked && box.Name.StartsWith("checkBox" + mode) && !double.TryParse(Controls["textBox" + box.Name.Substring(8)].Text, out _)))
+            // goes with "textBox" + mode + name) and, in advanced mode, in each box of "panel" + name.
+            var names = Controls.OfType<CheckBox>().Where(box => box.Checked && box.Name.StartsWith("checkBox" + mode)).Select(box => box.Name.Substring(("checkBox" + mode).Length));
+            if (names.Any(name => !double.TryParse(Controls["textBox" + mode + name].Text, out _)
+                || mode == FormulaMode.Advanced && Controls["panel" + name].Controls.OfType<TextBox>().Any(box => !double.TryParse(box.Text, out _))))
             {
-                MessageBox.Show("Please enter a number as the coefficient of each selected parameter");
+                MessageBox.Show("Please enter a number as the coefficient and the ranks of each selected parameter");
                 return;
             }
             if (_windowMode == WindowMode.Create)

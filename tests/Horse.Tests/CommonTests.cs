@@ -89,12 +89,20 @@ namespace Horse.Tests
             {
                 ["dgvRace"] = new SortInfo { SortColumn = "TN", SortDirection = FormOrder.Descending, ColumnOrderItems = new System.Collections.Generic.List<ColumnOrderItem> { new ColumnOrderItem { ColumnIndex = 2, DisplayIndex = 0, Width = 40, Visible = true, Name = "Horse" } } }
             };
-            MainSettingsManager.Instance.SaveData();
-
-            var read = (MainSettings)XmlHelper.XmlDeserializeFromString(File.ReadAllText(PathHelper.GetMainSettingsFile()), typeof(MainSettings));
+            data.BetSelectorFolder = Path.Combine(TestEnvironment.DataFolder, "Données");
+            MainSettings read;
+            try
+            {
+                MainSettingsManager.Instance.SaveData();
+                read = (MainSettings)XmlHelper.XmlDeserializeFromString(File.ReadAllText(PathHelper.GetMainSettingsFile()), typeof(MainSettings));
+            }
+            finally
+            {
+                data.BetSelectorFolder = TestEnvironment.DataFolder;
+            }
 
             Assert.Equal(CRFigure.BestValue, read.CRFigure);
-            Assert.Equal(TestEnvironment.DataFolder, read.BetSelectorFolder);
+            Assert.Equal(Path.Combine(TestEnvironment.DataFolder, "Données"), read.BetSelectorFolder);
             var sortInfo = read.ColumnOrder["dgvRace"];
             Assert.Equal(FormOrder.Descending, sortInfo.SortDirection);
             Assert.Equal("Horse", sortInfo.ColumnOrderItems.Single().Name);

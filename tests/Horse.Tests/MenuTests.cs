@@ -280,7 +280,7 @@ namespace Horse.Tests
         }
 
         [Fact]
-        public void SavingAFormulaWithAnEmptyCoefficientAsksForANumberAndAddsNothing()
+        public void SavingAFormulaWithAnEmptyCoefficientOrRankAsksForANumberAndAddsNothing()
         {
             UiRunner.Messages.Clear();
             var count = FormulasManager.Instance.Formulas.Formulas.Count;
@@ -296,6 +296,13 @@ namespace Horse.Tests
                         add.Controls["textBoxStandardTN"].Text = string.Empty;
                         Click(add, "btnSave");
                         open = add.Visible;
+
+                        // An empty rank box in advanced mode.
+                        Find<RadioButton>(add, "rbAdvance").Checked = true;
+                        ((CheckBox)add.Controls["checkBoxAdvancedTN"]).Checked = true;
+                        add.Controls["panelTN"].Controls.OfType<TextBox>().First().Text = string.Empty;
+                        Click(add, "btnSave");
+                        open &= add.Visible;
                     });
                     Click(view, "btnAddFormula");
                 });

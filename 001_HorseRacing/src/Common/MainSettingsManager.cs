@@ -31,7 +31,7 @@ namespace HorseRacing.Common
 
         public void SaveData()
         {
-            var bytes = Encoding.ASCII.GetBytes(XmlHelper.XmlSerializeToString(Data));
+            var bytes = Encoding.UTF8.GetBytes(XmlHelper.XmlSerializeToString(Data));
             using (var stream = new FileStream(PathHelper.GetMainSettingsFile(), FileMode.Create, FileAccess.ReadWrite))
             {
                 stream.Write(bytes, 0, bytes.Length);
