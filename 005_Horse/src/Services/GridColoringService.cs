@@ -657,7 +657,7 @@ namespace Horse.Services
                         .Trim(new[] { 'F' });
 
                     // Text that does not parse, such as a dash, is left unbanded as in the ranking.
-                    if (!string.IsNullOrEmpty(sValue) && double.TryParse(sValue, out double value))
+                    if (double.TryParse(sValue, out double value))
                     {
                         Color backColor = GetColorByColumn(dgv, dgvCell.ColumnIndex, value, out Color foreColor);
                         // A white result means the column has no usable ranking. The cell's
