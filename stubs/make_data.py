@@ -18,7 +18,7 @@ OUT = os.path.join(os.path.dirname(os.path.abspath(__file__)), 'data')
 STAMP = datetime.date(2026, 12, 12)  # "last update" written into every DBF header
 D = datetime.date
 
-# Track name -> (second name used in form lines, code, state). Must agree with 005_Horse/Data/Tracks.csv.
+# Track name -> (second name used in form lines, code, state). Must agree with Horse/Data/Tracks.csv.
 TRACKS = {
     'Randwick': ('Royal Randwick', 'RAN', 'NSW'),
     'Rosehill': ('Rosehill Gardens', 'ROS', 'NSW'),

@@ -36,7 +36,7 @@ namespace Horse.Tests
         /// </summary>
         public static void LoadData()
         {
-            var tables = Path.Combine(Path.GetDirectoryName(DataFolder), "..", "005_Horse", "Data");
+            var tables = Path.Combine(Path.GetDirectoryName(DataFolder), "..", "Horse", "Data");
             string Table(string name) => File.ReadAllText(Path.Combine(tables, name));
             HorseRacing.BusinessLogic.MeetingLoader.Instance.LoadData(Table("Tracks.csv"), Table("RaceRatingAustralia.csv"), Table("RaceRatingNZ.csv"),
                 Table("RaceRatingHK.csv"), Table("RaceRatingSingapore.csv"), Table("Classes.csv"));
