@@ -41,7 +41,7 @@ namespace HorseRacing.DbfFramework.Dao
                 var result = HorseStatsConverter
                     .Convert(DbfReader.DataSetGet(path))
                     .GroupBy(x => x.Horse.ToLower())
-                    .ToDictionary(gdc => gdc.Key, gdc => gdc.ToList());
+                    .ToDictionary(group => group.Key, group => group.ToList());
 
                 // DaysInt is the gap in days to the same horse's next row. For example, 10 Mar
                 // followed by 1 Mar gives 9. A horse's last row, or its only row, gets 0.

@@ -23,9 +23,9 @@ namespace HorseRacing.DbfFramework.Dao
                 // A duplicate name throws in ToDictionary. Both results are then empty, even if
                 // the trainer table had already converted.
                 trainerRates = JockeyTrainerRateConverter.Convert(trainerTable)
-                    .ToDictionary(gdc => gdc.Name, gdc => gdc);
+                    .ToDictionary(rate => rate.Name, rate => rate);
                 return JockeyTrainerRateConverter.Convert(jockeyTable)
-                    .ToDictionary(gdc => gdc.Name, gdc => gdc);
+                    .ToDictionary(rate => rate.Name, rate => rate);
             }
             catch (Exception e)
             {

@@ -45,7 +45,7 @@ namespace HorseRacing.DbfFramework.Dao
                 // hit returns this same dictionary.
                 var result = RaceCommentInfoConverter.Convert(DbfReader.DataSetGet(path))
                     .GroupBy(x => x.TrackCode.ToLower())
-                    .ToDictionary(gdc => gdc.Key, gdc => gdc.ToList());
+                    .ToDictionary(group => group.Key, group => group.ToList());
 
                 _cache[path] = new CacheEntry { LastWriteTime = lastWrite, Data = result };
                 return result;

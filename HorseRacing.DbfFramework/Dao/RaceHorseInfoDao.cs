@@ -20,7 +20,7 @@ namespace HorseRacing.DbfFramework.Dao
             {
                 return RaceHorseInfoConverter.Convert(DbfReader.DataSetGet(path))
                     .GroupBy(x => x.RaceNumber)
-                    .ToDictionary(gdc => gdc.Key, gdc => gdc.ToList());
+                    .ToDictionary(group => group.Key, group => group.ToList());
             }
             catch (Exception e)
             {

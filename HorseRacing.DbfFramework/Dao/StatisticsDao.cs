@@ -21,7 +21,7 @@ namespace HorseRacing.DbfFramework.Dao
                 // lower-cased horse names.
                 return StatisticsConverter.Convert(CsvReader.DataSetGet(path))
                     .GroupBy(x => x.Horse.ToLower())
-                    .ToDictionary(gdc => gdc.Key, gdc => gdc.ToList());
+                    .ToDictionary(group => group.Key, group => group.ToList());
             }
             catch (Exception e)
             {
