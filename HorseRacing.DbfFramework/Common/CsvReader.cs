@@ -48,8 +48,8 @@ namespace HorseRacing.DbfFramework.Common
             }
             // Splits on CRLF only. Content with LF-only endings becomes a single header line with
             // no rows. A trailing CRLF yields a final empty element, which becomes one extra row.
-            string[] shareData = Regex.Split(fileContent, "\r\n");
-            return DataSetGet(shareData);
+            string[] lines = Regex.Split(fileContent, "\r\n");
+            return DataSetGet(lines);
         }
         /// <summary>
         /// The first line is the header, and every column is typed string. Duplicate header names
@@ -61,25 +61,25 @@ namespace HorseRacing.DbfFramework.Common
             {
                 return new DataTable();
             }
-            var rows = lines[0].Split(Separator);
-            int count = rows.GetLength(0);
+            var cells = lines[0].Split(Separator);
+            int count = cells.GetLength(0);
             var dt = new DataTable();
             for (int i = 0; i < count; i++)
             {
                 // Header names are trimmed, but cell values below are stored untrimmed.
-                dt.Columns.Add(rows[i].Trim(), typeof(string));
+                dt.Columns.Add(cells[i].Trim(), typeof(string));
             }
             for (int i = 1; i < lines.GetLength(0); i++)
             {
-                rows = lines[i].Split(Separator);
+                cells = lines[i].Split(Separator);
                 var dr = dt.NewRow();
                 // Short lines leave the remaining columns DBNull, and fields beyond the header
                 // count are dropped. A blank line gives a row whose first cell is "" and whose
                 // other cells are DBNull.
                 for (int j = 0; j < count; j++)
                 {
-                    if (rows.Count() > j)
-                        dr[j] = rows[j];
+                    if (cells.Count() > j)
+                        dr[j] = cells[j];
                 }
                 dt.Rows.Add(dr);
             }
