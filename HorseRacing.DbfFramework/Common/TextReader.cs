@@ -26,11 +26,11 @@ namespace HorseRacing.DbfFramework.Common
         public static DataTable DataSetGet(string filename, List<string> columnNames)
         {
             // A missing file gives an empty table with no columns.
-            DataTable dtLanguageNames = new DataTable("StringLocalization");
+            DataTable dt = new DataTable("StringLocalization");
 
             if (!File.Exists(filename))
             {
-                return dtLanguageNames;
+                return dt;
             }
             return DataSetGet(File.ReadAllLines(filename), columnNames);
         }
