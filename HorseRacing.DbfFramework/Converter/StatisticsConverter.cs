@@ -24,8 +24,9 @@ namespace HorseRacing.DbfFramework.Converter
             {
                 // DATE is the only field read through GetEUDateTime; every other field uses the
                 // plain string, int or double getters. Keep the value types in step with the
-                // Statistics property types.
-                var item = new Statistics
+                // Statistics property types. Never null here, so every row of the table produces
+                // one entity.
+                return new Statistics
                 {
                     Id = System.Guid.NewGuid(),
                     DATE = row.GetEUDateTime("DATE"),
@@ -123,8 +124,6 @@ namespace HorseRacing.DbfFramework.Converter
                     TC = row.GetString("TC")
 
                 };
-                // Never null here, so every row of the table produces one entity.
-                return item;
             });
         }
     }

@@ -20,7 +20,7 @@ namespace HorseRacing.DbfFramework.Converter
         {
             return EntityMapper.Convert<TrackInfo>(table, row =>
             {
-                var item = new TrackInfo
+                return new TrackInfo
                 {
                     Id = System.Guid.NewGuid(),
                     Name = row.GetString("TName"),
@@ -32,7 +32,6 @@ namespace HorseRacing.DbfFramework.Converter
                     AvBaseCode = row.GetString("AvBase Code"),
                     Video = row.GetString("Video")
                 };
-                return item;
             });
         }
     }
