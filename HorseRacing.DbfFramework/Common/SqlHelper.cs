@@ -196,14 +196,12 @@ namespace HorseRacing.DbfFramework.Common
 
             foreach (RaceAverageTimeInfo averageTimeInfo in averageTimeInfos)
             {
-                DataTable dtMain = new DataTable();
-
                 string sqlString = "select * from AverageTimes where track = @track " +
                                                                 "and class = @class " +
                                                                 "and distance = @distance";
 
 
-                dtMain = _sqliteDatabase.GetDataTable(sqlString, new SQLiteParameter("@track", averageTimeInfo.Track),
+                DataTable dtMain = _sqliteDatabase.GetDataTable(sqlString, new SQLiteParameter("@track", averageTimeInfo.Track),
                                                                 new SQLiteParameter("@class", averageTimeInfo.Class),
                                                                 new SQLiteParameter("@distance", averageTimeInfo.Distance));
 
