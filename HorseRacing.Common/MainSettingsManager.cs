@@ -10,14 +10,14 @@ namespace HorseRacing.Common
     /// </summary>
     public sealed class MainSettingsManager
     {
-        private static readonly MainSettingsManager Minstance = new MainSettingsManager();
+        private static readonly MainSettingsManager _instance = new MainSettingsManager();
         private MainSettings _data;
 
         private MainSettingsManager()
         {
         }
 
-        public static MainSettingsManager Instance => Minstance;
+        public static MainSettingsManager Instance => _instance;
 
         public MainSettings Data => _data ?? (_data = LoadData());
 
