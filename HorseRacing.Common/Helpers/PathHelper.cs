@@ -18,7 +18,7 @@ namespace HorseRacing.Common.Helpers
 
         public static string GetLogFile() => GetFile("Horse.log");
 
-        public static string GetDatabaseNameFile() => GetFile("Horse.sqlite");
+        public static string GetDatabaseFile() => GetFile("Horse.sqlite");
 
         public static string GetUserRatingsFile() => GetFile("UserRatings.xml");
 

@@ -14,7 +14,7 @@ namespace HorseRacing.DbfFramework.Common
     public static class SqlHelper
     {
         #region Internal containers
-        private static SQLiteDatabase _sqliteDatabase = new SQLiteDatabase(PathHelper.GetDatabaseNameFile());
+        private static SQLiteDatabase _sqliteDatabase = new SQLiteDatabase(PathHelper.GetDatabaseFile());
         #endregion
 
 
@@ -86,10 +86,10 @@ namespace HorseRacing.DbfFramework.Common
         /// </summary>
         public static void CreateDataBase()
         {
-            if (!File.Exists(PathHelper.GetDatabaseNameFile()))
+            if (!File.Exists(PathHelper.GetDatabaseFile()))
             {
                 // CreateFile makes an empty file; the tables are added below.
-                SQLiteConnection.CreateFile(PathHelper.GetDatabaseNameFile());
+                SQLiteConnection.CreateFile(PathHelper.GetDatabaseFile());
             }
             // RaceRating has no primary key or unique constraint. There is one row per date, track
             // and race number only because the write methods look up that key before inserting.
