@@ -17,12 +17,10 @@ namespace HorseRacing.Common
         public static object XmlDeserializeFromString(this String objectData, Type type)
         {
             var serializer = new XmlSerializer(type);
-            object result;
             using (TextReader reader = new StringReader(objectData))
             {
-                result = serializer.Deserialize(reader);
+                return serializer.Deserialize(reader);
             }
-            return result;
         }
 
         /// <summary>
