@@ -137,7 +137,7 @@ namespace Horse.Views
             btnBrowse.Enabled = enabled;
         }
 
-        private void ReportView_Load(object sender, EventArgs e)
+        private void ExportView_Load(object sender, EventArgs e)
         {
             cbRating.Items.AddRange(Ratings);
         }
@@ -213,12 +213,12 @@ namespace Horse.Views
                 Close();
         }
 
-        private void tbStartersTo_KeyPress(object sender, KeyPressEventArgs e)
+        private void tbCount_KeyPress(object sender, KeyPressEventArgs e)
         {
             NumberTextBoxHelper.AllowOnlyNumbers(e);
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void btnBrowse_Click(object sender, EventArgs e)
         {
             SaveFileAs();
             tbFile.Text = _fileName;
@@ -354,7 +354,7 @@ namespace Horse.Views
             this.tbCount.Size = new Size(179, 20);
             this.tbCount.TabIndex = 24;
             this.tbCount.Text = "1";
-            this.tbCount.KeyPress += new KeyPressEventHandler(this.tbStartersTo_KeyPress);
+            this.tbCount.KeyPress += new KeyPressEventHandler(this.tbCount_KeyPress);
             // 
             // tbFile
             // 
@@ -384,7 +384,7 @@ namespace Horse.Views
             this.btnBrowse.TabIndex = 27;
             this.btnBrowse.Text = "Browse...";
             this.btnBrowse.UseVisualStyleBackColor = true;
-            this.btnBrowse.Click += new EventHandler(this.button1_Click);
+            this.btnBrowse.Click += new EventHandler(this.btnBrowse_Click);
             // 
             // pnLoading
             // 
@@ -429,7 +429,7 @@ namespace Horse.Views
             this.Controls.Add(this.btnView);
             this.Name = "ExportView";
             this.Text = "Export";
-            this.Load += new EventHandler(this.ReportView_Load);
+            this.Load += new EventHandler(this.ExportView_Load);
             this.pnLoading.ResumeLayout(false);
             this.pnLoading.PerformLayout();
             this.ResumeLayout(false);
