@@ -505,7 +505,7 @@ namespace Horse.Views
 			this.cbMyCalc8.TabIndex = 30;
 			this.cbMyCalc8.Text = "MyCalc8";
 			this.cbMyCalc8.UseVisualStyleBackColor = true;
-			this.cbMyCalc8.CheckedChanged += new System.EventHandler(this.checkBox40_CheckedChanged);
+			this.cbMyCalc8.CheckedChanged += new System.EventHandler(this.cbMyCalc8_CheckedChanged);
 			// 
 			// cbGAPPROP9
 			// 

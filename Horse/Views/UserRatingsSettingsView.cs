@@ -30,10 +30,9 @@ namespace Horse.Views
 		}
 
 		/// <summary>
-		/// The designer wires this to cbMyCalc8, not to a box with this name. It also fires when
-		/// Load sets the box.
+		/// It also fires when Load sets the box.
 		/// </summary>
-		private void checkBox40_CheckedChanged(object sender, EventArgs e)
+		private void cbMyCalc8_CheckedChanged(object sender, EventArgs e)
 		{
 
 		}
