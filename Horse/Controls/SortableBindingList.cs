@@ -126,16 +126,16 @@ namespace Horse.Controls
                 if (property.Name == "SPDisplay") { intProperty = horseProperties.Find("SPValue", false); }
                 if (property.Name == "API") { intProperty = horseProperties.Find("APISort", false); }
 
-                PropertyComparer<T> commentComparer;                
+                PropertyComparer<T> intComparer;                
 
-                if (!comparers.TryGetValue(intProperty.PropertyType, out commentComparer))
+                if (!comparers.TryGetValue(intProperty.PropertyType, out intComparer))
                 {
-                    commentComparer = new PropertyComparer<T>(intProperty, direction);
-                    comparers.Add(intProperty.PropertyType, commentComparer);
+                    intComparer = new PropertyComparer<T>(intProperty, direction);
+                    comparers.Add(intProperty.PropertyType, intComparer);
                 }
 
-                commentComparer.SetPropertyAndDirection(intProperty, direction);
-                itemsList.Sort(commentComparer);
+                intComparer.SetPropertyAndDirection(intProperty, direction);
+                itemsList.Sort(intComparer);
 
                 //scratched horses after sorting             
                 itemsList.AddRange(scratchedHorses);
@@ -266,16 +266,16 @@ namespace Horse.Controls
                 if (property.Name == "OPDisplay") { intProperty = horseProperties.Find("OPValue", false); }
                 if (property.Name == "SPDisplay") { intProperty = horseProperties.Find("SPValue", false); }
 
-                PropertyComparer<T> commentComparer;
+                PropertyComparer<T> intComparer;
 
-                if (!comparers.TryGetValue(intProperty.PropertyType, out commentComparer))
+                if (!comparers.TryGetValue(intProperty.PropertyType, out intComparer))
                 {
-                    commentComparer = new PropertyComparer<T>(intProperty, direction);
-                    comparers.Add(intProperty.PropertyType, commentComparer);
+                    intComparer = new PropertyComparer<T>(intProperty, direction);
+                    comparers.Add(intProperty.PropertyType, intComparer);
                 }
 
-                commentComparer.SetPropertyAndDirection(intProperty, direction);
-                itemsList.Sort(commentComparer);
+                intComparer.SetPropertyAndDirection(intProperty, direction);
+                itemsList.Sort(intComparer);
 
                 propertyDescriptor = property;
                 listSortDirection = direction;
