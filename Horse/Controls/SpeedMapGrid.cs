@@ -547,11 +547,11 @@ namespace Horse.Controls
         {
             var row = new DataGridViewRow {Height = 25};
 
-            var flag = 0;
+            var columnInPair = 0;
             for (var i = 0; i < MainColumnCount; i++)
             {
                 DataGridViewCell cell = null;
-                if (flag == 0)
+                if (columnInPair == 0)
                 {
                     string text;
                     if (_clock)
@@ -564,12 +564,12 @@ namespace Horse.Controls
                     }
 
                     cell = new DoubleTextDataGridViewTextBoxCell(text);
-                    flag = 1;
+                    columnInPair = 1;
                 }
-                else if (flag == 1)
+                else if (columnInPair == 1)
                 {
                     cell = new HiddenGridViewTextBoxCell();
-                    flag = 0;
+                    columnInPair = 0;
                 }
 
                 row.Cells.Add(cell);
