@@ -40,11 +40,7 @@ namespace Horse.Controls
 
         private void DrawItemMethod(object sender, DrawItemEventArgs e)
         {
-            var tabTextColor = SystemColors.ControlText;
-
-            string lbl = TabPages[e.Index].Text;
-
-            DrawTabText(this, e, lbl);
+            DrawTabText(this, e, TabPages[e.Index].Text);
         }
 
         /// <summary>
@@ -62,8 +58,6 @@ namespace Horse.Controls
             var tabBounds = e.Bounds;
 
             Brush highlight;
-
-            var txt = tabControl.TabPages[e.Index].Text;
 
             var sf = new StringFormat();
 

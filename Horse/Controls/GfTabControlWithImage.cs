@@ -17,11 +17,7 @@ namespace Horse.Controls
         }
         private void DrawItemMethod(object sender, DrawItemEventArgs e)
         {
-            var tabTextColor = SystemColors.ControlText;
-
-            string lbl = TabPages[e.Index].Text;
-
-            DrawTabText(this, e, lbl);
+            DrawTabText(this, e, TabPages[e.Index].Text);
         }
         /// <summary>
         /// Draws the run-time tab text with transparent background
@@ -35,7 +31,6 @@ namespace Horse.Controls
             Brush drawBrush;
             var tabBounds = e.Bounds;
             Brush highlight;
-            var txt = tabControl.TabPages[e.Index].Text;
             var sf = new StringFormat();
             sf.Alignment = StringAlignment.Center;
 
