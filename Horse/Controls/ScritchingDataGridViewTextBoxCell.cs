@@ -58,8 +58,7 @@ namespace Horse.Controls
 
             graphics.FillRectangles(Brushes.White, new Rectangle[] { cellBounds });
             graphics.DrawString(cellValue, cellFont, Brushes.Gray, rectText);
-            // With no format items, String.Format returns "Scr" unchanged.
-            graphics.DrawString(String.Format("Scr", new object[] { }), cellFont, Brushes.Red, rectScr);                          
+            graphics.DrawString("Scr", cellFont, Brushes.Red, rectScr);                          
             cellFont.Dispose();
 
             PaintBorder(graphics, clipBounds, cellBounds, cellStyle, advancedBorderStyle);
