@@ -84,7 +84,7 @@ namespace Horse.Controls
         public RaceResultsControl()
         {
             InitializeComponent();
-            Resize += RaceResult_Resize;
+            Resize += RaceResultsControl_Resize;
             dgvHorseStats.RowPostPaint += dgvHorseStats_RowPostPaint;
             // This must be false before DataSource is first set. Otherwise the grid adds a
             // generated column for every public property of the bound items.
@@ -267,7 +267,7 @@ namespace Horse.Controls
         /// Only the width follows the control. The grid's height is recalculated only in
         /// BindHorseStats.
         /// </summary>
-        private void RaceResult_Resize(object sender, EventArgs e)
+        private void RaceResultsControl_Resize(object sender, EventArgs e)
         {
             dgvHorseStats.Width = this.Width - 30;
         }
