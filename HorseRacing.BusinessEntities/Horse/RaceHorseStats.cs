@@ -225,10 +225,10 @@ namespace HorseRacing.BusinessEntities.Horse
         {
             get
             {
-                var w = (int) Math.Round(StartsHorse > 0 ? (double) Wins/StartsHorse*100 : 0);
-                var p = (int) Math.Round(StartsHorse > 0 ? (double) (Wins + SecondPlaces + ThirdPlaces)/StartsHorse*100 : 0);
+                var winPercent = (int) Math.Round(StartsHorse > 0 ? (double) Wins/StartsHorse*100 : 0);
+                var placePercent = (int) Math.Round(StartsHorse > 0 ? (double) (Wins + SecondPlaces + ThirdPlaces)/StartsHorse*100 : 0);
                 return string.Format("{0}:{1},{2},{3} (W {4}% P {5}%)", StartsHorse, Wins, SecondPlaces, ThirdPlaces,
-                    w, p);
+                    winPercent, placePercent);
             }
         }
 
