@@ -429,12 +429,12 @@ namespace HorseRacing.BusinessEntities.Horse
                 if (string.IsNullOrEmpty(Breeding))
                     return string.Empty;
 
-                var result = Breeding.Split(new[] {'-'});
+                var parts = Breeding.Split(new[] {'-'});
 
-                if (result.Count() > 1)
+                if (parts.Count() > 1)
                 {
-                    var deepResult = result[1].Replace(" (by", "#");
-                    return deepResult.Split(new[] {'#'})[0].Trim();
+                    var marked = parts[1].Replace(" (by", "#");
+                    return marked.Split(new[] {'#'})[0].Trim();
                 }
 
                 return string.Empty;
@@ -451,20 +451,20 @@ namespace HorseRacing.BusinessEntities.Horse
                 if (string.IsNullOrEmpty(Breeding))
                     return string.Empty;
 
-                var result = Breeding.Split(new[] {'-'});
+                var parts = Breeding.Split(new[] {'-'});
 
-                if (result.Count() > 1)
+                if (parts.Count() > 1)
                 {
-                    var deepResult = result[1].Replace(" (by", "#");
+                    var marked = parts[1].Replace(" (by", "#");
                     // Drops the final character, which is the closing parenthesis in the "(by C)"
                     // form.
-                    deepResult = deepResult.Substring(0, Math.Max(0, deepResult.Length - 1));
-                    var firstResult = deepResult.Split(new[] {'#'});
+                    marked = marked.Substring(0, Math.Max(0, marked.Length - 1));
+                    var segments = marked.Split(new[] {'#'});
 
                     // If the segment has no " (by", the result is empty.
-                    if (firstResult.Count() > 1)
+                    if (segments.Count() > 1)
                     {
-                        return firstResult[1].Replace("))", ")").Trim();
+                        return segments[1].Replace("))", ")").Trim();
                     }
                 }
 
