@@ -16,16 +16,16 @@ namespace HorseRacing.BusinessEntities.WeatherInfo
         {
             get
             {
-                var temp = MeetingDetails.Split(' ');
-                if (temp.Count() > 2)
+                var words = MeetingDetails.Split(' ');
+                if (words.Count() > 2)
                 {
-                    var dateStr = temp[1];
+                    var dateStr = words[1];
                     var builder = new StringBuilder();
                     // Rejoins every word from the third on, so multi-word track names stay whole.
                     // A trailing space is kept and becomes part of the key.
-                    for (var i = 2; i < temp.Count(); i ++)
+                    for (var i = 2; i < words.Count(); i ++)
                     {
-                        builder.AppendFormat("{0} ", temp[i]);
+                        builder.AppendFormat("{0} ", words[i]);
                     }
                     var trackName = builder.ToString();
                     DateTime result;
