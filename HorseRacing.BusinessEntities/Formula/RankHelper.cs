@@ -161,9 +161,9 @@ namespace HorseRacing.BusinessEntities.Formula
             return GetRankList(24, 1);
         }
 
-        public static List<Rank> GetAdvancedList(string val)
+        public static List<Rank> GetAdvancedList(string parameterName)
         {
-            switch (val)
+            switch (parameterName)
             {
                 case "WGHT":
                     return GetAdvancedRankList(WGHT_MAX, WGHT_MIN, 0.5, "WGHT ");
