@@ -7,7 +7,7 @@ namespace HorseRacing.BusinessEntities;
 [Serializable]
 public class HorseStats : BaseEntity
 {
-    private double? _CR;
+    private double? _cr;
 
     private string _dateDisplay;
 
@@ -37,7 +37,7 @@ public class HorseStats : BaseEntity
     {
         get
         {
-            if (_CR.HasValue) return _CR.Value;
+            if (_cr.HasValue) return _cr.Value;
 
             // A run with no class, or with class "Btria", has no rating and reads as 0.
             if (string.IsNullOrEmpty(CLASS) || CLASS == "Btria") return 0;
@@ -55,7 +55,7 @@ public class HorseStats : BaseEntity
         }
         set
         {
-            _CR = value;
+            _cr = value;
         }
     }
 

@@ -8,11 +8,11 @@ namespace HorseRacing.BusinessEntities;
 
 public class RaceHorseInfo : BaseEntity
 {
-    private string _BreedingFirstBy;
+    private string _breedingFirstBy;
 
-    private string _BreedingOut;
+    private string _breedingOut;
 
-    private string _BreedingSecondBy;
+    private string _breedingSecondBy;
 
     private string _dateDisplay;
 
@@ -278,15 +278,15 @@ public class RaceHorseInfo : BaseEntity
     {
         // A non-empty assigned value wins. Otherwise this is the text before the first hyphen, so
         // "Sire - Dam (by Damsire)" gives "Sire".
-        get { return !string.IsNullOrEmpty(_BreedingFirstBy) ? _BreedingFirstBy : (string.IsNullOrEmpty(Breeding) ? string.Empty : Breeding.Split('-')[0].Trim()); }
-        set { _BreedingFirstBy = value; }
+        get { return !string.IsNullOrEmpty(_breedingFirstBy) ? _breedingFirstBy : (string.IsNullOrEmpty(Breeding) ? string.Empty : Breeding.Split('-')[0].Trim()); }
+        set { _breedingFirstBy = value; }
     }
 
     public string BreedingOut
     {
         get
         {
-            if (!string.IsNullOrEmpty(_BreedingOut)) return _BreedingOut;
+            if (!string.IsNullOrEmpty(_breedingOut)) return _breedingOut;
             else if (string.IsNullOrEmpty(Breeding)) return string.Empty;
             else
             {
@@ -304,14 +304,14 @@ public class RaceHorseInfo : BaseEntity
             }
         }
         // Assigning null or an empty string brings back parsing from Breeding.
-        set { _BreedingOut = value; }
+        set { _breedingOut = value; }
     }
 
     public string BreedingSecondBy
     {
         get
         {
-            if (!string.IsNullOrEmpty(_BreedingSecondBy)) return _BreedingSecondBy;
+            if (!string.IsNullOrEmpty(_breedingSecondBy)) return _breedingSecondBy;
             else if (string.IsNullOrEmpty(Breeding)) return string.Empty;
             else
             {
@@ -337,7 +337,7 @@ public class RaceHorseInfo : BaseEntity
             }
         }
 
-        set { _BreedingSecondBy = value; }
+        set { _breedingSecondBy = value; }
     }
 
     public string Owners { get; set; }
