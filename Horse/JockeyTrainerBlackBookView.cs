@@ -94,14 +94,14 @@ namespace Horse
         {
             if (_windowMode == WindowMode.Create)
             {
-                BlackBook healthfood = new BlackBook();
-                healthfood.Id = Guid.NewGuid();
-                healthfood.Jockey = this.tbJockey.Text;
-                healthfood.Trainer = this.tbTrainer.Text;
-                healthfood.ExpirationDate = this.dtExpirationDate.Value;
-                healthfood.Type = this._type;
+                BlackBook blackBook = new BlackBook();
+                blackBook.Id = Guid.NewGuid();
+                blackBook.Jockey = this.tbJockey.Text;
+                blackBook.Trainer = this.tbTrainer.Text;
+                blackBook.ExpirationDate = this.dtExpirationDate.Value;
+                blackBook.Type = this._type;
 
-                BlackBookManager.Instance.Data.Add(healthfood);
+                BlackBookManager.Instance.Data.Add(blackBook);
                 // Switching to a throwaway object first makes the grid drop its old binding, so
                 // the next assignment rebinds and shows the new entry even if the same list
                 // instance comes back.
@@ -110,20 +110,20 @@ namespace Horse
             }
             else
             {
-                BlackBook healthfood = new BlackBook();
-                healthfood.Id = this._id;
-                healthfood.Jockey = this.tbJockey.Text;
-                healthfood.Trainer = this.tbTrainer.Text;
-                healthfood.ExpirationDate = this.dtExpirationDate.Value;
-                healthfood.Type = this._type;
+                BlackBook blackBook = new BlackBook();
+                blackBook.Id = this._id;
+                blackBook.Jockey = this.tbJockey.Text;
+                blackBook.Trainer = this.tbTrainer.Text;
+                blackBook.ExpirationDate = this.dtExpirationDate.Value;
+                blackBook.Type = this._type;
 
                 // Replaces the entry with the same Id. If none matches, the list and caller grid
                 // stay unchanged and the form still closes.
                 for (int i = 0; i < BlackBookManager.Instance.Data.Count; i++)
                 {
-                    if (BlackBookManager.Instance.Data[i].Id == healthfood.Id)
+                    if (BlackBookManager.Instance.Data[i].Id == blackBook.Id)
                     {
-                        BlackBookManager.Instance.Data[i] = healthfood;
+                        BlackBookManager.Instance.Data[i] = blackBook;
 
                         this._grid.DataSource = null;
                         this._grid.DataSource = BlackBookManager.Instance.GetByType(this._type);
