@@ -299,12 +299,12 @@ namespace Horse
             }
         }
 
-        private void label1_Click(object sender, EventArgs e)
+        private void lblQuinellaHeader_Click(object sender, EventArgs e)
         {
 
         }
 
-        private void label6_Click(object sender, EventArgs e)
+        private void lblFirstFourHeader_Click(object sender, EventArgs e)
         {
 
         }
@@ -746,7 +746,7 @@ namespace Horse
             this.lblQuinellaHeader.Size = new System.Drawing.Size(48, 13);
             this.lblQuinellaHeader.TabIndex = 24;
             this.lblQuinellaHeader.Text = "Quinella:";
-            this.lblQuinellaHeader.Click += new System.EventHandler(this.label1_Click);
+            this.lblQuinellaHeader.Click += new System.EventHandler(this.lblQuinellaHeader_Click);
             // 
             // lblQuinella
             // 
@@ -810,7 +810,7 @@ namespace Horse
             this.lblFirstFourHeader.Size = new System.Drawing.Size(53, 13);
             this.lblFirstFourHeader.TabIndex = 30;
             this.lblFirstFourHeader.Text = "First Four:";
-            this.lblFirstFourHeader.Click += new System.EventHandler(this.label6_Click);
+            this.lblFirstFourHeader.Click += new System.EventHandler(this.lblFirstFourHeader_Click);
             // 
             // lblScratchings
             // 
