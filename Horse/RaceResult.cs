@@ -138,68 +138,68 @@ namespace Horse
         /// </summary>
         private void BindData(HorseStats horseStat, RaceInfo raceInfo)
         {
-            double FirstDividend1 = 0;
-            double FirstDividend2 = 0;
-            double FirstDividend3 = 0;
-            double FirstDividend = 0;
+            double dividend1 = 0;
+            double dividend2 = 0;
+            double dividend3 = 0;
+            double win1 = 0;
             double win = 0;
 
             double current = 0;
-            int current_tn = 0;
-            int FirstTN1 = 0;
-            int FirstTN2 = 0;
-            int FirstTN3 = 0;
+            int currentTn = 0;
+            int tn1 = 0;
+            int tn2 = 0;
+            int tn3 = 0;
 
 
             // Current horse 
             if (horseStat.Fin == 1) 
             {
                 current = (raceInfo != null) ? raceInfo.PD1 : 0;
-                current_tn = (raceInfo != null) ? raceInfo.T1 : 0; // TN 
+                currentTn = (raceInfo != null) ? raceInfo.T1 : 0; // TN 
                 win = (raceInfo != null) ? raceInfo.WN : 0;         // WIN div
             }
             if (horseStat.Fin == 2)
             {
                 current = (raceInfo != null) ? raceInfo.PD2 : 0;
-                current_tn = (raceInfo != null) ? raceInfo.T2 : 0;
+                currentTn = (raceInfo != null) ? raceInfo.T2 : 0;
             }
             if (horseStat.Fin == 3) 
             {
                 current = (raceInfo != null) ? raceInfo.PD3 : 0;
-                current_tn = (raceInfo != null) ? raceInfo.T3 : 0;
+                currentTn = (raceInfo != null) ? raceInfo.T3 : 0;
             }
 
 
             // First stats
             if (horseStat.F1 == 1)
             {
-                FirstDividend1 = (raceInfo != null) ? raceInfo.PD1 : 0;
-                FirstTN1 = (raceInfo != null) ? raceInfo.T1 : 0; // TN 
-                FirstDividend = (raceInfo != null) ? raceInfo.WN : 0; // 1-й horse is 1-й  then WIN
+                dividend1 = (raceInfo != null) ? raceInfo.PD1 : 0;
+                tn1 = (raceInfo != null) ? raceInfo.T1 : 0; // TN 
+                win1 = (raceInfo != null) ? raceInfo.WN : 0; // 1-й horse is 1-й  then WIN
             }
             if (horseStat.F1 == 2)
             {
-                FirstDividend1 = (raceInfo != null) ? raceInfo.PD2 : 0;
-                FirstTN1 = (raceInfo != null) ? raceInfo.T2 : 0;
+                dividend1 = (raceInfo != null) ? raceInfo.PD2 : 0;
+                tn1 = (raceInfo != null) ? raceInfo.T2 : 0;
             }
 
             // Second stats 
             if (horseStat.F2 == 2)
             {
-                FirstDividend2 = (raceInfo != null) ? raceInfo.PD2 : 0;
-                FirstTN2 = (raceInfo != null) ? raceInfo.T2 : 0;
+                dividend2 = (raceInfo != null) ? raceInfo.PD2 : 0;
+                tn2 = (raceInfo != null) ? raceInfo.T2 : 0;
             }
             if (horseStat.F2 == 3)
             {
-                FirstDividend2 = (raceInfo != null) ? raceInfo.PD3 : 0;
-                FirstTN2 = (raceInfo != null) ? raceInfo.T3 : 0;
+                dividend2 = (raceInfo != null) ? raceInfo.PD3 : 0;
+                tn2 = (raceInfo != null) ? raceInfo.T3 : 0;
             }
 
             // Third stats 
             if (horseStat.F3 == 3)
             {
-                FirstDividend3 = (raceInfo != null) ? raceInfo.PD3 : 0;
-                FirstTN3 = (raceInfo != null) ? raceInfo.T3 : 0;
+                dividend3 = (raceInfo != null) ? raceInfo.PD3 : 0;
+                tn3 = (raceInfo != null) ? raceInfo.T3 : 0;
             }
 
 
@@ -210,23 +210,23 @@ namespace Horse
                     Pos = horseStat.F1, 
                     Horse = horseStat.OTHER1, 
                     WGT = horseStat.WGT1Display, 
-                    PD = FirstDividend1, 
-                    TN = FirstTN1,
-                    WN = FirstDividend
+                    PD = dividend1, 
+                    TN = tn1,
+                    WN = win1
                 },
                 new ShortHorseStats() {
                     Pos = horseStat.F2, 
                     Horse = horseStat.OTHER2, 
                     WGT = horseStat.WGT2Display, 
-                    PD = FirstDividend2, 
-                    TN = FirstTN2
+                    PD = dividend2, 
+                    TN = tn2
                 },
                 new ShortHorseStats() {
                     Pos = horseStat.F3, 
                     Horse = horseStat.OTHER3, 
                     WGT = horseStat.WGT3Display, 
-                    PD = FirstDividend3,
-                    TN = FirstTN3
+                    PD = dividend3,
+                    TN = tn3
                 },
                 new ShortHorseStats() {
                     Pos = horseStat.Fin, 
@@ -235,7 +235,7 @@ namespace Horse
                     IsCurrentHorse=true, 
                     Marg = horseStat.Marg,
                     PD = current,
-                    TN = current_tn,
+                    TN = currentTn,
                     WN = win
                 }
             };
