@@ -12,8 +12,7 @@ namespace Horse
 		[STAThread]
 		static void Main()
 		{
-			AppDomain currentDomain = default(AppDomain);
-			currentDomain = AppDomain.CurrentDomain;
+			AppDomain currentDomain = AppDomain.CurrentDomain;
 
             // Handler for unhandled exceptions.
 			currentDomain.UnhandledException += new UnhandledExceptionEventHandler(GlobalUnhandledExceptionHandler);
@@ -28,8 +27,7 @@ namespace Horse
 			// This only logs; it does not stop the process from terminating.
 			if (e.IsTerminating)
 			{
-				object eObject = e.ExceptionObject;
-				Logger.Log(eObject.ToString());
+				Logger.Log(e.ExceptionObject.ToString());
 			}
 		}
 
