@@ -70,7 +70,7 @@ namespace Horse
 
             lblStrsHeader.Location = new Point(lblDistance.Left, lblDistance.Location.Y + YStep);
             lblStrs.Location = new Point(lblStrsHeader.Right, lblStrsHeader.Location.Y);
-            lblStrs.Text = horseStat.Str.ToString(CultureInfo.InvariantCulture); ;
+            lblStrs.Text = horseStat.Str.ToString(CultureInfo.InvariantCulture);
 
             lblTimeHeader.Location = new Point(lblStrs.Right + XStep, lblStrs.Location.Y);
             lblTime.Location = new Point(lblTimeHeader.Right + XStep, lblTimeHeader.Location.Y);
