@@ -57,7 +57,7 @@ namespace Horse
         /// </summary>
         public static List<Panel> GetListPanels(int count, FontStyle fontStyle, string name, string text, Point location)
         {
-            List<Panel> labels = new List<Panel>();
+            List<Panel> panels = new List<Panel>();
             for (int x = 0; x < count; x++)
             {
                 PanelWithDoubleBuffering panel = new PanelWithDoubleBuffering();
@@ -72,10 +72,10 @@ namespace Horse
                 // All panels share one static handler, so a repaint of any of them makes the same
                 // DrawHorses call.
                 panel.Paint += panel_Paint;
-                labels.Add(panel);
+                panels.Add(panel);
             }
 
-            return labels;
+            return panels;
         }
 
         /// <summary>
