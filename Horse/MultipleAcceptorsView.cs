@@ -155,9 +155,9 @@ namespace Horse
 				var menuOpenTrainer = new ToolStripMenuItem("Add Trainer to Black Book");
 				menuOpenTrainer.MouseDown += new MouseEventHandler(MenuOpenTrainer_MouseDown);
 				cm.Items.AddRange(new ToolStripItem[] { menuOpenTrainer });
-				var menuOpenJty = new ToolStripMenuItem("Add Jockey/Trainer Combination to Black Book");
-				menuOpenJty.MouseDown += new MouseEventHandler(MenuOpenJockeyTrainer_MouseDown);
-				cm.Items.AddRange(new ToolStripItem[] { menuOpenJty });
+				var menuOpenJockeyTrainer = new ToolStripMenuItem("Add Jockey/Trainer Combination to Black Book");
+				menuOpenJockeyTrainer.MouseDown += new MouseEventHandler(MenuOpenJockeyTrainer_MouseDown);
+				cm.Items.AddRange(new ToolStripItem[] { menuOpenJockeyTrainer });
 				var menuOpenCopy = new ToolStripMenuItem("Copy to clipboard");
 				menuOpenCopy.MouseDown += new MouseEventHandler(MenuOpenCopy_MouseDown);
 				cm.Items.AddRange(new ToolStripItem[] { menuOpenCopy });
