@@ -540,12 +540,12 @@ namespace Horse.Services
                 DataGridViewCell jockeyCell = row.Cells[jockeyIdx];
                 if (jockeyCell.Value != null)
                 {
-                    string j = NameConverter.ConvertName(jockeyCell.Value.ToString());
-                    JockeyTrainerRate obj = RatesLoader.Instance.JockeyRates.ContainsKey(j) ? RatesLoader.Instance.JockeyRates[j] : null;
+                    string jockey = NameConverter.ConvertName(jockeyCell.Value.ToString());
+                    JockeyTrainerRate rate = RatesLoader.Instance.JockeyRates.ContainsKey(jockey) ? RatesLoader.Instance.JockeyRates[jockey] : null;
                     // This stat-cache check and the meeting-rate check below can each turn the
                     // jockey green independently. This one requires SR above 20 and more than 30
                     // bets. The next one requires SR above 17 and more than 20 bets.
-                    if (obj != null && obj.SR > 20 && obj.Bets > 30)
+                    if (rate != null && rate.SR > 20 && rate.Bets > 30)
                     {
                         jockeyCell.Style.BackColor = ColorTranslator.FromHtml("#77DD77");
                     }
