@@ -125,28 +125,28 @@ namespace Horse
 
                 // Turf is the default for any track type that is not matched. Matching is exact
                 // and case-sensitive, including the period in "Synth.".
-                var th = new TextureBrush(_grassImage, System.Drawing.Drawing2D.WrapMode.TileFlipXY);
+                var brush = new TextureBrush(_grassImage, System.Drawing.Drawing2D.WrapMode.TileFlipXY);
 
                 if (_trackType == "Turf")
                 {
-                    th.Dispose();
-                    th = new TextureBrush(_grassImage, System.Drawing.Drawing2D.WrapMode.TileFlipXY);
+                    brush.Dispose();
+                    brush = new TextureBrush(_grassImage, System.Drawing.Drawing2D.WrapMode.TileFlipXY);
                 }
 
                 if (_trackType == "Dirt")
                 {
-                    th.Dispose();
-                    th = new TextureBrush(_dirtImage, System.Drawing.Drawing2D.WrapMode.TileFlipXY);
+                    brush.Dispose();
+                    brush = new TextureBrush(_dirtImage, System.Drawing.Drawing2D.WrapMode.TileFlipXY);
                 }
 
                 if (_trackType == "Synth.")
                 {
-                    th.Dispose();
-                    th = new TextureBrush(_syntImage, System.Drawing.Drawing2D.WrapMode.TileFlipXY);
+                    brush.Dispose();
+                    brush = new TextureBrush(_syntImage, System.Drawing.Drawing2D.WrapMode.TileFlipXY);
                 }
 
-                g.FillRectangle(th, 0, 0, _horsePanel.Width, _horsePanel.Height);
-                th.Dispose();
+                g.FillRectangle(brush, 0, 0, _horsePanel.Width, _horsePanel.Height);
+                brush.Dispose();
 
                 // The PictureBox and Label objects below are never added to the panel. They only
                 // carry location, size and text for the direct drawing afterwards.
@@ -174,38 +174,38 @@ namespace Horse
                     _horsePanel.CreateControl();
                     // Runners cycle through four rows by sort index: i % 4 of 0, 1, 2, 3 gives y =
                     // 20, 120, 70, 170. Neighbours in the order therefore land two rows apart.
-                    float _y = 10;
+                    float y = 10;
                     if (i % 4 == 0)
                     {
-                        _y = 20;
+                        y = 20;
                     }
                     if (i % 4 == 2)
                     {
-                        _y = _y + 60;
+                        y = y + 60;
                     }
                     if (i % 4 == 1)
                     {
-                        _y = _y + 110;
+                        y = y + 110;
                     }
                     if (i % 4 == 3)
                     {
-                        _y = _y + 160;
+                        y = y + 160;
                     }
-                    int Y, X;
+                    int labelY, labelX;
 
                     // Without byClock, lower values sit further left, starting at x = 50. With
                     // byClock the scale is mirrored, starting at x = 10. Example: value 10, min 0,
                     // ratio 30 gives 300 + 50 = 350.
-                    var _x = !_byClock ? (data[i].Value - minValue) * ratio : (maxValue - data[i].Value) * ratio;
+                    var x = !_byClock ? (data[i].Value - minValue) * ratio : (maxValue - data[i].Value) * ratio;
 
-                    _x = !_byClock ? Convert.ToInt32(_x) + 50 : Convert.ToInt32(_x) + 10;
+                    x = !_byClock ? Convert.ToInt32(x) + 50 : Convert.ToInt32(x) + 10;
 
-                    horsePic.Location = new Point(Convert.ToInt32(_x), Convert.ToInt32(_y));
+                    horsePic.Location = new Point(Convert.ToInt32(x), Convert.ToInt32(y));
 
-                    X = Convert.ToInt32(_x);
+                    labelX = Convert.ToInt32(x);
                     // The label sits 18 px above the picture, just over its fixed 16 px height.
-                    Y = Convert.ToInt32(_y) - 18;
-                    label.Location = new Point(X, Y);
+                    labelY = Convert.ToInt32(y) - 18;
+                    label.Location = new Point(labelX, labelY);
                     label.Text = data[i].Name;
                     horsePic.Tag = label.Text;
                     label.Font = FontHelper.GetFont10();
