@@ -284,14 +284,14 @@ namespace Horse
         /// </summary>
         private List<Rank> GetRanks(string name)
         {
-            var res = new List<Rank>();
+            var ranks = new List<Rank>();
             var panel = Controls["panel" + name];
             foreach (var control in panel.Controls)
             {
-                var t = control as TextBox;
-                if (t != null) res.Add(new Rank { Value = double.Parse(t.Text) });
+                var textBox = control as TextBox;
+                if (textBox != null) ranks.Add(new Rank { Value = double.Parse(textBox.Text) });
             }
-            return res;
+            return ranks;
         }
 
         /// <summary>
@@ -312,10 +312,10 @@ namespace Horse
                 var panel = Controls["panel" + parameter.Name];
                 foreach (var control in panel.Controls)
                 {
-                    var t = control as TextBox;
-                    if (t != null)
+                    var textBox = control as TextBox;
+                    if (textBox != null)
                     {
-                        t.Text = parameter.Ranks[i].Value.ToString();
+                        textBox.Text = parameter.Ranks[i].Value.ToString();
                         i++;
                     }
                 }
