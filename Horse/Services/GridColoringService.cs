@@ -738,11 +738,11 @@ namespace Horse.Services
         /// <summary>
         /// Headers without a trailing space map to the trainer modes (the Trainer tab) and headers
         /// with one to the jockey modes (the Jockey tab). Any header not listed
-        /// returns the enum's default value.
+        /// returns None.
         /// </summary>
         public static JockeyTrainerRateViewMode GetJockeyTrainerRateViewMode(string headerText)
         {
-            JockeyTrainerRateViewMode viewMode = default(JockeyTrainerRateViewMode);
+            JockeyTrainerRateViewMode viewMode = JockeyTrainerRateViewMode.None;
             switch (headerText)
             {
                 case "Jockey": viewMode = JockeyTrainerRateViewMode.Jockey; break;
