@@ -102,7 +102,7 @@ namespace Horse
                 blackBook.Type = this._type;
 
                 BlackBookManager.Instance.Data.Add(blackBook);
-                // Switching to a throwaway object first makes the grid drop its old binding, so
+                // Clearing the data source first makes the grid drop its old binding, so
                 // the next assignment rebinds and shows the new entry even if the same list
                 // instance comes back.
                 this._grid.DataSource = null;
