@@ -16,12 +16,12 @@ namespace HorseRacing.BusinessLogic
     public sealed class BlackBookManager
     {
         private List<BlackBook> _data;
-        private static readonly BlackBookManager Minstance = new BlackBookManager();
+        private static readonly BlackBookManager _instance = new BlackBookManager();
         public static BlackBookManager Instance
         {
             get
             {
-                return Minstance;
+                return _instance;
             }
         }
 

@@ -13,7 +13,7 @@ namespace HorseRacing.BusinessLogic
     /// </summary>
     public sealed class CRRatingManager
     {
-        private static readonly CRRatingManager Minstance = new CRRatingManager();
+        private static readonly CRRatingManager _instance = new CRRatingManager();
 
         private CRRatings _data;
 
@@ -21,7 +21,7 @@ namespace HorseRacing.BusinessLogic
         {
         }
 
-        public static CRRatingManager Instance => Minstance;
+        public static CRRatingManager Instance => _instance;
 
         public CRRatings Data
         {

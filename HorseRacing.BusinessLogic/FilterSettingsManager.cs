@@ -12,14 +12,14 @@ namespace HorseRacing.BusinessLogic
     /// </summary>
     public sealed class FilterSettingsManager
     {
-        private static readonly FilterSettingsManager Minstance = new FilterSettingsManager();
+        private static readonly FilterSettingsManager _instance = new FilterSettingsManager();
         private FilterSettings _data;
 
         private FilterSettingsManager()
         {
         }
 
-        public static FilterSettingsManager Instance => Minstance;
+        public static FilterSettingsManager Instance => _instance;
 
         public FilterSettings Data
         {

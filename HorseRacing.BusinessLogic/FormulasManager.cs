@@ -15,14 +15,14 @@ namespace HorseRacing.BusinessLogic
     /// </summary>
     public sealed class FormulasManager
     {
-        private static readonly FormulasManager Minstance = new FormulasManager();
+        private static readonly FormulasManager _instance = new FormulasManager();
         private FormulaCollection _formulas;
 
         private FormulasManager()
         {
         }
 
-        public static FormulasManager Instance => Minstance;
+        public static FormulasManager Instance => _instance;
 
         public FormulaCollection Formulas
         {

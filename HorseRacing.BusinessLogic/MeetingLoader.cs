@@ -24,7 +24,7 @@ namespace HorseRacing.BusinessLogic
 {
 	public sealed class MeetingLoader
 	{
-		private static readonly MeetingLoader Minstance = new MeetingLoader();
+		private static readonly MeetingLoader _instance = new MeetingLoader();
 
 		private Dictionary<long, List<MeetingInfo>> _meetingsByDate;
 		
@@ -38,7 +38,7 @@ namespace HorseRacing.BusinessLogic
 
 		public static MeetingLoader Instance
 		{
-			get { return Minstance; }
+			get { return _instance; }
 		}
 
 		private MeetingLoader()

@@ -64,7 +64,7 @@ namespace HorseRacing.BusinessLogic
         /// Created once during type initialisation. The CLR runs a static initialiser only once, so
         /// every use of Instance returns this same object.
         /// </summary>
-        private static readonly RatesLoader Minstance = new RatesLoader();
+        private static readonly RatesLoader _instance = new RatesLoader();
 
         /// <summary>
         /// The single shared loader. All callers see the same cached tables, and ClearData on it
@@ -72,7 +72,7 @@ namespace HorseRacing.BusinessLogic
         /// </summary>
         public static RatesLoader Instance
         {
-            get { return Minstance; }
+            get { return _instance; }
         }
 
         /// <summary>

@@ -17,13 +17,13 @@ namespace HorseRacing.BusinessLogic
     /// </summary>
     public sealed class ReportManager
     {
-        private static readonly ReportManager Minstance = new ReportManager();
+        private static readonly ReportManager _instance = new ReportManager();
 
         public static ReportManager Instance
         {
             get
             {
-                return Minstance;
+                return _instance;
             }
         }
 

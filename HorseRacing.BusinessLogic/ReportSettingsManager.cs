@@ -12,7 +12,7 @@ namespace HorseRacing.BusinessLogic
     /// </summary>
     public sealed class ReportSettingsManager
     {
-        private static readonly ReportSettingsManager Minstance = new ReportSettingsManager();
+        private static readonly ReportSettingsManager _instance = new ReportSettingsManager();
 
         private ReportSettings _data;
 
@@ -20,7 +20,7 @@ namespace HorseRacing.BusinessLogic
         {
         }
 
-        public static ReportSettingsManager Instance => Minstance;
+        public static ReportSettingsManager Instance => _instance;
 
         public ReportSettings Data
         {

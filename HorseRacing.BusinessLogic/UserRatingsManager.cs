@@ -9,13 +9,13 @@ namespace HorseRacing.BusinessLogic
 {
     public sealed class UserRatingsManager
     {
-        private static readonly UserRatingsManager Minstance = new UserRatingsManager();
+        private static readonly UserRatingsManager _instance = new UserRatingsManager();
 
         private UserRatings _data;
 
         public static UserRatingsManager Instance
         {
-            get { return Minstance; }
+            get { return _instance; }
         }
 
         private UserRatingsManager()
