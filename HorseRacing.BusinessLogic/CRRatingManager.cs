@@ -56,18 +56,18 @@ namespace HorseRacing.BusinessLogic
         public CRRatings LoadData()
         {
             // With no file, the list starts empty rather than with defaults.
-            var settings = new CRRatings();
-            var filterSettingsFile = PathHelper.GetCRRatingFile();
+            var ratings = new CRRatings();
+            var crRatingFile = PathHelper.GetCRRatingFile();
 
-            if (File.Exists(filterSettingsFile))
+            if (File.Exists(crRatingFile))
             {
                 // Clearing attributes such as read-only lets SaveData overwrite the file.
-                File.SetAttributes(filterSettingsFile, FileAttributes.Normal);
-                settings = (CRRatings) XmlHelper.XmlDeserializeFromString(File.ReadAllText(filterSettingsFile),
+                File.SetAttributes(crRatingFile, FileAttributes.Normal);
+                ratings = (CRRatings) XmlHelper.XmlDeserializeFromString(File.ReadAllText(crRatingFile),
                     typeof(CRRatings));
             }
 
-            return settings;
+            return ratings;
         }
 
         public void SaveData()

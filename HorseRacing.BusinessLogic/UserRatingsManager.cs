@@ -42,13 +42,13 @@ namespace HorseRacing.BusinessLogic
         /// </summary>
         public UserRatings LoadData()
         {
-            UserRatings xml = new UserRatings();
+            UserRatings ratings = new UserRatings();
             if (File.Exists(PathHelper.GetUserRatingsFile()))
             {
                 File.SetAttributes(PathHelper.GetUserRatingsFile(), FileAttributes.Normal); // removing read-only attributes of the file
-                xml = (UserRatings)XmlHelper.XmlDeserializeFromString(File.ReadAllText(PathHelper.GetUserRatingsFile()), typeof(UserRatings));
+                ratings = (UserRatings)XmlHelper.XmlDeserializeFromString(File.ReadAllText(PathHelper.GetUserRatingsFile()), typeof(UserRatings));
             }
-            return xml;
+            return ratings;
         }
 
         public void SaveData()
