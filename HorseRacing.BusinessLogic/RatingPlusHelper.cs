@@ -10,49 +10,49 @@ using HorseRacing.Common.Helpers;
 namespace HorseRacing.BusinessLogic
 {
     /// <summary>
-    /// Chooses which earlier results of one horse give its reference rating figure. dict must be
-    /// newest first, with dict[0] as the race being rated.
+    /// Chooses which earlier results of one horse give its reference rating figure. horseStats must
+    /// be newest first, with horseStats[0] as the race being rated.
     /// </summary>
     public static class RatingPlusHelper
     {
         public const String Btria = "Btria";
 
-        public static List<HorseStats> GetLastHorseStats(List<HorseStats> dict, String horseName)
+        public static List<HorseStats> GetLastHorseStats(List<HorseStats> horseStats, String horseName)
         {
-            // A manual choice is keyed to today's race (dict[0]) and the horse name, ignoring
+            // A manual choice is keyed to today's race (horseStats[0]) and the horse name, ignoring
             // case. It wins over every method below.
-            var crRating = CRRatingManager.Instance.Data.CRRatingList.FirstOrDefault(item => item.DateTicks == dict[0].DateTicks && item.Track == dict[0].Track &&
-                item.RaceNumber == dict[0].RaceNumber && String.Compare(item.HorseName, horseName, true, CultureInfo.InvariantCulture) == 0);
+            var crRating = CRRatingManager.Instance.Data.CRRatingList.FirstOrDefault(item => item.DateTicks == horseStats[0].DateTicks && item.Track == horseStats[0].Track &&
+                item.RaceNumber == horseStats[0].RaceNumber && String.Compare(item.HorseName, horseName, true, CultureInfo.InvariantCulture) == 0);
 
             if (crRating != null)
             {
-                var hStat = dict.FirstOrDefault(item => item.DateTicks == crRating.HorseStatesDateTicks && item.Track == crRating.HorseStatesTrack &&
+                var hStat = horseStats.FirstOrDefault(item => item.DateTicks == crRating.HorseStatesDateTicks && item.Track == crRating.HorseStatesTrack &&
                     item.RaceNumber == crRating.HorseStatesRaceNumber && String.Compare(item.Horse, crRating.HorseName, true, CultureInfo.InvariantCulture) == 0);
 
-                // If the chosen result is no longer in dict, the configured method decides
+                // If the chosen result is no longer in horseStats, the configured method decides
                 // instead.
                 if (hStat != null)
                     return new List<HorseStats> { hStat };
             }
 
             // With no earlier run there is nothing to pick.
-            if (dict.Count == 1)
+            if (horseStats.Count == 1)
                 return null;
             if (MainSettingsManager.Instance.Data.CRFigure == CRFigure.Calculated)
             {
-                // This writes today's gap since the last run into dict[0], so a spell can begin at
-                // today's race.
-                dict[0].DaysInt = TypeConverterHelper.ConvertToInt((dict[0].Date - dict[1].Date).TotalDays);
+                // This writes today's gap since the last run into horseStats[0], so a spell can begin
+                // at today's race.
+                horseStats[0].DaysInt = TypeConverterHelper.ConvertToInt((horseStats[0].Date - horseStats[1].Date).TotalDays);
 
                 // A gap of 31 to 2000 days starts a preparation. Scanning newest first gives the
                 // latest one.
-                var firstSpell = dict.FirstOrDefault(item => item.DaysInt > 30 && item.DaysInt <= 2000);
+                var firstSpell = horseStats.FirstOrDefault(item => item.DaysInt > 30 && item.DaysInt <= 2000);
                 if (firstSpell == null)
                 {
-                    for (var i = 1; i < dict.Count; i++)
+                    for (var i = 1; i < horseStats.Count; i++)
                     {
-                        if (dict[i].CLASS != Btria)
-                            return new List<HorseStats> { dict[i] };
+                        if (horseStats[i].CLASS != Btria)
+                            return new List<HorseStats> { horseStats[i] };
                     }
                     return null;
                 }
@@ -74,28 +74,28 @@ namespace HorseRacing.BusinessLogic
                 }
 
                 // This counts today's run position in the current preparation, trials excluded.
-                // For example, today plus a first-up run at dict[1] gives 2.
+                // For example, today plus a first-up run at horseStats[1] gives 2.
                 var racesAfterLastDispute = 0;
-                foreach (var horseStatese in dict)
+                foreach (var horseStat in horseStats)
                 {
-                    if (horseStatese.CLASS != Btria)
+                    if (horseStat.CLASS != Btria)
                         racesAfterLastDispute++;
-                    if (Equals(horseStatese.Id, firstSpell.Id)) break;
+                    if (Equals(horseStat.Id, firstSpell.Id)) break;
                 }
 
                 // From a fifth run onward the most recent non-trial run is used.
                 if (racesAfterLastDispute > 3)
                 {
-                    for (var i = 1; i < dict.Count; i++)
+                    for (var i = 1; i < horseStats.Count; i++)
                     {
-                        if (dict[i].CLASS != Btria)
-                            return new List<HorseStats> { dict[i] };
+                        if (horseStats[i].CLASS != Btria)
+                            return new List<HorseStats> { horseStats[i] };
                     }
                     return null;
                 }
 
                 // Any later match lies further back, since firstSpell is the newest spell.
-                var nextSpell = dict.FirstOrDefault(item => item.DaysInt > 30 && item.DaysInt <= 2000 && !Equals(item.Id, firstSpell.Id));
+                var nextSpell = horseStats.FirstOrDefault(item => item.DaysInt > 30 && item.DaysInt <= 2000 && !Equals(item.Id, firstSpell.Id));
 
                 if (nextSpell == null)
                 {
@@ -103,29 +103,29 @@ namespace HorseRacing.BusinessLogic
                     // start is used. If that fails, the first non-trial before firstSpell is used,
                     // and then the most recent run.
                     var racesCount = 0;
-                    for (int i = dict.Count - 1; i >= 0; i--)
+                    for (int i = horseStats.Count - 1; i >= 0; i--)
                     {
-                        if (Equals(dict[i].Id, firstSpell.Id))
+                        if (Equals(horseStats[i].Id, firstSpell.Id))
                             break;
-                        if (dict[i].CLASS != Btria)
+                        if (horseStats[i].CLASS != Btria)
                             racesCount++;
-                        if (dict[i].CLASS != Btria
+                        if (horseStats[i].CLASS != Btria
                             && racesCount == racesAfterLastDispute)
-                            return new List<HorseStats> { dict[i] };
+                            return new List<HorseStats> { horseStats[i] };
                     }
                     var isAfter = false;
-                    for (int i = 0; i < dict.Count; i++)
+                    for (int i = 0; i < horseStats.Count; i++)
                     {
-                        if (dict[i].CLASS != Btria
+                        if (horseStats[i].CLASS != Btria
                             & isAfter)
-                            return new List<HorseStats> { dict[i] };
-                        if (Equals(dict[i].Id, firstSpell.Id))
+                            return new List<HorseStats> { horseStats[i] };
+                        if (Equals(horseStats[i].Id, firstSpell.Id))
                             isAfter = true;
                     }
-                    for (int i = 1; i < dict.Count; i++)
+                    for (int i = 1; i < horseStats.Count; i++)
                     {
-                        if (dict[i].CLASS != Btria)
-                            return new List<HorseStats> { dict[i] };
+                        if (horseStats[i].CLASS != Btria)
+                            return new List<HorseStats> { horseStats[i] };
                     }
                     return null;
                 }
@@ -135,26 +135,26 @@ namespace HorseRacing.BusinessLogic
                 var result = new List<HorseStats>();
                 // Walks oldest to newest, gathering the previous preparation from nextSpell up to,
                 // but not including, firstSpell.
-                for (int i = dict.Count - 1; i >= 0; i--)
+                for (int i = horseStats.Count - 1; i >= 0; i--)
                 {
-                    if (Equals(dict[i].Id, nextSpell.Id))
+                    if (Equals(horseStats[i].Id, nextSpell.Id))
                         nextsEqual = true;
-                    if (Equals(dict[i].Id, firstSpell.Id))
+                    if (Equals(horseStats[i].Id, firstSpell.Id))
                         isDelay = true;
                     if (isDelay)
                         break;
-                    if (dict[i].CLASS != Btria
+                    if (horseStats[i].CLASS != Btria
                         & nextsEqual)
                     {
-                        result.Add(dict[i]);
+                        result.Add(horseStats[i]);
                     }
                 }
                 if (result.Count == 0)
                 {
-                    for (var i = 1; i < dict.Count; i++)
+                    for (var i = 1; i < horseStats.Count; i++)
                     {
-                        if (dict[i].CLASS != Btria)
-                            return new List<HorseStats> { dict[i] };
+                        if (horseStats[i].CLASS != Btria)
+                            return new List<HorseStats> { horseStats[i] };
                     }
                     return null;
                 }
@@ -170,13 +170,13 @@ namespace HorseRacing.BusinessLogic
                 var races = 0;
                 var totalCr = 0.0;
                 var results = new List<HorseStats>();
-                for (int i = 1; i < dict.Count; i++)
+                for (int i = 1; i < horseStats.Count; i++)
                 {
-                    if (dict[i].CLASS != Btria)
+                    if (horseStats[i].CLASS != Btria)
                     {
-                        results.Add(dict[i]);
+                        results.Add(horseStats[i]);
                         races++;
-                        totalCr += dict[i].CR;
+                        totalCr += horseStats[i].CR;
                     }
                     if (races >= 2)
                         break;
@@ -186,11 +186,11 @@ namespace HorseRacing.BusinessLogic
             else if (MainSettingsManager.Instance.Data.CRFigure == CRFigure.AverageValue)
             {
                 List<HorseStats> list = new List<HorseStats>();
-                for (var i = 1; i < dict.Count; i++)
+                for (var i = 1; i < horseStats.Count; i++)
                 {
-                    if (dict[i].CLASS != Btria)
+                    if (horseStats[i].CLASS != Btria)
                     {
-                        list.Add(dict[i]);
+                        list.Add(horseStats[i]);
                     }
                 }
 
@@ -201,10 +201,10 @@ namespace HorseRacing.BusinessLogic
             {
                 // Returns the highest-CR non-trial run, the most recent of equals.
                 HorseStats best = null;
-                for (var i = 1; i < dict.Count; i++)
+                for (var i = 1; i < horseStats.Count; i++)
                 {
-                    if (dict[i].CLASS != Btria && (best == null || dict[i].CR > best.CR))
-                        best = dict[i];
+                    if (horseStats[i].CLASS != Btria && (best == null || horseStats[i].CR > best.CR))
+                        best = horseStats[i];
                 }
                 if (best != null)
                     return new List<HorseStats>() { best };
