@@ -102,21 +102,21 @@ namespace HorseRacing.BusinessLogic
                // In Standard mode v counts down from 24. In Rank mode it counts up from 0 and
                // serves as the position index.
                int v =  mode == FormulaMode.Standard ? MaxStandardCount : 0;
-                 foreach (var horseStatisticse in innerList)
+                 foreach (var horseStatistics in innerList)
                  {
                         var p = new HorseParameter();
                         p.Parameter = parameter;
                         // v-- is a post-decrement, so three runners get 24, 23 and 22 in sorted
                         // order. Rank mode leaves v alone here and increments it below.
-                        p.Value = mode == FormulaMode.Standard ? v-- : GetValue(v, parameter, horseStatisticse);
+                        p.Value = mode == FormulaMode.Standard ? v-- : GetValue(v, parameter, horseStatistics);
                         // Runners that share a Horse value share one entry and one parameter list.
-                        if (horseParameters.ContainsKey(horseStatisticse.Horse))
+                        if (horseParameters.ContainsKey(horseStatistics.Horse))
                            {
-                                  horseParameters[horseStatisticse.Horse].Add(p);
+                                  horseParameters[horseStatistics.Horse].Add(p);
                            }
                         else
                            {
-                                  horseParameters.Add(horseStatisticse.Horse, new List<HorseParameter>() { p });
+                                  horseParameters.Add(horseStatistics.Horse, new List<HorseParameter>() { p });
                            }
                         // Only Rank mode advances the position. Standard mode has already moved v
                         // with the decrement.
@@ -130,16 +130,16 @@ namespace HorseRacing.BusinessLogic
          /// Returns without changes when there are no formulas. Results are appended to CNSList, so
          /// each call adds another entry per formula rather than replacing earlier ones.
          /// </summary>
-         public static void FillCns(List<Formula> formulas,List<RaceHorseStatistics> horseStatisticses)
+         public static void FillCns(List<Formula> formulas,List<RaceHorseStatistics> statistics)
          {
               if (formulas ==null|| formulas.Count==0) return;
               var innerList = new List<RaceHorseStatistics>();
-              foreach (var horseStatisticse in horseStatisticses)
+              foreach (var horseStatistics in statistics)
               {
                   // Only runners with Scratching equal to 0 are scored or receive a result.
-                  if (horseStatisticse.Scratching == 0)
+                  if (horseStatistics.Scratching == 0)
                      {
-                           innerList.Add(horseStatisticse);
+                           innerList.Add(horseStatistics);
                      }
               }
               foreach (var formula in formulas)

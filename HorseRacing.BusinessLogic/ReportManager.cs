@@ -85,7 +85,7 @@ namespace HorseRacing.BusinessLogic
             return res;
         }
 
-        private List<Horse.RaceHorseStatistics> PrepareDataForBind(List<RaceHorseInfo> raceHorseInfos, List<Statistics> horseStatisticses, Dictionary<string, List<Statistics>> userRatings, List<SBInfo> sbInfos, List<TBInfo> tbInfos)
+        private List<Horse.RaceHorseStatistics> PrepareDataForBind(List<RaceHorseInfo> raceHorseInfos, List<Statistics> statistics, Dictionary<string, List<Statistics>> userRatings, List<SBInfo> sbInfos, List<TBInfo> tbInfos)
         {
             List<Horse.RaceHorseStatistics> unsorted = new List<Horse.RaceHorseStatistics>();
             List<Horse.RaceHorseStatistics> listHorseForSorting = new List<Horse.RaceHorseStatistics>();
@@ -94,7 +94,7 @@ namespace HorseRacing.BusinessLogic
             {
                 // Names match case-insensitively. stat is null when the horse has no statistics
                 // row.
-                var stat = horseStatisticses.Find(item => string.Compare(item.Horse, raceHorseInfo.Horse, true, CultureInfo.InvariantCulture) == 0);
+                var stat = statistics.Find(item => string.Compare(item.Horse, raceHorseInfo.Horse, true, CultureInfo.InvariantCulture) == 0);
                 var userStats = FilterUserRatingsByHorse(userRatings, raceHorseInfo.Horse);
 
                 var raceStat = new Horse.RaceHorseStatistics(raceHorseInfo, stat, null, BlackBookManager.Instance.ContainsHorse(raceHorseInfo), userStats,
@@ -200,10 +200,10 @@ namespace HorseRacing.BusinessLogic
                     item.TInt = int.MaxValue;
                 }
             }
-            var horseStatisticses = MeetingLoader.Instance.GetStatisticsByRaceHorseInfos(raceHorseInfos, meeting.RaceDate.Ticks);
+            var statistics = MeetingLoader.Instance.GetStatisticsByRaceHorseInfos(raceHorseInfos, meeting.RaceDate.Ticks);
             var horseStats = MeetingLoader.Instance.GetHorseStats(meeting.Id, true);
 
-            var bindingList = PrepareDataForBind(raceHorseInfos, horseStatisticses,
+            var bindingList = PrepareDataForBind(raceHorseInfos, statistics,
                 MeetingLoader.Instance.GetUserRatingsByRaceHorseInfos(raceHorseInfos, meeting.RaceDate),
                 MeetingLoader.Instance.GetSBInfos(meeting.Id, raceInfo.RaceNumber), MeetingLoader.Instance.GetTBInfos(meeting.Id, raceInfo.RaceNumber));
 
