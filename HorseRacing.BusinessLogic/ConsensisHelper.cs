@@ -304,7 +304,7 @@ namespace HorseRacing.BusinessLogic
                                variableValues.Add(new VariableValue(item.Value[i].Value, item.Value[i].Parameter.Name));
                           }
 
-                      var d = ToolsHelper.Calculator.Calculate(cExpression, variableValues);
+                      var score = ToolsHelper.Calculator.Calculate(cExpression, variableValues);
                       // Where several runners share a Horse value, only the first one found
                       // receives the score.
                       var horseStatistics = innerList.FirstOrDefault(item1 => item1.Horse == item.Key);
@@ -313,7 +313,7 @@ namespace HorseRacing.BusinessLogic
                            {
                                   // Math.Round without a MidpointRounding argument rounds halves
                                   // to even, so 0.125 is stored as 0.12.
-                                  horseStatistics.CNSList.Add(new CNS(){Name = formula.Name,Value = Math.Round(d,2)});
+                                  horseStatistics.CNSList.Add(new CNS(){Name = formula.Name,Value = Math.Round(score,2)});
                            }
                   }
                  
