@@ -36,7 +36,7 @@ namespace HorseRacing.BusinessLogic
         /// Builds a row for today's race in the same shape as the stored history rows. Fields not
         /// set here keep their defaults.
         /// </summary>
-        private HorseStats getTodayHorseStats(MeetingInfo meetingInfo, RaceInfo raceInfo, RaceHorseInfo raceHorseInfo)
+        private HorseStats GetTodayHorseStats(MeetingInfo meetingInfo, RaceInfo raceInfo, RaceHorseInfo raceHorseInfo)
         {
             var trackInfo = MeetingLoader.Instance.GetTrackByCode(meetingInfo.TrackCode);
 
@@ -129,11 +129,11 @@ namespace HorseRacing.BusinessLogic
             // 1..n in ascending order of their old SPR, and the scratched ones are appended with
             // SPR 0. Example: old SPR 4, 2 and 7, with the 7 scratched, gives 2 → 1, 4 → 2 and the
             // scratched runner → 0 at the end.
-            List<Horse.RaceHorseStatistics> scratchingFromFormulas = new List<Horse.RaceHorseStatistics>();
+            List<Horse.RaceHorseStatistics> scratched = new List<Horse.RaceHorseStatistics>();
             foreach (var item in unsorted)
             {
                 if (item.Scratching > 0)
-                    scratchingFromFormulas.Add(item);
+                    scratched.Add(item);
             }
             for (int i = unsorted.Count - 1; i >= 0; i--)
             {
@@ -144,15 +144,15 @@ namespace HorseRacing.BusinessLogic
             Int32 newSPR = 1;
             // OrderBy is stable, so runners with equal SPR keep their input order and are numbered
             // consecutively in that order.
-            List<Horse.RaceHorseStatistics> orderdList = unsorted.OrderBy(item => item.SPR).ToList();
-            foreach (var sortedItem in orderdList)
+            List<Horse.RaceHorseStatistics> orderedList = unsorted.OrderBy(item => item.SPR).ToList();
+            foreach (var sortedItem in orderedList)
             {
                 var item = unsorted.FirstOrDefault(f => f.Horse == sortedItem.Horse);
                 item.SPR = newSPR;
                 newSPR++;
             }
 
-            foreach (var item in scratchingFromFormulas)
+            foreach (var item in scratched)
             {
                 item.SPR = 0;
                 unsorted.Add(item);
@@ -236,7 +236,7 @@ namespace HorseRacing.BusinessLogic
                 List<HorseStats> stat = new List<HorseStats>();
                 // Today's race goes ahead of the stored history before the list is handed over.
                 // The first entry that comes back is treated as the run the rating is built from.
-                stat.Add(getTodayHorseStats(meeting, raceInfo, raceHorseInfo));
+                stat.Add(GetTodayHorseStats(meeting, raceInfo, raceHorseInfo));
                 stat.AddRange(horseStats[horse]);
 
                 var lastHorseStats = RatingPlusHelper.GetLastHorseStats(stat, horse);
@@ -249,10 +249,10 @@ namespace HorseRacing.BusinessLogic
                 // A negative margin counts at a fifth of its size and a positive one counts in
                 // full, so -3 becomes -0.6 while 3 stays 3.
                 var marg = simpleStat.Marg < 0 ? simpleStat.Marg * 0.2 : simpleStat.Marg;
-                var hs = simpleStat.LIM.Equals(0) ? 54 : simpleStat.LIM;
+                var lastLimitWeight = simpleStat.LIM.Equals(0) ? 54 : simpleStat.LIM;
                 // A limit weight of 0 for today's race is read as 54, so the two limit terms still
                 // give a usable difference.
-                var rr = raceInfo.LimitWeight == 0 ? 54 : raceInfo.LimitWeight;
+                var todayLimitWeight = raceInfo.LimitWeight == 0 ? 54 : raceInfo.LimitWeight;
 
                 string trackName = String.Empty;
                 var trackInfo = MeetingLoader.Instance.GetTrackBySecondName(simpleStat.Track);
@@ -273,8 +273,8 @@ namespace HorseRacing.BusinessLogic
                     marg +
                     simpleStat.WGT -
                     Math.Abs(simpleStat.ALL) -
-                    hs +
-                    rr -
+                    lastLimitWeight +
+                    todayLimitWeight -
                     item.Weight +
                     Math.Abs(item.JockeyAllowance), 1);
             }
@@ -314,17 +314,17 @@ namespace HorseRacing.BusinessLogic
         {
             var stats = GetRaceHorseStatistics(raceInfo, meeting, rating);
 
-            List<Horse.RaceHorseStatistics> rhs = new List<Horse.RaceHorseStatistics>();
+            List<Horse.RaceHorseStatistics> topHorses = new List<Horse.RaceHorseStatistics>();
 
             for (int i = 0; i < count; i++)
             {
                 if (stats.Count > i)
                 {
-                    rhs.Add(stats[i]);
+                    topHorses.Add(stats[i]);
                 }
             }
 
-            return rhs;
+            return topHorses;
         }
 
         /// <summary>
