@@ -483,9 +483,7 @@ namespace HorseRacing.BusinessLogic
 			}
 
 			// The result is ordered by barrier, and equal barriers by average.
-			var result = res.OrderBy(item => item.BP).ThenBy(item => item.AverageSD).ToList();
-
-			return result;
+			return res.OrderBy(item => item.BP).ThenBy(item => item.AverageSD).ToList();
 		}
 
 		public List<HorseStats> GetSpeedMap(Guid id, int raceNumber)
@@ -700,9 +698,7 @@ namespace HorseRacing.BusinessLogic
 				}
 			}
 
-			var sortedResult = result.OrderBy(item => item.Horse).ToList();
-
-			return sortedResult;
+			return result.OrderBy(item => item.Horse).ToList();
 		}
 
 		public List<RaceHorseInfo> GetRaceHorseInfosByDateRange(long startTicks, long endTicks)
@@ -1311,9 +1307,7 @@ namespace HorseRacing.BusinessLogic
 				}
 			}
 
-			var result = innerResult;
-
-			return result;
+			return innerResult;
 		}
 
 		public void CalculateMRRS(Guid meetingId, List<RaceHorseInfo> raceHorseInfos, long ticks, out double mrrs, out double mrbs)
@@ -1401,9 +1395,7 @@ namespace HorseRacing.BusinessLogic
 				}
 			}
 
-			var result = innerResult;
-
-			return result;
+			return innerResult;
 		}
 
 		public List<RaceHorseInfo> GetRaceHorseInfosByMeetingId(Guid id, int raceNumber)

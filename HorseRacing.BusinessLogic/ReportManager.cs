@@ -43,7 +43,7 @@ namespace HorseRacing.BusinessLogic
             // Track falls back to the meeting's own name when the code has no track record. Prize
             // money is shown in thousands to one decimal: 125000 becomes 125.0 and 37540 becomes
             // 37.5.
-            HorseStats todaysStat = new HorseStats
+            return new HorseStats
             {
                 Id = Guid.NewGuid(),
                 Date = meetingInfo.RaceDate,
@@ -59,8 +59,6 @@ namespace HorseRacing.BusinessLogic
                 ALL = raceHorseInfo.JockeyAllowance
 
             };
-
-            return todaysStat;
 
         }
         /// <summary>
@@ -691,11 +689,9 @@ namespace HorseRacing.BusinessLogic
                 }
             }
 
-            var res = reportFormat == ReportFormat.Detailed ?
+            return reportFormat == ReportFormat.Detailed ?
                 reportInfos.OrderBy(item => item.Track).ThenBy(item => item.DateTime).ToList() :
                 reportInfos.OrderBy(item => item.DateTime).ToList();
-
-            return res;
         }
 
         /// <summary>
