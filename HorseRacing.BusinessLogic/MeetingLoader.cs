@@ -488,17 +488,17 @@ namespace HorseRacing.BusinessLogic
 
 		public List<HorseStats> GetSpeedMap(Guid id, int raceNumber)
 		{
-			var raceStrength = this.GetRaceInfoByMeetingIdAndRaceNumber(id, raceNumber);
+			var raceInfo = this.GetRaceInfoByMeetingIdAndRaceNumber(id, raceNumber);
 
 			var result = new List<HorseStats>();
 
-			if (raceStrength == null) return result;
+			if (raceInfo == null) return result;
 
 			var meeting = this.GetMeetingById(id);
 
 			var innerResult = new List<HorseStats>();
 
-			foreach (var item in raceStrength.RaceHorseInfos)
+			foreach (var item in raceInfo.RaceHorseInfos)
 			{
 				// Scratched runners are kept out of the speed map. GetStartsInCommon includes
 				// them.
@@ -524,17 +524,17 @@ namespace HorseRacing.BusinessLogic
 
 		public List<HorseStats> GetStartsInCommon(Guid id, int raceNumber)
 		{
-			var raceStrength = this.GetRaceInfoByMeetingIdAndRaceNumber(id, raceNumber);
+			var raceInfo = this.GetRaceInfoByMeetingIdAndRaceNumber(id, raceNumber);
 
 			var result = new List<HorseStats>();
 
-			if (raceStrength == null) return result;
+			if (raceInfo == null) return result;
 
 			var meeting = this.GetMeetingById(id);
 
 			var innerResult = new List<HorseStats>();
 
-			foreach (var item in raceStrength.RaceHorseInfos)
+			foreach (var item in raceInfo.RaceHorseInfos)
 			{
 				FillHorseStats(meeting, item);
 
