@@ -401,9 +401,9 @@ namespace HorseRacing.BusinessLogic
 				float sum = 0;
 				int counter = 0;
 
-				foreach (var horseStatse in item.Value)
+				foreach (var horseStat in item.Value)
 				{
-					int value = isSD ? horseStatse.SD : horseStatse.FO;
+					int value = isSD ? horseStat.SD : horseStat.FO;
 
 					sum += value;
 
@@ -1295,9 +1295,9 @@ namespace HorseRacing.BusinessLogic
 				// finds nothing.
 				if (this.UserRatings.TryGetValue(ratingName, out var ratings) && ratings.ContainsKey(horse))
 				{
-					var lst = ratings[horse];
+					var horseRatings = ratings[horse];
 
-					foreach (var item in lst)
+					foreach (var item in horseRatings)
 					{
 						if (item.DATE.Ticks == date.Ticks)
 						{
@@ -1323,37 +1323,37 @@ namespace HorseRacing.BusinessLogic
 				return;
 			}
 
-			var hsd = this.GetHorseStats(meetingId);
+			var horseStats = this.GetHorseStats(meetingId);
 
-			var list = new List<double>();
-			var list2 = new List<double>();
+			var mrValues = new List<double>();
+			var mrMultipleValues = new List<double>();
 
 			foreach (var item in stats)
 			{
 				var key = item.Horse.ToLower();
 
-				if (hsd.ContainsKey(key))
+				if (horseStats.ContainsKey(key))
 				{
 					// FIN comes from the first entry for the horse in this meeting's stats file,
 					// or 0 if that list is empty.
-					item.FIN = hsd[key].Count > 0 ? hsd[key][0].Fin : 0;
+					item.FIN = horseStats[key].Count > 0 ? horseStats[key][0].Fin : 0;
 				}
 
-				list.Add(StatisticsHelper.MR(item.MPR, item.RP, item.FIN, item.BSR, item.LSR, item.ADR));
+				mrValues.Add(StatisticsHelper.MR(item.MPR, item.RP, item.FIN, item.BSR, item.LSR, item.ADR));
 
-				list2.Add(StatisticsHelper.MRMultiple(item.MPR, item.RP, item.FIN,  item.BSR, item.LSR, item.ADR));
+				mrMultipleValues.Add(StatisticsHelper.MRMultiple(item.MPR, item.RP, item.FIN,  item.BSR, item.LSR, item.ADR));
 			}
 
-			list = list.OrderByDescending(item => item).ToList();
+			mrValues = mrValues.OrderByDescending(item => item).ToList();
 
-			list2 = list2.OrderByDescending(item => item).ToList();
+			mrMultipleValues = mrMultipleValues.OrderByDescending(item => item).ToList();
 
 			// This is the gap between the top two values as a percent of the top one. Top values
 			// of 80 and 60 give (80 - 60) / 80 * 100 = 25. At least two stats are required, which
 			// the early return guarantees.
-			mrrs = list[0].Equals(0) ? 0 : Math.Round((list[0] - list[1]) / list[0] * 100, 2);
+			mrrs = mrValues[0].Equals(0) ? 0 : Math.Round((mrValues[0] - mrValues[1]) / mrValues[0] * 100, 2);
 
-			mrbs = list2[0].Equals(0) ? 0 : Math.Round((list2[0] - list2[1]) / list2[0] * 100, 2);
+			mrbs = mrMultipleValues[0].Equals(0) ? 0 : Math.Round((mrMultipleValues[0] - mrMultipleValues[1]) / mrMultipleValues[0] * 100, 2);
 		}
 
 		public List<Statistics> GetStatisticsByRaceHorseInfos(List<RaceHorseInfo> raceHorseInfos, long ticks)
@@ -1423,11 +1423,11 @@ namespace HorseRacing.BusinessLogic
 
 		public void GetAllWinnerTimes(BackgroundWorker bw)
 		{
-			var innerId = 0;
+			var progress = 0;
 
 			foreach (var kvp in MeetingsByDate.OrderBy(item => item.Key))
 			{
-				bw.ReportProgress(innerId++);
+				bw.ReportProgress(progress++);
 
 				if (bw.CancellationPending)
 				{
@@ -1441,11 +1441,11 @@ namespace HorseRacing.BusinessLogic
 					continue;
 				}
 
-				var rateRatingInfos = this.GetWinnerTimes(kvp.Key);
+				var raceRatings = this.GetWinnerTimes(kvp.Key);
 
-				if (rateRatingInfos != null && rateRatingInfos.Count > 0)
+				if (raceRatings != null && raceRatings.Count > 0)
 				{
-					RaceRatingDao.Save(rateRatingInfos);
+					RaceRatingDao.Save(raceRatings);
 
 					MainSettingsManager.Instance.Data.WinnerTimeLastDate = kvp.Key;
 				}
@@ -1454,15 +1454,15 @@ namespace HorseRacing.BusinessLogic
 
 		public void GetAverageTimes(BackgroundWorker bw)
 		{
-			var innerId = 0;
+			var progress = 0;
 
 			var startDate = DateTime.Now.Ticks - new TimeSpan(730, 0, 0, 0).Ticks;
 
-			var dict = new Dictionary<string, string>();
+			var loggedClasses = new Dictionary<string, string>();
 
 			foreach (var kvp in MeetingsByDate.OrderByDescending(item => item.Key))
 			{
-				bw.ReportProgress(innerId++);
+				bw.ReportProgress(progress++);
 
 				if (bw.CancellationPending)
 				{
@@ -1471,7 +1471,7 @@ namespace HorseRacing.BusinessLogic
 
 				foreach (var meetingInfo in kvp.Value)
 				{
-					var rateRatingInfos = new List<RaceAverageTimeInfo>();
+					var averageTimes = new List<RaceAverageTimeInfo>();
 
 					FillMeeting(meetingInfo);
 
@@ -1486,7 +1486,7 @@ namespace HorseRacing.BusinessLogic
 
 						if (raceClass == null)
 						{
-							bool res = false;
+							bool classMatched = false;
 
 							if (race.ClassOfRace.Contains("Restricted") && race.ClassOfRace.Contains(" "))
 							{
@@ -1496,7 +1496,7 @@ namespace HorseRacing.BusinessLogic
 									ShortName = string.Format("RST{0}", race.ClassOfRace.Split(' ')[1])
 								};
 
-								res = true;
+								classMatched = true;
 							}
 
 							if (race.ClassOfRace.Contains("Benchmark") && race.ClassOfRace.Contains(" "))
@@ -1507,14 +1507,14 @@ namespace HorseRacing.BusinessLogic
 									ShortName = string.Format("BM{0}", race.ClassOfRace.Split(' ')[1])
 								};
 
-								res = true;
+								classMatched = true;
 							}
 
-							if (!res)
+							if (!classMatched)
 							{
-								if (!dict.ContainsKey(race.ClassOfRace))
+								if (!loggedClasses.ContainsKey(race.ClassOfRace))
 								{
-									dict.Add(race.ClassOfRace, race.ClassOfRace);
+									loggedClasses.Add(race.ClassOfRace, race.ClassOfRace);
 
 									using (var file = new StreamWriter("class_error.txt", true))
 									{
@@ -1548,7 +1548,7 @@ namespace HorseRacing.BusinessLogic
 							if (sum > 0)
 							{
 								var inner =
-									rateRatingInfos.FirstOrDefault(
+									averageTimes.FirstOrDefault(
 										item =>
 										item.Track == meetingInfo.Track &&
 										item.Class == raceClass.ShortName && item.Distance == race.Distance);
@@ -1556,7 +1556,7 @@ namespace HorseRacing.BusinessLogic
 								// Within one meeting, only the first entry per track, class and
 								// distance is kept.
 								if (inner == null)
-									rateRatingInfos.Add(new RaceAverageTimeInfo
+									averageTimes.Add(new RaceAverageTimeInfo
 									{
 										AverageTime = Math.Round(sum, 2),
 										Track = meetingInfo.Track,
@@ -1569,9 +1569,9 @@ namespace HorseRacing.BusinessLogic
 						
 					}
 
-					if (rateRatingInfos != null && rateRatingInfos.Count > 0)
+					if (averageTimes != null && averageTimes.Count > 0)
 					{
-						RaceRatingDao.SaveAverageTimes(rateRatingInfos);
+						RaceRatingDao.SaveAverageTimes(averageTimes);
 
 						MainSettingsManager.Instance.Data.AverageTimeLastDate = kvp.Key;
 					}
@@ -1589,7 +1589,7 @@ namespace HorseRacing.BusinessLogic
 
 		public void CalculateAllRaceStrength(BackgroundWorker bw, long startDate, long endDate)
 		{
-			var innerId = 0;
+			var progress = 0;
 
 			foreach (var kvp in MeetingsByDate.OrderBy(item => item.Key))
 			{
@@ -1600,15 +1600,15 @@ namespace HorseRacing.BusinessLogic
 					break;
 				}
 
-				bw.ReportProgress(innerId++);
+				bw.ReportProgress(progress++);
 
 				if (kvp.Key < startDate || kvp.Key > endDate) continue;
 
-				var rateRatingInfos = this.CalculateRaceStrength(kvp.Key);
+				var raceRatings = this.CalculateRaceStrength(kvp.Key);
 
-				if (rateRatingInfos != null && rateRatingInfos.Count > 0)
+				if (raceRatings != null && raceRatings.Count > 0)
 				{
-					RaceRatingDao.Save(rateRatingInfos);
+					RaceRatingDao.Save(raceRatings);
 
 					MainSettingsManager.Instance.Data.RaceStrengthLastDate = kvp.Key;
 				}
