@@ -1668,7 +1668,7 @@ namespace HorseRacing.BusinessLogic
 						result = SGPRaceRatingInfo;
 						break;
 					default:
-						result = AusraliaRaceRatingInfo;
+						result = AustraliaRaceRatingInfo;
 						break;
 				}
 			}
@@ -2122,7 +2122,7 @@ namespace HorseRacing.BusinessLogic
 
 		public List<ClassInfo> Classes { get; set; }
 		
-		public List<RaceRatingInfo> AusraliaRaceRatingInfo { get; set; }
+		public List<RaceRatingInfo> AustraliaRaceRatingInfo { get; set; }
 
 		public List<RaceRatingInfo> NZRaceRatingInfo { get; set; }
 
@@ -2150,7 +2150,7 @@ namespace HorseRacing.BusinessLogic
 
 			Classes = new List<ClassInfo>();
 
-			AusraliaRaceRatingInfo = new List<RaceRatingInfo>();
+			AustraliaRaceRatingInfo = new List<RaceRatingInfo>();
 
 			NZRaceRatingInfo = new List<RaceRatingInfo>();
 
@@ -2212,7 +2212,7 @@ namespace HorseRacing.BusinessLogic
 
 			Classes = classInfos;
 
-			AusraliaRaceRatingInfo = ausRating;
+			AustraliaRaceRatingInfo = ausRating;
 
 			NZRaceRatingInfo = nzRating;
 
