@@ -24,7 +24,7 @@ namespace HorseRacing.BusinessLogic
 {
 	public sealed class MeetingLoader
 	{
-		private static readonly MeetingLoader Minstance = new MeetingLoader();
+		private static readonly MeetingLoader _instance = new MeetingLoader();
 
 		private Dictionary<long, List<MeetingInfo>> _meetingsByDate;
 		
@@ -38,7 +38,7 @@ namespace HorseRacing.BusinessLogic
 
 		public static MeetingLoader Instance
 		{
-			get { return Minstance; }
+			get { return _instance; }
 		}
 
 		private MeetingLoader()
@@ -401,9 +401,9 @@ namespace HorseRacing.BusinessLogic
 				float sum = 0;
 				int counter = 0;
 
-				foreach (var horseStatse in item.Value)
+				foreach (var horseStat in item.Value)
 				{
-					int value = isSD ? horseStatse.SD : horseStatse.FO;
+					int value = isSD ? horseStat.SD : horseStat.FO;
 
 					sum += value;
 
@@ -483,24 +483,22 @@ namespace HorseRacing.BusinessLogic
 			}
 
 			// The result is ordered by barrier, and equal barriers by average.
-			var result = res.OrderBy(item => item.BP).ThenBy(item => item.AverageSD).ToList();
-
-			return result;
+			return res.OrderBy(item => item.BP).ThenBy(item => item.AverageSD).ToList();
 		}
 
 		public List<HorseStats> GetSpeedMap(Guid id, int raceNumber)
 		{
-			var raceStrength = this.GetRaceInfoByMeetingIdAndRaceNumber(id, raceNumber);
+			var raceInfo = this.GetRaceInfoByMeetingIdAndRaceNumber(id, raceNumber);
 
 			var result = new List<HorseStats>();
 
-			if (raceStrength == null) return result;
+			if (raceInfo == null) return result;
 
 			var meeting = this.GetMeetingById(id);
 
 			var innerResult = new List<HorseStats>();
 
-			foreach (var item in raceStrength.RaceHorseInfos)
+			foreach (var item in raceInfo.RaceHorseInfos)
 			{
 				// Scratched runners are kept out of the speed map. GetStartsInCommon includes
 				// them.
@@ -526,17 +524,17 @@ namespace HorseRacing.BusinessLogic
 
 		public List<HorseStats> GetStartsInCommon(Guid id, int raceNumber)
 		{
-			var raceStrength = this.GetRaceInfoByMeetingIdAndRaceNumber(id, raceNumber);
+			var raceInfo = this.GetRaceInfoByMeetingIdAndRaceNumber(id, raceNumber);
 
 			var result = new List<HorseStats>();
 
-			if (raceStrength == null) return result;
+			if (raceInfo == null) return result;
 
 			var meeting = this.GetMeetingById(id);
 
 			var innerResult = new List<HorseStats>();
 
-			foreach (var item in raceStrength.RaceHorseInfos)
+			foreach (var item in raceInfo.RaceHorseInfos)
 			{
 				FillHorseStats(meeting, item);
 
@@ -700,9 +698,7 @@ namespace HorseRacing.BusinessLogic
 				}
 			}
 
-			var sortedResult = result.OrderBy(item => item.Horse).ToList();
-
-			return sortedResult;
+			return result.OrderBy(item => item.Horse).ToList();
 		}
 
 		public List<RaceHorseInfo> GetRaceHorseInfosByDateRange(long startTicks, long endTicks)
@@ -1299,9 +1295,9 @@ namespace HorseRacing.BusinessLogic
 				// finds nothing.
 				if (this.UserRatings.TryGetValue(ratingName, out var ratings) && ratings.ContainsKey(horse))
 				{
-					var lst = ratings[horse];
+					var horseRatings = ratings[horse];
 
-					foreach (var item in lst)
+					foreach (var item in horseRatings)
 					{
 						if (item.DATE.Ticks == date.Ticks)
 						{
@@ -1311,9 +1307,7 @@ namespace HorseRacing.BusinessLogic
 				}
 			}
 
-			var result = innerResult;
-
-			return result;
+			return innerResult;
 		}
 
 		public void CalculateMRRS(Guid meetingId, List<RaceHorseInfo> raceHorseInfos, long ticks, out double mrrs, out double mrbs)
@@ -1329,37 +1323,37 @@ namespace HorseRacing.BusinessLogic
 				return;
 			}
 
-			var hsd = this.GetHorseStats(meetingId);
+			var horseStats = this.GetHorseStats(meetingId);
 
-			var list = new List<double>();
-			var list2 = new List<double>();
+			var mrValues = new List<double>();
+			var mrMultipleValues = new List<double>();
 
 			foreach (var item in stats)
 			{
 				var key = item.Horse.ToLower();
 
-				if (hsd.ContainsKey(key))
+				if (horseStats.ContainsKey(key))
 				{
 					// FIN comes from the first entry for the horse in this meeting's stats file,
 					// or 0 if that list is empty.
-					item.FIN = hsd[key].Count > 0 ? hsd[key][0].Fin : 0;
+					item.FIN = horseStats[key].Count > 0 ? horseStats[key][0].Fin : 0;
 				}
 
-				list.Add(StatisticsHelper.MR(item.MPR, item.RP, item.FIN, item.BSR, item.LSR, item.ADR));
+				mrValues.Add(StatisticsHelper.MR(item.MPR, item.RP, item.FIN, item.BSR, item.LSR, item.ADR));
 
-				list2.Add(StatisticsHelper.MRMultiple(item.MPR, item.RP, item.FIN,  item.BSR, item.LSR, item.ADR));
+				mrMultipleValues.Add(StatisticsHelper.MRMultiple(item.MPR, item.RP, item.FIN,  item.BSR, item.LSR, item.ADR));
 			}
 
-			list = list.OrderByDescending(item => item).ToList();
+			mrValues = mrValues.OrderByDescending(item => item).ToList();
 
-			list2 = list2.OrderByDescending(item => item).ToList();
+			mrMultipleValues = mrMultipleValues.OrderByDescending(item => item).ToList();
 
 			// This is the gap between the top two values as a percent of the top one. Top values
 			// of 80 and 60 give (80 - 60) / 80 * 100 = 25. At least two stats are required, which
 			// the early return guarantees.
-			mrrs = list[0].Equals(0) ? 0 : Math.Round((list[0] - list[1]) / list[0] * 100, 2);
+			mrrs = mrValues[0].Equals(0) ? 0 : Math.Round((mrValues[0] - mrValues[1]) / mrValues[0] * 100, 2);
 
-			mrbs = list2[0].Equals(0) ? 0 : Math.Round((list2[0] - list2[1]) / list2[0] * 100, 2);
+			mrbs = mrMultipleValues[0].Equals(0) ? 0 : Math.Round((mrMultipleValues[0] - mrMultipleValues[1]) / mrMultipleValues[0] * 100, 2);
 		}
 
 		public List<Statistics> GetStatisticsByRaceHorseInfos(List<RaceHorseInfo> raceHorseInfos, long ticks)
@@ -1401,9 +1395,7 @@ namespace HorseRacing.BusinessLogic
 				}
 			}
 
-			var result = innerResult;
-
-			return result;
+			return innerResult;
 		}
 
 		public List<RaceHorseInfo> GetRaceHorseInfosByMeetingId(Guid id, int raceNumber)
@@ -1431,11 +1423,11 @@ namespace HorseRacing.BusinessLogic
 
 		public void GetAllWinnerTimes(BackgroundWorker bw)
 		{
-			var innerId = 0;
+			var progress = 0;
 
 			foreach (var kvp in MeetingsByDate.OrderBy(item => item.Key))
 			{
-				bw.ReportProgress(innerId++);
+				bw.ReportProgress(progress++);
 
 				if (bw.CancellationPending)
 				{
@@ -1449,11 +1441,11 @@ namespace HorseRacing.BusinessLogic
 					continue;
 				}
 
-				var rateRatingInfos = this.GetWinnerTimes(kvp.Key);
+				var raceRatings = this.GetWinnerTimes(kvp.Key);
 
-				if (rateRatingInfos != null && rateRatingInfos.Count > 0)
+				if (raceRatings != null && raceRatings.Count > 0)
 				{
-					RaceRatingDao.Save(rateRatingInfos);
+					RaceRatingDao.Save(raceRatings);
 
 					MainSettingsManager.Instance.Data.WinnerTimeLastDate = kvp.Key;
 				}
@@ -1462,15 +1454,15 @@ namespace HorseRacing.BusinessLogic
 
 		public void GetAverageTimes(BackgroundWorker bw)
 		{
-			var innerId = 0;
+			var progress = 0;
 
 			var startDate = DateTime.Now.Ticks - new TimeSpan(730, 0, 0, 0).Ticks;
 
-			var dict = new Dictionary<string, string>();
+			var loggedClasses = new Dictionary<string, string>();
 
 			foreach (var kvp in MeetingsByDate.OrderByDescending(item => item.Key))
 			{
-				bw.ReportProgress(innerId++);
+				bw.ReportProgress(progress++);
 
 				if (bw.CancellationPending)
 				{
@@ -1479,7 +1471,7 @@ namespace HorseRacing.BusinessLogic
 
 				foreach (var meetingInfo in kvp.Value)
 				{
-					var rateRatingInfos = new List<RaceAverageTimeInfo>();
+					var averageTimes = new List<RaceAverageTimeInfo>();
 
 					FillMeeting(meetingInfo);
 
@@ -1494,7 +1486,7 @@ namespace HorseRacing.BusinessLogic
 
 						if (raceClass == null)
 						{
-							bool res = false;
+							bool classMatched = false;
 
 							if (race.ClassOfRace.Contains("Restricted") && race.ClassOfRace.Contains(" "))
 							{
@@ -1504,7 +1496,7 @@ namespace HorseRacing.BusinessLogic
 									ShortName = string.Format("RST{0}", race.ClassOfRace.Split(' ')[1])
 								};
 
-								res = true;
+								classMatched = true;
 							}
 
 							if (race.ClassOfRace.Contains("Benchmark") && race.ClassOfRace.Contains(" "))
@@ -1515,14 +1507,14 @@ namespace HorseRacing.BusinessLogic
 									ShortName = string.Format("BM{0}", race.ClassOfRace.Split(' ')[1])
 								};
 
-								res = true;
+								classMatched = true;
 							}
 
-							if (!res)
+							if (!classMatched)
 							{
-								if (!dict.ContainsKey(race.ClassOfRace))
+								if (!loggedClasses.ContainsKey(race.ClassOfRace))
 								{
-									dict.Add(race.ClassOfRace, race.ClassOfRace);
+									loggedClasses.Add(race.ClassOfRace, race.ClassOfRace);
 
 									using (var file = new StreamWriter("class_error.txt", true))
 									{
@@ -1556,7 +1548,7 @@ namespace HorseRacing.BusinessLogic
 							if (sum > 0)
 							{
 								var inner =
-									rateRatingInfos.FirstOrDefault(
+									averageTimes.FirstOrDefault(
 										item =>
 										item.Track == meetingInfo.Track &&
 										item.Class == raceClass.ShortName && item.Distance == race.Distance);
@@ -1564,7 +1556,7 @@ namespace HorseRacing.BusinessLogic
 								// Within one meeting, only the first entry per track, class and
 								// distance is kept.
 								if (inner == null)
-									rateRatingInfos.Add(new RaceAverageTimeInfo
+									averageTimes.Add(new RaceAverageTimeInfo
 									{
 										AverageTime = Math.Round(sum, 2),
 										Track = meetingInfo.Track,
@@ -1577,9 +1569,9 @@ namespace HorseRacing.BusinessLogic
 						
 					}
 
-					if (rateRatingInfos != null && rateRatingInfos.Count > 0)
+					if (averageTimes != null && averageTimes.Count > 0)
 					{
-						RaceRatingDao.SaveAverageTimes(rateRatingInfos);
+						RaceRatingDao.SaveAverageTimes(averageTimes);
 
 						MainSettingsManager.Instance.Data.AverageTimeLastDate = kvp.Key;
 					}
@@ -1597,7 +1589,7 @@ namespace HorseRacing.BusinessLogic
 
 		public void CalculateAllRaceStrength(BackgroundWorker bw, long startDate, long endDate)
 		{
-			var innerId = 0;
+			var progress = 0;
 
 			foreach (var kvp in MeetingsByDate.OrderBy(item => item.Key))
 			{
@@ -1608,15 +1600,15 @@ namespace HorseRacing.BusinessLogic
 					break;
 				}
 
-				bw.ReportProgress(innerId++);
+				bw.ReportProgress(progress++);
 
 				if (kvp.Key < startDate || kvp.Key > endDate) continue;
 
-				var rateRatingInfos = this.CalculateRaceStrength(kvp.Key);
+				var raceRatings = this.CalculateRaceStrength(kvp.Key);
 
-				if (rateRatingInfos != null && rateRatingInfos.Count > 0)
+				if (raceRatings != null && raceRatings.Count > 0)
 				{
-					RaceRatingDao.Save(rateRatingInfos);
+					RaceRatingDao.Save(raceRatings);
 
 					MainSettingsManager.Instance.Data.RaceStrengthLastDate = kvp.Key;
 				}
@@ -1676,7 +1668,7 @@ namespace HorseRacing.BusinessLogic
 						result = SGPRaceRatingInfo;
 						break;
 					default:
-						result = AusraliaRaceRatingInfo;
+						result = AustraliaRaceRatingInfo;
 						break;
 				}
 			}
@@ -2130,7 +2122,7 @@ namespace HorseRacing.BusinessLogic
 
 		public List<ClassInfo> Classes { get; set; }
 		
-		public List<RaceRatingInfo> AusraliaRaceRatingInfo { get; set; }
+		public List<RaceRatingInfo> AustraliaRaceRatingInfo { get; set; }
 
 		public List<RaceRatingInfo> NZRaceRatingInfo { get; set; }
 
@@ -2158,7 +2150,7 @@ namespace HorseRacing.BusinessLogic
 
 			Classes = new List<ClassInfo>();
 
-			AusraliaRaceRatingInfo = new List<RaceRatingInfo>();
+			AustraliaRaceRatingInfo = new List<RaceRatingInfo>();
 
 			NZRaceRatingInfo = new List<RaceRatingInfo>();
 
@@ -2220,7 +2212,7 @@ namespace HorseRacing.BusinessLogic
 
 			Classes = classInfos;
 
-			AusraliaRaceRatingInfo = ausRating;
+			AustraliaRaceRatingInfo = ausRating;
 
 			NZRaceRatingInfo = nzRating;
 

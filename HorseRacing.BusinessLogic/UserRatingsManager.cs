@@ -9,13 +9,13 @@ namespace HorseRacing.BusinessLogic
 {
     public sealed class UserRatingsManager
     {
-        private static readonly UserRatingsManager Minstance = new UserRatingsManager();
+        private static readonly UserRatingsManager _instance = new UserRatingsManager();
 
         private UserRatings _data;
 
         public static UserRatingsManager Instance
         {
-            get { return Minstance; }
+            get { return _instance; }
         }
 
         private UserRatingsManager()
@@ -42,13 +42,13 @@ namespace HorseRacing.BusinessLogic
         /// </summary>
         public UserRatings LoadData()
         {
-            UserRatings xml = new UserRatings();
+            UserRatings ratings = new UserRatings();
             if (File.Exists(PathHelper.GetUserRatingsFile()))
             {
                 File.SetAttributes(PathHelper.GetUserRatingsFile(), FileAttributes.Normal); // removing read-only attributes of the file
-                xml = (UserRatings)XmlHelper.XmlDeserializeFromString(File.ReadAllText(PathHelper.GetUserRatingsFile()), typeof(UserRatings));
+                ratings = (UserRatings)XmlHelper.XmlDeserializeFromString(File.ReadAllText(PathHelper.GetUserRatingsFile()), typeof(UserRatings));
             }
-            return xml;
+            return ratings;
         }
 
         public void SaveData()
