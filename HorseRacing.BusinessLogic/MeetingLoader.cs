@@ -840,14 +840,14 @@ namespace HorseRacing.BusinessLogic
 			return meetingInfo.FormattedDate;
 		}
 
-		public List<HorseStats> GetHorseStatesList(Guid meetingId, long ticks, string track)
+		public List<HorseStats> GetHorseStatsList(Guid meetingId, long ticks, string track)
 		{
 			var items = this.GetHorseStats(meetingId).Values.SelectMany(c => c).ToList();
 
 			return items.Where(item => string.Compare(item.Track, track, true, CultureInfo.InvariantCulture) == 0 && item.DateTicks == ticks).ToList();
 		}
 
-		public HorseStats GetHorseStates(Guid meetingId, string horseName, long ticks)
+		public HorseStats GetHorseStats(Guid meetingId, string horseName, long ticks)
 		{
 			var dict = this.GetHorseStats(meetingId);
 
