@@ -870,12 +870,12 @@ namespace HorseRacing.BusinessLogic
 		{
 			var meeting = this.GetMeetingById(meetingId);
 
-			var result = FileHelper.FindFile(MainSettingsManager.Instance.Data.BetSelectorFolder,
+			var fileName = FileHelper.FindFile(MainSettingsManager.Instance.Data.BetSelectorFolder,
 				FileHelper.CreateRaceCommentDbfFileName(meeting.RaceDate), meeting.RaceDate.Year);
 
-			if (!string.IsNullOrEmpty(result))
+			if (!string.IsNullOrEmpty(fileName))
 			{
-				var items = RaceCommentInfoDao.GetRaceComments(result);
+				var items = RaceCommentInfoDao.GetRaceComments(fileName);
 
 				// Race comments are keyed by lower-cased track code.
 				if (items.ContainsKey(meeting.TrackCode.ToLower()))
@@ -891,12 +891,12 @@ namespace HorseRacing.BusinessLogic
 		{
 			var meeting = this.GetMeetingById(meetingId);
 
-			var result = FileHelper.FindFile(MainSettingsManager.Instance.Data.BetSelectorFolder,
+			var fileName = FileHelper.FindFile(MainSettingsManager.Instance.Data.BetSelectorFolder,
 				FileHelper.CreateSBDbfFileName(meeting.RaceDate), meeting.RaceDate.Year);
 
-			if (!string.IsNullOrEmpty(result))
+			if (!string.IsNullOrEmpty(fileName))
 			{
-				return SBInfoDao.GetData(result).FindAll(item => item.RaceNumber == raceNumber && item.Track == meeting.Track).ToList();
+				return SBInfoDao.GetData(fileName).FindAll(item => item.RaceNumber == raceNumber && item.Track == meeting.Track).ToList();
 			}
 			else return new List<SBInfo>();
 		}
@@ -905,12 +905,12 @@ namespace HorseRacing.BusinessLogic
 		{
 			var meeting = this.GetMeetingById(meetingId);
 
-			var result = FileHelper.FindFile(MainSettingsManager.Instance.Data.BetSelectorFolder,
+			var fileName = FileHelper.FindFile(MainSettingsManager.Instance.Data.BetSelectorFolder,
 				FileHelper.CreateTBDbfFileName(meeting.RaceDate), meeting.RaceDate.Year);
 
-			if (!string.IsNullOrEmpty(result))
+			if (!string.IsNullOrEmpty(fileName))
 			{
-				return TBInfoDao.GetData(result).FindAll(item => item.RaceNumber == raceNumber && item.Track == meeting.Track).ToList();
+				return TBInfoDao.GetData(fileName).FindAll(item => item.RaceNumber == raceNumber && item.Track == meeting.Track).ToList();
 			}
 			else return new List<TBInfo>();
 		}
