@@ -1810,13 +1810,13 @@ namespace HorseRacing.BusinessLogic
 
 					sum = counter > 0 ? Math.Round(sum/(counter*1000), 1) : 0;
 
-					var arapi = this.GetARS(meetings[i].Track, sum);
+					var raceRatingInfo = this.GetARS(meetings[i].Track, sum);
 
 					result.Add(new RaceRating
 					{
 						Date = date,
 						RaceNumber = raceInfos[j].RaceNumber,
-						RaceStrength = arapi != null ? arapi.ARS : 0,
+						RaceStrength = raceRatingInfo != null ? raceRatingInfo.ARS : 0,
 						Track = meetings[i].Track
 					});
 				}
