@@ -1623,9 +1623,7 @@ namespace HorseRacing.BusinessLogic
 
 		private RaceRatingInfo FindARS(double raceStrength, List<RaceRatingInfo> raceRatingInfos)
 		{
-			RaceRatingInfo result = null;
-
-			if (raceRatingInfos.Count == 0) return result;
+			if (raceRatingInfos.Count == 0) return null;
 
 			var target = new List<RaceRatingInfo>();
 
