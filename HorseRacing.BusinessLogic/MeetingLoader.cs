@@ -1073,13 +1073,13 @@ namespace HorseRacing.BusinessLogic
 			return Tracks.FirstOrDefault(item => string.Compare(item.Code, code, true, CultureInfo.InvariantCulture) == 0);
 		}
 
-		private void GetAllHorseStats(List<HorseStats> innerResult)
+		private void GetAllHorseStats(List<HorseStats> starts)
 		{
-			if (innerResult.Count > 0)
+			if (starts.Count > 0)
 			{
 				// All lookups use the horse from the first entry, lower-cased as the stats files
 				// are keyed. An empty list is left unchanged.
-				var key = innerResult[0].Horse.ToLower();
+				var key = starts[0].Horse.ToLower();
 
 				// This walks back through earlier form files. It takes the last known start, opens
 				// the horse-stats file of that start's meeting and appends that horse's entries,
@@ -1087,7 +1087,7 @@ namespace HorseRacing.BusinessLogic
 				// or horse it cannot find.
 				while (true)
 				{
-					var item = innerResult.Last();
+					var item = starts.Last();
 
 					var track = this.GetTrackBySecondName(item.Track);
 
@@ -1131,7 +1131,7 @@ namespace HorseRacing.BusinessLogic
 						}
 					}
 
-					innerResult.AddRange(horseStatses);
+					starts.AddRange(horseStatses);
 				}
 			}
 		}
