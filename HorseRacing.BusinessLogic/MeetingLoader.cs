@@ -870,12 +870,12 @@ namespace HorseRacing.BusinessLogic
 		{
 			var meeting = this.GetMeetingById(meetingId);
 
-			var result = FileHelper.FindFile(MainSettingsManager.Instance.Data.BetSelectorFolder,
+			var fileName = FileHelper.FindFile(MainSettingsManager.Instance.Data.BetSelectorFolder,
 				FileHelper.CreateRaceCommentDbfFileName(meeting.RaceDate), meeting.RaceDate.Year);
 
-			if (!string.IsNullOrEmpty(result))
+			if (!string.IsNullOrEmpty(fileName))
 			{
-				var items = RaceCommentInfoDao.GetRaceComments(result);
+				var items = RaceCommentInfoDao.GetRaceComments(fileName);
 
 				// Race comments are keyed by lower-cased track code.
 				if (items.ContainsKey(meeting.TrackCode.ToLower()))
@@ -891,12 +891,12 @@ namespace HorseRacing.BusinessLogic
 		{
 			var meeting = this.GetMeetingById(meetingId);
 
-			var result = FileHelper.FindFile(MainSettingsManager.Instance.Data.BetSelectorFolder,
+			var fileName = FileHelper.FindFile(MainSettingsManager.Instance.Data.BetSelectorFolder,
 				FileHelper.CreateSBDbfFileName(meeting.RaceDate), meeting.RaceDate.Year);
 
-			if (!string.IsNullOrEmpty(result))
+			if (!string.IsNullOrEmpty(fileName))
 			{
-				return SBInfoDao.GetData(result).FindAll(item => item.RaceNumber == raceNumber && item.Track == meeting.Track).ToList();
+				return SBInfoDao.GetData(fileName).FindAll(item => item.RaceNumber == raceNumber && item.Track == meeting.Track).ToList();
 			}
 			else return new List<SBInfo>();
 		}
@@ -905,12 +905,12 @@ namespace HorseRacing.BusinessLogic
 		{
 			var meeting = this.GetMeetingById(meetingId);
 
-			var result = FileHelper.FindFile(MainSettingsManager.Instance.Data.BetSelectorFolder,
+			var fileName = FileHelper.FindFile(MainSettingsManager.Instance.Data.BetSelectorFolder,
 				FileHelper.CreateTBDbfFileName(meeting.RaceDate), meeting.RaceDate.Year);
 
-			if (!string.IsNullOrEmpty(result))
+			if (!string.IsNullOrEmpty(fileName))
 			{
-				return TBInfoDao.GetData(result).FindAll(item => item.RaceNumber == raceNumber && item.Track == meeting.Track).ToList();
+				return TBInfoDao.GetData(fileName).FindAll(item => item.RaceNumber == raceNumber && item.Track == meeting.Track).ToList();
 			}
 			else return new List<TBInfo>();
 		}
@@ -1073,13 +1073,13 @@ namespace HorseRacing.BusinessLogic
 			return Tracks.FirstOrDefault(item => string.Compare(item.Code, code, true, CultureInfo.InvariantCulture) == 0);
 		}
 
-		private void GetAllHorseStats(List<HorseStats> innerResult)
+		private void GetAllHorseStats(List<HorseStats> starts)
 		{
-			if (innerResult.Count > 0)
+			if (starts.Count > 0)
 			{
 				// All lookups use the horse from the first entry, lower-cased as the stats files
 				// are keyed. An empty list is left unchanged.
-				var key = innerResult[0].Horse.ToLower();
+				var key = starts[0].Horse.ToLower();
 
 				// This walks back through earlier form files. It takes the last known start, opens
 				// the horse-stats file of that start's meeting and appends that horse's entries,
@@ -1087,7 +1087,7 @@ namespace HorseRacing.BusinessLogic
 				// or horse it cannot find.
 				while (true)
 				{
-					var item = innerResult.Last();
+					var item = starts.Last();
 
 					var track = this.GetTrackBySecondName(item.Track);
 
@@ -1131,7 +1131,7 @@ namespace HorseRacing.BusinessLogic
 						}
 					}
 
-					innerResult.AddRange(horseStatses);
+					starts.AddRange(horseStatses);
 				}
 			}
 		}
@@ -1623,9 +1623,7 @@ namespace HorseRacing.BusinessLogic
 
 		private RaceRatingInfo FindARS(double raceStrength, List<RaceRatingInfo> raceRatingInfos)
 		{
-			RaceRatingInfo result = null;
-
-			if (raceRatingInfos.Count == 0) return result;
+			if (raceRatingInfos.Count == 0) return null;
 
 			var target = new List<RaceRatingInfo>();
 
@@ -1810,13 +1808,13 @@ namespace HorseRacing.BusinessLogic
 
 					sum = counter > 0 ? Math.Round(sum/(counter*1000), 1) : 0;
 
-					var arapi = this.GetARS(meetings[i].Track, sum);
+					var raceRatingInfo = this.GetARS(meetings[i].Track, sum);
 
 					result.Add(new RaceRating
 					{
 						Date = date,
 						RaceNumber = raceInfos[j].RaceNumber,
-						RaceStrength = arapi != null ? arapi.ARS : 0,
+						RaceStrength = raceRatingInfo != null ? raceRatingInfo.ARS : 0,
 						Track = meetings[i].Track
 					});
 				}
