@@ -142,9 +142,9 @@ namespace Horse
             double dividend2 = 0;
             double dividend3 = 0;
             double win1 = 0;
-            double win = 0;
+            double currentWin = 0;
 
-            double current = 0;
+            double currentDividend = 0;
             int currentTn = 0;
             int tn1 = 0;
             int tn2 = 0;
@@ -154,18 +154,18 @@ namespace Horse
             // Current horse 
             if (horseStat.Fin == 1) 
             {
-                current = (raceInfo != null) ? raceInfo.PD1 : 0;
+                currentDividend = (raceInfo != null) ? raceInfo.PD1 : 0;
                 currentTn = (raceInfo != null) ? raceInfo.T1 : 0; // TN 
-                win = (raceInfo != null) ? raceInfo.WN : 0;         // WIN div
+                currentWin = (raceInfo != null) ? raceInfo.WN : 0; // WIN div
             }
             if (horseStat.Fin == 2)
             {
-                current = (raceInfo != null) ? raceInfo.PD2 : 0;
+                currentDividend = (raceInfo != null) ? raceInfo.PD2 : 0;
                 currentTn = (raceInfo != null) ? raceInfo.T2 : 0;
             }
             if (horseStat.Fin == 3) 
             {
-                current = (raceInfo != null) ? raceInfo.PD3 : 0;
+                currentDividend = (raceInfo != null) ? raceInfo.PD3 : 0;
                 currentTn = (raceInfo != null) ? raceInfo.T3 : 0;
             }
 
@@ -234,9 +234,9 @@ namespace Horse
                     WGT = horseStat.WGTDisplay,  
                     IsCurrentHorse=true, 
                     Marg = horseStat.Marg,
-                    PD = current,
+                    PD = currentDividend,
                     TN = currentTn,
-                    WN = win
+                    WN = currentWin
                 }
             };
             // A fourth-place row is added only when no listed runner already finished fourth and
