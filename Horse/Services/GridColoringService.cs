@@ -596,7 +596,6 @@ namespace Horse.Services
                     horseCell.Style.BackColor = ColorTranslator.FromHtml("#77DD77");
                     mmCell.Style.BackColor = ColorTranslator.FromHtml("#77DD77");
 
-                    // Local Logic for TBInfo
                     List<HorseRacing.BusinessEntities.TBInfo> tbInfos = MeetingLoader.Instance.GetTBInfos(selectedMeetingId, selectedRaceNumber);
                     bool allZero = true;
                     foreach (var tb in tbInfos)
