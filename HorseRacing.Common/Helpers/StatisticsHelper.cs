@@ -205,49 +205,49 @@ namespace HorseRacing.Common.Helpers
         /// The table runs to 20 positions and does not fall steadily. Position 2 outweighs 1, and
         /// 13–18 outweigh 12.
         /// </summary>
-        public static double FinRank(double FinRate)
+        public static double FinRank(double FIN)
         {
-            if (FinRate == 1)
+            if (FIN == 1)
                 return 1.54;
-            if (FinRate == 2)
+            if (FIN == 2)
                 return 1.62;
-            if (FinRate == 3)
+            if (FIN == 3)
                 return 1.24;
-            if (FinRate == 4)
+            if (FIN == 4)
                 return 1.09;
-            if (FinRate == 5)
+            if (FIN == 5)
                 return 0.92;
-            if (FinRate == 6)
+            if (FIN == 6)
                 return 0.85;
-            if (FinRate == 7)
+            if (FIN == 7)
                 return 0.73;
-            if (FinRate == 8)
+            if (FIN == 8)
                 return 0.66;
-            if (FinRate == 9)
+            if (FIN == 9)
                 return 0.61;
-            if (FinRate == 10)
+            if (FIN == 10)
                 return 0.58;
-            if (FinRate == 11)
+            if (FIN == 11)
                 return 0.52;
-            if (FinRate == 12)
+            if (FIN == 12)
                 return 0.5;
-            if (FinRate == 13)
+            if (FIN == 13)
                 return 0.51;
-            if (FinRate == 14)
+            if (FIN == 14)
                 return 0.52;
-            if (FinRate == 15)
+            if (FIN == 15)
                 return 0.53;
-            if (FinRate == 16)
+            if (FIN == 16)
                 return 0.54;
-            if (FinRate == 17)
+            if (FIN == 17)
                 return 0.54;
-            if (FinRate == 18)
+            if (FIN == 18)
                 return 0.54;
-            if (FinRate == 19)
+            if (FIN == 19)
                 return 0.30;
-            if (FinRate == 20)
+            if (FIN == 20)
                 return 0.30;
-            if (FinRate > 20)
+            if (FIN > 20)
                 return 0;
 
             return 0;
