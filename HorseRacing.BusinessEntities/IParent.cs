@@ -14,10 +14,10 @@ namespace HorseRacing.BusinessEntities
         Guid ParentId { get; set; }
 
         /// <summary>
-        /// Sets parent based on given generic collection which
-        /// contains potential parent entities.
+        /// Sets this entity as the parent of every entity in the given generic
+        /// collection, which contains its child entities.
         /// </summary>
-        /// <param name="children">List of entities which are assumed to be parent entities.</param>
+        /// <param name="children">List of entities which are assumed to be child entities.</param>
         void SetParent(List<IParent> children);
     }
 }
