@@ -190,14 +190,14 @@ namespace HorseRacing.BusinessEntities.Horse
                         bmSbPrice = statistics.MPDIV2;
                     if (teamBetPrice > 0 && bmSbPrice > 0)
                     {
-                        double price1 = 100 / teamBetPrice;
-                        double price2 = 100 / bmSbPrice;
+                        double teamBetPercent = 100 / teamBetPrice;
+                        double bmSbPercent = 100 / bmSbPrice;
 
                         // Each price is turned into 100 / price before subtracting. For example,
                         // MPDIV "4" gives 25 and a bmSbPrice of 5 gives 20, so MM is -5. MPDIV
                         // "3.5" against 4 gives 28.57 and 25, which rounds to -3.6. A shorter
                         // bmSbPrice than MPDIV gives a positive value.
-                        var mm = Math.Round(price2 - price1, 1);
+                        var mm = Math.Round(bmSbPercent - teamBetPercent, 1);
                         MM = mm.ToString();
                         TBMM = mm.ToString();
                     }
@@ -244,10 +244,10 @@ namespace HorseRacing.BusinessEntities.Horse
                         // null.
                         if (teamBetPrice > 0 && bmSbPrice > 0)
                         {
-                            var price1 = 100 / teamBetPrice;
-                            var price2 = 100 / bmSbPrice;
+                            var teamBetPercent = 100 / teamBetPrice;
+                            var bmSbPercent = 100 / bmSbPrice;
 
-                            var mm = Math.Round(price2 - price1, 1);
+                            var mm = Math.Round(bmSbPercent - teamBetPercent, 1);
                             TBMM = mm.ToString();
                             // MM is filled from TBMM only when the sbInfo block left it unset, so
                             // both columns show the same movement.
