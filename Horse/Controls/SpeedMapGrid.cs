@@ -23,7 +23,7 @@ namespace Horse.Controls
         /// One label per pair of main columns, six labels for twelve columns, in order from the
         /// front of the field to the back.
         /// </summary>
-        private readonly List<string> Names = new List<string>
+        private readonly List<string> _names = new List<string>
         {
             "LEADER",
             "PACE",
@@ -540,8 +540,8 @@ namespace Horse.Controls
 
         /// <summary>
         /// Six labels across twelve columns: even columns get a double-width label and odd columns
-        /// get a HiddenGridViewTextBoxCell. Clockwise, column 4 shows Names[2], "OFF PACE";
-        /// anticlockwise it shows Names[5 - 2], "MIDFIELD".
+        /// get a HiddenGridViewTextBoxCell. Clockwise, column 4 shows _names[2], "OFF PACE";
+        /// anticlockwise it shows _names[5 - 2], "MIDFIELD".
         /// </summary>
         public DataGridViewRow GetBottomRow()
         {
@@ -556,11 +556,11 @@ namespace Horse.Controls
                     string text;
                     if (_clock)
                     {
-                        text = Names[i / 2];
+                        text = _names[i / 2];
                     }
                     else
                     {
-                        text = Names[Names.Count - 1 - i / 2];
+                        text = _names[_names.Count - 1 - i / 2];
                     }
 
                     cell = new DoubleTextDataGridViewTextBoxCell(text);
