@@ -821,10 +821,10 @@ namespace Horse.Controls
         /// </summary>
         public override object Clone()
         {
-            var c = base.Clone() as TextAndImageColumn;
-            c.imageValue = imageValue;
-            c.imageSize = imageSize;
-            return c;
+            var column = base.Clone() as TextAndImageColumn;
+            column.imageValue = imageValue;
+            column.imageSize = imageSize;
+            return column;
         }
 
         public Image Image
