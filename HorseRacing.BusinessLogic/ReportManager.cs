@@ -115,11 +115,11 @@ namespace HorseRacing.BusinessLogic
                
             }
 
-            foreach (var meetingItem in listHorseForSorting)
+            foreach (var raceStat in listHorseForSorting)
 
             {               
 
-                unsorted.Add(meetingItem);
+                unsorted.Add(raceStat);
 
             }
 
