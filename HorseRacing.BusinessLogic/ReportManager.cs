@@ -231,35 +231,35 @@ namespace HorseRacing.BusinessLogic
 
                 var raceHorseInfo = MeetingLoader.Instance.GetRaceHorseInfosByMeetingIdForHorse(meeting.Id, raceInfo.RaceNumber, horse);
 
-                List<HorseStats> stat = new List<HorseStats>();
+                List<HorseStats> stats = new List<HorseStats>();
                 // Today's race goes ahead of the stored history before the list is handed over.
                 // The first entry that comes back is treated as the run the rating is built from.
-                stat.Add(GetTodayHorseStats(meeting, raceInfo, raceHorseInfo));
-                stat.AddRange(horseStats[horse]);
+                stats.Add(GetTodayHorseStats(meeting, raceInfo, raceHorseInfo));
+                stats.AddRange(horseStats[horse]);
 
-                var lastHorseStats = RatingPlusHelper.GetLastHorseStats(stat, horse);
+                var lastHorseStats = RatingPlusHelper.GetLastHorseStats(stats, horse);
 
                 if (lastHorseStats == null || lastHorseStats.Count == 0)
                     continue;
 
-                var simpleStat = lastHorseStats[0];
+                var lastHorseStat = lastHorseStats[0];
 
                 // A negative margin counts at a fifth of its size and a positive one counts in
                 // full, so -3 becomes -0.6 while 3 stays 3.
-                var marg = simpleStat.Marg < 0 ? simpleStat.Marg * 0.2 : simpleStat.Marg;
-                var lastLimitWeight = simpleStat.LIM.Equals(0) ? 54 : simpleStat.LIM;
+                var marg = lastHorseStat.Marg < 0 ? lastHorseStat.Marg * 0.2 : lastHorseStat.Marg;
+                var lastLimitWeight = lastHorseStat.LIM.Equals(0) ? 54 : lastHorseStat.LIM;
                 // A limit weight of 0 for today's race is read as 54, so the two limit terms still
                 // give a usable difference.
                 var todayLimitWeight = raceInfo.LimitWeight == 0 ? 54 : raceInfo.LimitWeight;
 
                 string trackName = String.Empty;
-                var trackInfo = MeetingLoader.Instance.GetTrackBySecondName(simpleStat.Track);
+                var trackInfo = MeetingLoader.Instance.GetTrackBySecondName(lastHorseStat.Track);
                 if (trackInfo != null)
                 {
                     trackName = trackInfo.Name;
                 }
-                var raceRating = MeetingLoader.Instance.CalculateGetRaceRating(simpleStat.DateTicks, trackName,
-                                                                               simpleStat.RaceNumber);
+                var raceRating = MeetingLoader.Instance.CalculateGetRaceRating(lastHorseStat.DateTicks, trackName,
+                                                                               lastHorseStat.RaceNumber);
 
                 // The conditional takes in everything after the colon, so with no race rating the
                 // whole value is 0. Otherwise it is race strength, less the adjusted margin, plus
@@ -269,8 +269,8 @@ namespace HorseRacing.BusinessLogic
                 item.RatingPlus = Math.Round(
                     raceRating == null ? 0 : raceRating.RaceStrength -
                     marg +
-                    simpleStat.WGT -
-                    Math.Abs(simpleStat.ALL) -
+                    lastHorseStat.WGT -
+                    Math.Abs(lastHorseStat.ALL) -
                     lastLimitWeight +
                     todayLimitWeight -
                     item.Weight +
