@@ -75,16 +75,16 @@ namespace HorseRacing.BusinessLogic
 
                 // This counts today's run position in the current preparation, trials excluded.
                 // For example, today plus a first-up run at horseStats[1] gives 2.
-                var racesAfterLastDispute = 0;
+                var racesSinceSpell = 0;
                 foreach (var horseStat in horseStats)
                 {
                     if (horseStat.CLASS != Btria)
-                        racesAfterLastDispute++;
+                        racesSinceSpell++;
                     if (Equals(horseStat.Id, firstSpell.Id)) break;
                 }
 
                 // From a fifth run onward the most recent non-trial run is used.
-                if (racesAfterLastDispute > 3)
+                if (racesSinceSpell > 3)
                 {
                     for (var i = 1; i < horseStats.Count; i++)
                     {
@@ -110,7 +110,7 @@ namespace HorseRacing.BusinessLogic
                         if (horseStats[i].CLASS != Btria)
                             racesCount++;
                         if (horseStats[i].CLASS != Btria
-                            && racesCount == racesAfterLastDispute)
+                            && racesCount == racesSinceSpell)
                             return new List<HorseStats> { horseStats[i] };
                     }
                     var isAfter = false;
@@ -130,7 +130,7 @@ namespace HorseRacing.BusinessLogic
                     return null;
                 }
 
-                var nextsEqual = false;
+                var reachedNextSpell = false;
                 var isDelay = false;
                 var result = new List<HorseStats>();
                 // Walks oldest to newest, gathering the previous preparation from nextSpell up to,
@@ -138,13 +138,13 @@ namespace HorseRacing.BusinessLogic
                 for (int i = horseStats.Count - 1; i >= 0; i--)
                 {
                     if (Equals(horseStats[i].Id, nextSpell.Id))
-                        nextsEqual = true;
+                        reachedNextSpell = true;
                     if (Equals(horseStats[i].Id, firstSpell.Id))
                         isDelay = true;
                     if (isDelay)
                         break;
                     if (horseStats[i].CLASS != Btria
-                        & nextsEqual)
+                        & reachedNextSpell)
                     {
                         result.Add(horseStats[i]);
                     }
@@ -160,9 +160,9 @@ namespace HorseRacing.BusinessLogic
                 }
                 // A shorter previous preparation falls back to its last run. Otherwise the run at
                 // today's position is used, or its first run while the current one has only trials.
-                if (result.Count < racesAfterLastDispute)
+                if (result.Count < racesSinceSpell)
                     return new List<HorseStats> { result.Last() };
-                return new List<HorseStats> { result[Math.Max(racesAfterLastDispute, 1) - 1] };
+                return new List<HorseStats> { result[Math.Max(racesSinceSpell, 1) - 1] };
             }
             else if (MainSettingsManager.Instance.Data.CRFigure == CRFigure.LastStart)
             {
