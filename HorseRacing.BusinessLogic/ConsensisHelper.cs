@@ -307,7 +307,7 @@ namespace HorseRacing.BusinessLogic
                       var score = ToolsHelper.Calculator.Calculate(cExpression, variableValues);
                       // Where several runners share a Horse value, only the first one found
                       // receives the score.
-                      var horseStatistics = innerList.FirstOrDefault(item1 => item1.Horse == item.Key);
+                      var horseStatistics = innerList.FirstOrDefault(it => it.Horse == item.Key);
 
                        if (horseStatistics != null)
                            {
