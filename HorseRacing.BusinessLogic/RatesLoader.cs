@@ -127,7 +127,7 @@ namespace HorseRacing.BusinessLogic
                     // Same pairing rule as JockeyRates. This pair comes from the 2YORP file, and
                     // each of the other categories below follows the same pattern with its own
                     // file.
-                    _jockeyRates2yo = (LoadJockeyTrainerRates(out _trainerRates2yo, "ratings plus_2YORP-JT.HTM"));
+                    _jockeyRates2yo = LoadJockeyTrainerRates(out _trainerRates2yo, "ratings plus_2YORP-JT.HTM");
                 }
                 return _jockeyRates2yo;
             }
@@ -153,7 +153,7 @@ namespace HorseRacing.BusinessLogic
             {
                 if (_jockeyRates3yo == null || _trainerRates3yo == null)
                 {
-                    _jockeyRates3yo = (LoadJockeyTrainerRates(out _trainerRates3yo, "ratings plus_3YORP-JT.HTM"));
+                    _jockeyRates3yo = LoadJockeyTrainerRates(out _trainerRates3yo, "ratings plus_3YORP-JT.HTM");
                 }
                 return _jockeyRates3yo;
             }
@@ -179,7 +179,7 @@ namespace HorseRacing.BusinessLogic
             {
                 if (_jockeyRates4yo == null || _trainerRates4yo == null)
                 {
-                    _jockeyRates4yo = (LoadJockeyTrainerRates(out _trainerRates4yo, "ratings plus_4YORP-JT.HTM"));
+                    _jockeyRates4yo = LoadJockeyTrainerRates(out _trainerRates4yo, "ratings plus_4YORP-JT.HTM");
                 }
                 return _jockeyRates4yo;
             }
@@ -205,7 +205,7 @@ namespace HorseRacing.BusinessLogic
             {
                 if (_jockeyRates1st == null || _trainerRates1st == null)
                 {
-                    _jockeyRates1st = (LoadJockeyTrainerRates(out _trainerRates1st, "ratings plus_1STUPRP-JT.HTM"));
+                    _jockeyRates1st = LoadJockeyTrainerRates(out _trainerRates1st, "ratings plus_1STUPRP-JT.HTM");
                 }
                 return _jockeyRates1st;
             }
@@ -231,7 +231,7 @@ namespace HorseRacing.BusinessLogic
             {
                 if (_jockeyRates2nd == null || _trainerRates2nd == null)
                 {
-                    _jockeyRates2nd = (LoadJockeyTrainerRates(out _trainerRates2nd, "ratings plus_2NDUPRP-JT.HTM"));
+                    _jockeyRates2nd = LoadJockeyTrainerRates(out _trainerRates2nd, "ratings plus_2NDUPRP-JT.HTM");
                 }
                 return _jockeyRates2nd;
             }
@@ -257,7 +257,7 @@ namespace HorseRacing.BusinessLogic
             {
                 if (_jockeyRates3rd == null || _trainerRates3rd == null)
                 {
-                    _jockeyRates3rd = (LoadJockeyTrainerRates(out _trainerRates3rd, "ratings plus_3RDUPRP-JT.HTM"));
+                    _jockeyRates3rd = LoadJockeyTrainerRates(out _trainerRates3rd, "ratings plus_3RDUPRP-JT.HTM");
                 }
                 return _jockeyRates3rd;
             }
@@ -286,7 +286,7 @@ namespace HorseRacing.BusinessLogic
             {
                 if (_jockeyRates4th == null || _trainerRates4th == null)
                 {
-                    _jockeyRates4th = (LoadJockeyTrainerRates(out _trainerRates4th, "ratings plus_4THUPRP-JT.HTM"));
+                    _jockeyRates4th = LoadJockeyTrainerRates(out _trainerRates4th, "ratings plus_4THUPRP-JT.HTM");
                 }
                 return _jockeyRates4th;
             }
@@ -312,7 +312,7 @@ namespace HorseRacing.BusinessLogic
             {
                 if (_jockeyRatesHtrp == null || _trainerRatesHtrp == null)
                 {
-                    _jockeyRatesHtrp = (LoadJockeyTrainerRates(out _trainerRatesHtrp, "ratings plus_HTRP-JT.HTM"));
+                    _jockeyRatesHtrp = LoadJockeyTrainerRates(out _trainerRatesHtrp, "ratings plus_HTRP-JT.HTM");
                 }
                 return _jockeyRatesHtrp;
             }
@@ -338,7 +338,7 @@ namespace HorseRacing.BusinessLogic
             {
                 if (_jockeyRatesNhtrp == null || _trainerRatesNhtrp == null)
                 {
-                    _jockeyRatesNhtrp = (LoadJockeyTrainerRates(out _trainerRatesNhtrp, "ratings plus_nhtrp-jt.HTM"));
+                    _jockeyRatesNhtrp = LoadJockeyTrainerRates(out _trainerRatesNhtrp, "ratings plus_nhtrp-jt.HTM");
                 }
                 return _jockeyRatesNhtrp;
             }
@@ -364,7 +364,7 @@ namespace HorseRacing.BusinessLogic
             {
                 if (_jockeyRatesColtrp == null || _trainerRatesColtrp == null)
                 {
-                    _jockeyRatesColtrp = (LoadJockeyTrainerRates(out _trainerRatesColtrp, "ratings plus_coltrp-jt.HTM"));
+                    _jockeyRatesColtrp = LoadJockeyTrainerRates(out _trainerRatesColtrp, "ratings plus_coltrp-jt.HTM");
                 }
                 return _jockeyRatesColtrp;
             }
@@ -390,7 +390,7 @@ namespace HorseRacing.BusinessLogic
             {
                 if (_jockeyRatesFillyrp == null || _trainerRatesFillyrp == null)
                 {
-                    _jockeyRatesFillyrp = (LoadJockeyTrainerRates(out _trainerRatesFillyrp, "ratings plus_fillyrp-jt.HTM"));
+                    _jockeyRatesFillyrp = LoadJockeyTrainerRates(out _trainerRatesFillyrp, "ratings plus_fillyrp-jt.HTM");
                 }
                 return _jockeyRatesFillyrp;
             }
@@ -416,7 +416,7 @@ namespace HorseRacing.BusinessLogic
             {
                 if (_jockeyRatesGeldingrp == null || _trainerRatesGeldingrp == null)
                 {
-                    _jockeyRatesGeldingrp = (LoadJockeyTrainerRates(out _trainerRatesGeldingrp, "ratings plus_geldingrp-jt.HTM"));
+                    _jockeyRatesGeldingrp = LoadJockeyTrainerRates(out _trainerRatesGeldingrp, "ratings plus_geldingrp-jt.HTM");
                 }
                 return _jockeyRatesGeldingrp;
             }
@@ -442,7 +442,7 @@ namespace HorseRacing.BusinessLogic
             {
                 if (_jockeyRatesHorserp == null || _trainerRatesHorserp == null)
                 {
-                    _jockeyRatesHorserp = (LoadJockeyTrainerRates(out _trainerRatesHorserp, "ratings plus_horserp-jt.HTM"));
+                    _jockeyRatesHorserp = LoadJockeyTrainerRates(out _trainerRatesHorserp, "ratings plus_horserp-jt.HTM");
                 }
                 return _jockeyRatesHorserp;
             }
@@ -468,7 +468,7 @@ namespace HorseRacing.BusinessLogic
             {
                 if (_jockeyRatesMarerp == null || _trainerRatesMarerp == null)
                 {
-                    _jockeyRatesMarerp = (LoadJockeyTrainerRates(out _trainerRatesMarerp, "ratings plus_marerp-jt.HTM"));
+                    _jockeyRatesMarerp = LoadJockeyTrainerRates(out _trainerRatesMarerp, "ratings plus_marerp-jt.HTM");
                 }
                 return _jockeyRatesMarerp;
             }
@@ -497,7 +497,7 @@ namespace HorseRacing.BusinessLogic
                     // The six rating-band files adjoin without overlap, going by their names:
                     // 0-1150, 1151-1250, 1251-1450, 1451-1700, 1701-2300 and 2301-9999. A rating
                     // of 1250 therefore belongs to the second band and 1251 to the third.
-                    _jockeyRates01150rp = (LoadJockeyTrainerRates(out _trainerRates01150rp, "ratings plus_0-1150rp-jt.HTM"));
+                    _jockeyRates01150rp = LoadJockeyTrainerRates(out _trainerRates01150rp, "ratings plus_0-1150rp-jt.HTM");
                 }
                 return _jockeyRates01150rp;
             }
@@ -523,7 +523,7 @@ namespace HorseRacing.BusinessLogic
             {
                 if (_jockeyRates11511250rp == null || _trainerRates11511250rp == null)
                 {
-                    _jockeyRates11511250rp = (LoadJockeyTrainerRates(out _trainerRates11511250rp, "ratings plus_1151-1250rp-jt.HTM"));
+                    _jockeyRates11511250rp = LoadJockeyTrainerRates(out _trainerRates11511250rp, "ratings plus_1151-1250rp-jt.HTM");
                 }
                 return _jockeyRates11511250rp;
             }
@@ -549,7 +549,7 @@ namespace HorseRacing.BusinessLogic
             {
                 if (_jockeyRates12511450rp == null || _trainerRates12511450rp == null)
                 {
-                    _jockeyRates12511450rp = (LoadJockeyTrainerRates(out _trainerRates12511450rp, "ratings plus_1251-1450rp-jt.HTM"));
+                    _jockeyRates12511450rp = LoadJockeyTrainerRates(out _trainerRates12511450rp, "ratings plus_1251-1450rp-jt.HTM");
                 }
                 return _jockeyRates12511450rp;
             }
@@ -575,7 +575,7 @@ namespace HorseRacing.BusinessLogic
             {
                 if (_jockeyRates14511700rp == null || _trainerRates14511700rp == null)
                 {
-                    _jockeyRates14511700rp = (LoadJockeyTrainerRates(out _trainerRates14511700rp, "ratings plus_1451-1700rp-jt.HTM"));
+                    _jockeyRates14511700rp = LoadJockeyTrainerRates(out _trainerRates14511700rp, "ratings plus_1451-1700rp-jt.HTM");
                 }
                 return _jockeyRates14511700rp;
             }
@@ -601,7 +601,7 @@ namespace HorseRacing.BusinessLogic
             {
                 if (_jockeyRates17012300rp == null || _trainerRates17012300rp == null)
                 {
-                    _jockeyRates17012300rp = (LoadJockeyTrainerRates(out _trainerRates17012300rp, "ratings plus_1701-2300rp-jt.HTM"));
+                    _jockeyRates17012300rp = LoadJockeyTrainerRates(out _trainerRates17012300rp, "ratings plus_1701-2300rp-jt.HTM");
                 }
                 return _jockeyRates17012300rp;
             }
@@ -629,7 +629,7 @@ namespace HorseRacing.BusinessLogic
                 {
                     // This pair reads the file whose name carries the 2301-9999 band, although the
                     // field and property names use 23009999.
-                    _jockeyRates23009999rp = (LoadJockeyTrainerRates(out _trainerRates23009999rp, "ratings plus_2301-9999rp-jt.HTM"));
+                    _jockeyRates23009999rp = LoadJockeyTrainerRates(out _trainerRates23009999rp, "ratings plus_2301-9999rp-jt.HTM");
                 }
                 return _jockeyRates23009999rp;
             }
