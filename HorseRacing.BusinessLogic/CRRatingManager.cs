@@ -74,9 +74,9 @@ namespace HorseRacing.BusinessLogic
         {
             var xmlString = XmlHelper.XmlSerializeToString(Instance.Data);
 
-            using (var sr = new FileStream(PathHelper.GetCRRatingFile(), FileMode.Create, FileAccess.ReadWrite))
+            using (var fs = new FileStream(PathHelper.GetCRRatingFile(), FileMode.Create, FileAccess.ReadWrite))
             {
-                sr.Write(Encoding.UTF8.GetBytes(xmlString), 0, Encoding.UTF8.GetBytes(xmlString).Length);
+                fs.Write(Encoding.UTF8.GetBytes(xmlString), 0, Encoding.UTF8.GetBytes(xmlString).Length);
             }
         }
     }

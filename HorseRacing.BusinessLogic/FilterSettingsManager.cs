@@ -82,9 +82,9 @@ namespace HorseRacing.BusinessLogic
             var xmlString = XmlHelper.XmlSerializeToString(Instance.Data);
 
             // FileMode.Create truncates any existing file before writing.
-            using (var sr = new FileStream(PathHelper.GetFilterSettingsFile(), FileMode.Create, FileAccess.ReadWrite))
+            using (var fs = new FileStream(PathHelper.GetFilterSettingsFile(), FileMode.Create, FileAccess.ReadWrite))
             {
-                sr.Write(Encoding.ASCII.GetBytes(xmlString), 0, Encoding.ASCII.GetBytes(xmlString).Length);
+                fs.Write(Encoding.ASCII.GetBytes(xmlString), 0, Encoding.ASCII.GetBytes(xmlString).Length);
             }
         }
     }

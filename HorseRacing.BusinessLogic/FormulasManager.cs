@@ -59,10 +59,10 @@ namespace HorseRacing.BusinessLogic
         {
             var xmlString = XmlHelper.XmlSerializeToString(Instance.Formulas);
             using (
-                var sr = new FileStream(PathHelper.GetFormulasFile(), FileMode.Create,
+                var fs = new FileStream(PathHelper.GetFormulasFile(), FileMode.Create,
                     FileAccess.ReadWrite))
             {
-                sr.Write(Encoding.UTF8.GetBytes(xmlString), 0, Encoding.UTF8.GetBytes(xmlString).Length);
+                fs.Write(Encoding.UTF8.GetBytes(xmlString), 0, Encoding.UTF8.GetBytes(xmlString).Length);
             }
         }
 

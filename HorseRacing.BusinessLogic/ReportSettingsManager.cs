@@ -91,9 +91,9 @@ namespace HorseRacing.BusinessLogic
 
             // FileMode.Create truncates an existing file, so a shorter document leaves none of the
             // old bytes behind.
-            using (var sr = new FileStream(PathHelper.GetReportSettingsFile(), FileMode.Create, FileAccess.ReadWrite))
+            using (var fs = new FileStream(PathHelper.GetReportSettingsFile(), FileMode.Create, FileAccess.ReadWrite))
             {
-                sr.Write(Encoding.ASCII.GetBytes(xmlString), 0, Encoding.ASCII.GetBytes(xmlString).Length);
+                fs.Write(Encoding.ASCII.GetBytes(xmlString), 0, Encoding.ASCII.GetBytes(xmlString).Length);
             }
         }
     }
