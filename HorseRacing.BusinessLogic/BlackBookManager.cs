@@ -82,8 +82,8 @@ namespace HorseRacing.BusinessLogic
 
         public void SaveData(List<BlackBook> data = null)
         {
-            var datum = data == null ? Instance.Data : data;
-            var content = XmlHelper.XmlSerializeToString(datum);
+            var blackBooks = data == null ? Instance.Data : data;
+            var content = XmlHelper.XmlSerializeToString(blackBooks);
             // FileMode.Create truncates any existing file.
             using (var stream = new FileStream(PathHelper.GetBlackBookFile(), FileMode.Create, FileAccess.ReadWrite))
             {
